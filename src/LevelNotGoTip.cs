@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class LevelNotGoTip : MonoBehaviour
+{
+	/// <summary>
+	/// Plain notice, closed by OK.
+	/// </summary>
+	public void Show()
+    {
+        gameObject.SetActive(true);
+    }
+	
+    public void Invoke_OK()
+    {
+        gameObject.SetActive(false);
+
+        SoundController.m_pIns.PlaySoundByName("Button");
+    }
+}
