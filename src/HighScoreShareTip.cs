@@ -1,4 +1,3 @@
-using EZ_Pooled;
 using UnityEngine;
 
 public class HighScoreShareTip : MonoBehaviour

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using LitJson;
-using MyDebug;
-using P31;
 using GameLogicNew;
 
 /// <summary>

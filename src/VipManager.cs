@@ -45,8 +45,8 @@ public class VipManager {
 	/// </summary>
 	/// <returns>The vip award.</returns>
 	/// <param name="_vip">Vip.</param>
-	public IDictionary<ChipType, int> GetVipAward(Vip _vip){
-		IDictionary<ChipType, int> dic = new Dictionary<ChipType, int> ();
+	public IDictionary<ChipCategory.ChipType, int> GetVipAward(Vip _vip){
+		IDictionary<ChipCategory.ChipType, int> dic = new Dictionary<ChipCategory.ChipType, int> ();
 
 		for (int i = 0; i < vipItemsLst.Count; i++) {
 			if(vipItemsLst[i].Index == _vip.CurVipLevel){

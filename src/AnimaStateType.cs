@@ -1,0 +1,10 @@
+public enum AnimaStateType
+{
+    AnimaStateIdle,
+    AnimaStateMove,
+    AnimaStateJump,
+    AnimaStateSkill,
+    AnimaStateHurt,
+    AnimaStateDie,
+    AnimaStateAppear,
+}

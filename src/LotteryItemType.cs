@@ -1,0 +1,9 @@
+public enum LotteryItemType
+{
+    None,
+    Coin,
+    Gem,
+    Magnet,
+    Shield,
+    Revive,
+}

@@ -1,0 +1,272 @@
+// Stand-in for the Unity engine (UnityEngine), written for this project: animation, audio, camera, physics components.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+
+    public sealed class AnimationClip : Object
+    {
+        public AnimationClip() { }
+        public float length { get; set; }
+        public WrapMode wrapMode { get; set; }
+    }
+
+    public sealed class AnimationState
+    {
+        internal int playFrame;
+        internal AnimationState(AnimationClip clip, string name) { this.clip = clip; this.name = name; wrapMode = clip.wrapMode; }
+        public string name { get; set; }
+        public AnimationClip clip { get; private set; }
+        public float length { get { return clip.length; } }
+        public float time { get; set; }
+        public float speed { get; set; } = 1f;
+        public WrapMode wrapMode { get; set; }
+        public bool enabled { get; set; }
+        public float normalizedTime { get { return length == 0f ? 0f : time / length; } set { time = value * length; } }
+    }
+
+    public sealed class Animation : Behaviour
+    {
+        readonly List<AnimationState> states = new List<AnimationState>();
+        AnimationClip defaultClip;
+
+        public WrapMode wrapMode { get; set; }
+        public AnimationClip clip
+        {
+            get { return defaultClip ?? (states.Count > 0 ? states[0].clip : null); }
+            set { defaultClip = value; }
+        }
+        public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
+        public AnimationClip GetClip(string name) { var s = this[name]; return s == null ? null : s.clip; }
+
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            if (clip == null) { Debug.LogError("AddClip: the animation clip is null"); return; }
+            var old = this[newName];
+            if (old != null) states.Remove(old);
+            states.Add(new AnimationState(clip, newName));
+        }
+        public AnimationClip AddClip(string name, float length)
+        {
+            var c = new AnimationClip { name = name, length = length };
+            AddClip(c, name);
+            return c;
+        }
+
+        public bool Play()
+        {
+            var c = clip;
+            if (c == null) return false;
+            var s = states.Find(x => ReferenceEquals(x.clip, c));
+            if (s == null) { AddClip(c, c.name); s = this[c.name]; }
+            return Begin(s);
+        }
+        public bool Play(string animation)
+        {
+            var s = this[animation];
+            if (s == null)
+            {
+                Debug.LogWarning("The animation state " + animation + " could not be played because it couldn't be found!");
+                return false;
+            }
+            return Begin(s);
+        }
+        public void CrossFade(string animation, float fadeLength = 0.3f) { Play(animation); }
+        public void Stop() { foreach (var s in states) { s.enabled = false; s.time = 0f; } }
+        public bool IsPlaying(string name) { var s = this[name]; return s != null && s.enabled; }
+        public bool isPlaying { get { return states.Exists(s => s.enabled); } }
+
+        // Play stops the other states; a state already playing is not rewound (as Unity does).
+        bool Begin(AnimationState s)
+        {
+            foreach (var o in states) if (!ReferenceEquals(o, s)) { o.enabled = false; o.time = 0f; }
+            if (!s.enabled) { s.enabled = true; s.time = 0f; s.playFrame = Time.frameCount; }
+            return true;
+        }
+
+        internal override void EngineUpdate()
+        {
+            foreach (var s in states.ToArray())
+            {
+                if (!s.enabled || s.playFrame == Time.frameCount) continue;
+                s.time += Time.deltaTime * s.speed;
+                var mode = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
+                if ((mode == WrapMode.Default || mode == WrapMode.Once) && s.time >= s.length - 1e-5f) { s.enabled = false; s.time = 0f; }
+            }
+        }
+        internal override void CopyFrom(Component src)
+        {
+            base.CopyFrom(src);
+            var a = (Animation)src;
+            wrapMode = a.wrapMode;
+            defaultClip = a.defaultClip;
+            foreach (var s in a.states) states.Add(new AnimationState(s.clip, s.name) { speed = s.speed, wrapMode = s.wrapMode });
+        }
+    }
+
+    public sealed class AudioClip : Object
+    {
+        AudioClip() { }
+        public float length { get; private set; }
+        public int samples { get; private set; }
+        public int channels { get; private set; }
+        public int frequency { get; private set; }
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+        {
+            return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, length = frequency > 0 ? (float)lengthSamples / frequency : 0f };
+        }
+    }
+
+    public sealed class AudioSource : Behaviour
+    {
+        // Every clip played (Play and PlayOneShot), in order: the record tests and the start program read.
+        public static readonly List<string> History = new List<string>();
+        float playedTime;
+        int playFrame;
+
+        public AudioClip clip { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool isPlaying { get; private set; }
+
+        bool CanPlay()
+        {
+            if (live) return true;
+            Debug.LogWarning("Can not play a disabled audio source");
+            return false;
+        }
+        public void Play()
+        {
+            if (clip == null || !CanPlay()) return;
+            isPlaying = true;
+            playedTime = 0f;
+            playFrame = Time.frameCount;
+            History.Add(clip.name);
+        }
+        public void Stop() { isPlaying = false; }
+        public void PlayOneShot(AudioClip clip)
+        {
+            if (clip == null || !CanPlay()) return;
+            History.Add(clip.name);
+        }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { PlayOneShot(clip); }
+
+        internal override void EngineUpdate()
+        {
+            if (!isPlaying || loop || playFrame == Time.frameCount) return;
+            playedTime += Time.rawDelta;
+            if (clip == null || playedTime >= clip.length - 1e-5f) isPlaying = false;
+        }
+        internal override void CopyFrom(Component src)
+        {
+            base.CopyFrom(src);
+            var a = (AudioSource)src;
+            clip = a.clip; volume = a.volume; loop = a.loop; mute = a.mute;
+        }
+    }
+
+    public sealed class Camera : Behaviour
+    {
+        float? aspectValue;
+        public float aspect { get { return aspectValue ?? 1.5f; } set { aspectValue = value; } }
+        public float fieldOfView { get; set; } = 60f;
+        public static Camera main
+        {
+            get
+            {
+                foreach (var go in Engine.objects)
+                {
+                    if (go.destroyed || go.tag != "MainCamera" || !go.activeInHierarchy) continue;
+                    var c = go.GetComponent<Camera>();
+                    if (c != null && c.enabled) return c;
+                }
+                return null;
+            }
+        }
+        internal override void CopyFrom(Component src)
+        {
+            base.CopyFrom(src);
+            var c = (Camera)src;
+            aspectValue = c.aspectValue; fieldOfView = c.fieldOfView;
+        }
+    }
+
+    public static class RenderSettings
+    {
+        public static bool fog { get; set; }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public Rigidbody attachedRigidbody
+        {
+            get
+            {
+                for (var t = transform; t != null; t = t.parent) { var r = t.GetComponent<Rigidbody>(); if (r != null) return r; }
+                return null;
+            }
+        }
+        internal override void CopyFrom(Component src) { var c = (Collider)src; enabled = c.enabled; isTrigger = c.isTrigger; }
+    }
+
+    public sealed class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+        internal override void CopyFrom(Component src) { base.CopyFrom(src); var b = (BoxCollider)src; center = b.center; size = b.size; }
+    }
+
+    public sealed class Rigidbody : Component
+    {
+        float massValue = 1f;
+        public bool isKinematic { get; set; }
+        public Vector3 velocity { get; set; }
+        public float mass { get { return massValue; } set { massValue = Math.Max(value, 1e-7f); } }
+        // Applied as an impulse: a kinematic body is not moved by forces.
+        public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / massValue; }
+        internal override void CopyFrom(Component src) { var r = (Rigidbody)src; isKinematic = r.isKinematic; velocity = r.velocity; massValue = r.massValue; }
+    }
+
+    public struct ContactPoint
+    {
+        public ContactPoint(Vector3 point) : this(point, Vector3.zero) { }
+        public ContactPoint(Vector3 point, Vector3 normal) { this.point = point; this.normal = normal; }
+        public Vector3 point { get; private set; }
+        public Vector3 normal { get; private set; }
+    }
+
+    public class Collision
+    {
+        public Collision(Collider other, params ContactPoint[] contacts)
+        {
+            collider = other;
+            this.contacts = contacts ?? new ContactPoint[0];
+        }
+        public Collider collider { get; private set; }
+        public Transform transform { get { return collider == null ? null : collider.transform; } }
+        public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
+        public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
+        public ContactPoint[] contacts { get; private set; }
+    }
+
+    public static class Physics
+    {
+        static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+        static (int, int) Key(Collider a, Collider b) { int i = a.GetInstanceID(), j = b.GetInstanceID(); return i < j ? (i, j) : (j, i); }
+        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
+        {
+            if (collider1 == null || collider2 == null) { Debug.LogError("IgnoreCollision: a collider is null"); return; }
+            if (ignore) ignored.Add(Key(collider1, collider2)); else ignored.Remove(Key(collider1, collider2));
+        }
+        public static bool GetIgnoreCollision(Collider collider1, Collider collider2)
+        {
+            return collider1 != null && collider2 != null && ignored.Contains(Key(collider1, collider2));
+        }
+        internal static void Reset() { ignored.Clear(); }
+    }
+}

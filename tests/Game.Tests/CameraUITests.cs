@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+public class CameraUITests
+{
+    [Fact]
+    public void J3_UICameraIsTwoByThreeAndRendersWithoutFog()
+    {
+        TestEnv.Fresh();
+        RenderSettings.fog = true;
+        GameObject go = new GameObject("UICamera", typeof(Camera));
+        go.AddComponent<CameraUIControl>();
+        Assert.Equal(2f / 3f, go.GetComponent<Camera>().aspect, 4);
+
+        bool fogDuringRender = true;
+        go.AddComponent<FogProbe>().Seen = f => fogDuringRender = f;
+        Engine.Frame(0.03f);
+        Assert.False(fogDuringRender);
+        Assert.True(RenderSettings.fog);
+    }
+
+    // Renders after CameraUIControl on the same camera and records the fog it sees.
+    private class FogProbe : MonoBehaviour
+    {
+        public System.Action<bool> Seen;
+        void OnPreRender() { Seen(RenderSettings.fog); }
+    }
+}
