@@ -1,0 +1,4 @@
+public enum GIFT_STATE_TYPE
+{
+    NONE,
+}

@@ -1,0 +1,4 @@
+public class LevelRoadConfigManager : Singleton<LevelRoadConfigManager>
+{
+    private LevelRoadConfigManager() { }
+}

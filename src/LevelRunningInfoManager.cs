@@ -1,0 +1,4 @@
+public class LevelRunningInfoManager : Singleton<LevelRunningInfoManager>
+{
+    private LevelRunningInfoManager() { }
+}

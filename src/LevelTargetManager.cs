@@ -1,0 +1,4 @@
+public class LevelTargetManager : Singleton<LevelTargetManager>
+{
+    private LevelTargetManager() { }
+}

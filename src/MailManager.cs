@@ -1,0 +1,4 @@
+public class MailManager
+{
+    private MailManager() { }
+}

@@ -1,0 +1,4 @@
+public class PKActivityManager : Singleton<PKActivityManager>
+{
+    private PKActivityManager() { }
+}

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Makes and keeps the pop-up tips and packages, each from its prefab in Resources.
+/// </summary>
+public class PopPackageLogic
+{
+    private static PopPackageLogic _pIns;
+    public static PopPackageLogic m_pIns
+    {
+        get
+        {
+            if (_pIns == null)
+            {
+                _pIns = new PopPackageLogic();
+            }
+            return _pIns;
+        }
+    }
+
+    private readonly IDictionary<string, GameObject> tipMap = new Dictionary<string, GameObject>();
+
+    /// <summary>
+    /// The tip made from Resources/<_prefabName>, made once and hidden until shown.
+    /// </summary>
+    public T RegistTip<T>(string _prefabName) where T : Component
+    {
+        GameObject tip;
+        if (!tipMap.TryGetValue(_prefabName, out tip) || tip == null)
+        {
+            tip = LoadTip<T>(_prefabName).gameObject;
+            tip.SetActive(false);
+            tipMap[_prefabName] = tip;
+        }
+        return tip.GetComponent<T>();
+    }
+
+    /// <summary>
+    /// A new tip from Resources/<_prefabName>, shown at once.
+    /// </summary>
+    public T LoadTip<T>(string _prefabName) where T : Component
+    {
+        GameObject tip = (GameObject)Object.Instantiate(Resources.Load(_prefabName));
+        tip.name = _prefabName;
+        return tip.GetComponent<T>();
+    }
+
+    /// <summary>
+    /// Keeps a tip that lives in a panel, hidden until shown.
+    /// </summary>
+    public void RegistTip(GameObject _tip)
+    {
+        tipMap[_tip.name] = _tip;
+        _tip.SetActive(false);
+    }
+}

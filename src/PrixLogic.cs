@@ -1,0 +1,4 @@
+public class PrixLogic : Singleton<PrixLogic>
+{
+    private PrixLogic() { }
+}

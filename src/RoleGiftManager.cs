@@ -1,0 +1,4 @@
+public class RoleGiftManager : Singleton<RoleGiftManager>
+{
+    private RoleGiftManager() { }
+}

@@ -1,0 +1,15 @@
+public class RoleRunLogic
+{
+    private static RoleRunLogic _pIns;
+    public static RoleRunLogic m_pIns
+    {
+        get
+        {
+            if (_pIns == null)
+            {
+                _pIns = new RoleRunLogic();
+            }
+            return _pIns;
+        }
+    }
+}

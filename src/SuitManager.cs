@@ -1,0 +1,4 @@
+public class SuitManager : Singleton<SuitManager>
+{
+    private SuitManager() { }
+}

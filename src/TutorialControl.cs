@@ -1,0 +1,4 @@
+public class TutorialControl
+{
+    private TutorialControl() { }
+}

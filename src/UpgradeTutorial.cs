@@ -1,0 +1,4 @@
+public class UpgradeTutorial
+{
+    private UpgradeTutorial() { }
+}

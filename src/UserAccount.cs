@@ -1,0 +1,4 @@
+public class UserAccount : Singleton<UserAccount>
+{
+    private UserAccount() { }
+}
