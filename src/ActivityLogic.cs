@@ -12,4 +12,9 @@ public class ActivityLogic
             return _pIns;
         }
     }
+
+    // Extra gem and gold rates of the running double-reward activity, added to the X2 of rank and
+    // endless runs.
+    public float GemRate;
+    public float CoinRate;
 }

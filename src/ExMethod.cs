@@ -66,4 +66,20 @@ public static class ExMethod
         }
         return index;
     }
+
+    private static readonly Dictionary<ATLAS_TYPE, UIAtlas> atlasMap = new Dictionary<ATLAS_TYPE, UIAtlas>();
+
+    /// <summary>
+    /// Draws the sprite from the atlas of that type (one atlas object each, named after the type).
+    /// </summary>
+    public static void SetAtlas(this UISprite _sprite, ATLAS_TYPE _type)
+    {
+        UIAtlas atlas;
+        if (!atlasMap.TryGetValue(_type, out atlas) || atlas == null)
+        {
+            atlas = new UnityEngine.GameObject(_type.ToString()).AddComponent<UIAtlas>();
+            atlasMap[_type] = atlas;
+        }
+        _sprite.atlas = atlas;
+    }
 }

@@ -1124,6 +1124,12 @@ public class FinishPanelLogic : BaseWin
         HidePackage();
     }
 
+    void Update()
+    {
+        if (startShowEffect && playNumber < 3)
+            playSpecialEffect();
+    }
+
     /// <summary>
     /// 播放UI特效
     /// </summary>

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 public class GameUIController
 {
     private static GameUIController _pIns;
@@ -11,5 +13,68 @@ public class GameUIController
             }
             return _pIns;
         }
+    }
+
+    /// <summary>
+    /// The build's share switch: off, the finish panel hides sharing.
+    /// </summary>
+    public bool enableShare = true;
+    public bool IsGameRunning { get; private set; }
+    /// <summary>
+    /// The platforms the share service was asked for, in order; its answer comes back through
+    /// FinishPanelLogic.OnSharedCallback.
+    /// </summary>
+    public readonly List<string> ShareRequests = new List<string>();
+
+    /// <summary>
+    /// A new run: fresh counters, shown live on the finish panel.
+    /// </summary>
+    public void _invoke_StartGame()
+    {
+        RoleRunLogic.m_pIns.CurStatisticsInfo = new CurStatistics();
+        FinishPanelLogic.m_pIns.Reset();
+        FinishPanelLogic.m_pIns.BindCurStatisticsInfoShow(RoleRunLogic.m_pIns.CurStatisticsInfo);
+        IsGameRunning = true;
+    }
+
+    public void RealDeath()
+    {
+        IsGameRunning = false;
+    }
+
+    /// <summary>
+    /// The run's total is its score; _showFinishPanel settles it on the finish panel, with fireworks.
+    /// </summary>
+    public void ComputeScore(bool _showFinishPanel)
+    {
+        FinishPanelLogic.m_pIns.SetTotalScore(RoleRunLogic.m_pIns.CurStatisticsInfo.Score);
+        if (_showFinishPanel)
+        {
+            UILogic.m_pIns.BringIn(PANEL_NAME.FINISH_PANEL);
+            FinishPanelLogic.m_pIns.ShowSpecialEffect();
+            FinishPanelLogic.m_pIns.ShowNewRecord();
+        }
+    }
+
+    public void _invoke_Share()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        if (CollectInfoManager.instance != null)
+        {
+            CollectInfoManager.instance.ClickShareBtn();
+        }
+        FinishPanelLogic.m_pIns.ShareHighScorePanelShow();
+    }
+
+    public void _invoke_ShareWEIXIN() { share("WEIXIN"); }
+    public void _invoke_ShareWEIXIN_CIRCLE() { share("WEIXIN_CIRCLE"); }
+    public void _invoke_ShareQZONE() { share("QZONE"); }
+    public void _invoke_ShareTENCENT_WEIBO() { share("TENCENT_WEIBO"); }
+    public void _invoke_ShareSINA() { share("SINA"); }
+
+    private void share(string _platform)
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        ShareRequests.Add(_platform);
     }
 }

@@ -19,4 +19,25 @@ public class MainPanelLogic : MonoBehaviour
     {
         _pIns = this;
     }
+
+    [SerializeField] UILabel playerScoreTxt;
+    [SerializeField] UILabel surplusNumberTxt;
+    // The bar of the power-up item in use.
+    public GameObject ItemProgressObj;
+
+    /// <summary>
+    /// The free revives left for the new run, from the VIP allowance.
+    /// </summary>
+    public void surplusNumberInit()
+    {
+        ExMethod.SetText(surplusNumberTxt, Singleton<VipRunningData>.Instance.FreeReviveCount);
+    }
+
+    /// <summary>
+    /// The player's PK score: the counter the PK theme plays for.
+    /// </summary>
+    public void UpdatePlayerScore(int _score)
+    {
+        ExMethod.SetText(playerScoreTxt, _score);
+    }
 }

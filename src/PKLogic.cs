@@ -12,4 +12,6 @@ public class PKLogic
             return _pIns;
         }
     }
+
+    public PKProgressInfo PKProgressInfoObj = new PKProgressInfo();
 }

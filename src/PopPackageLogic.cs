@@ -54,4 +54,40 @@ public class PopPackageLogic
         tipMap[_tip.name] = _tip;
         _tip.SetActive(false);
     }
+
+    /// <summary>
+    /// Redraws what is under _root (disabled and enabled again), so content that popped in meanwhile
+    /// sits right over and under it.
+    /// </summary>
+    public void CallBack_RefreshUI(GameObject _root)
+    {
+        if (_root.activeSelf)
+        {
+            _root.SetActive(false);
+            _root.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// The waiting animation of a server request; _block also keeps taps off the screen meanwhile.
+    /// </summary>
+    public bool IsRequestCacheAnimShown { get; private set; }
+    public bool IsRequestBlocking { get; private set; }
+
+    public void ShowRequestCacheAnim(bool _show, bool _block)
+    {
+        IsRequestCacheAnimShown = _show;
+        IsRequestBlocking = _block;
+    }
+
+    /// <summary>
+    /// The message of the last failed request, as shown to the player.
+    /// </summary>
+    public string RequestFailMsg { get; private set; }
+
+    public void ShowRequestFail(string _msg)
+    {
+        RequestFailMsg = _msg;
+        Debug.LogWarning(_msg);
+    }
 }

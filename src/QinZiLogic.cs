@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 public class QinZiLogic
 {
     private static QinZiLogic _pIns;
@@ -11,5 +13,56 @@ public class QinZiLogic
             }
             return _pIns;
         }
+    }
+
+    public bool IsInQinZiMode;
+    /// <summary>
+    /// The round being played, 1 or 2.
+    /// </summary>
+    public int CurrentGameNum = 1;
+    public int CurrentGameResult;
+    public QinZiChildInfo ChildInfo = new QinZiChildInfo();
+
+    // The recorded result of each round played.
+    private readonly List<int> gradeLst = new List<int>();
+
+    /// <summary>
+    /// True once round two has beaten round one's result, the silver mark.
+    /// </summary>
+    public bool IsExceedSilver { get; private set; }
+
+    /// <summary>
+    /// The better round: 1 or 2 (ties go to round two).
+    /// </summary>
+    public int FinallyWinner { get; private set; }
+
+    public void WhetherExceed(int _value)
+    {
+        if (gradeLst.Count > 0 && _value > gradeLst[0])
+        {
+            IsExceedSilver = true;
+        }
+    }
+
+    public void RecordGrades()
+    {
+        gradeLst.Add(CurrentGameResult);
+    }
+
+    public bool QinZiHaveFinishTwoGame()
+    {
+        return gradeLst.Count >= 2;
+    }
+
+    public void StartSecondGame()
+    {
+        CurrentGameNum = 2;
+        CurrentGameResult = 0;
+        IsExceedSilver = false;
+    }
+
+    public void GetFinallyResult()
+    {
+        FinallyWinner = gradeLst[1] >= gradeLst[0] ? 2 : 1;
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class QinZiPanelLogic : MonoBehaviour
@@ -18,5 +19,40 @@ public class QinZiPanelLogic : MonoBehaviour
     void Awake()
     {
         _pIns = this;
+    }
+
+    // Objects shown only in parent-child mode, and objects hidden in it.
+    private readonly List<GameObject> qinZiShowLst = new List<GameObject>();
+    private readonly List<GameObject> qinZiHideLst = new List<GameObject>();
+    [SerializeField] UILabel goalNumberTxt;
+
+    public void RegistQinZiShow(GameObject _obj)
+    {
+        qinZiShowLst.Add(_obj);
+    }
+
+    public void RegistQinZiHide(GameObject _obj)
+    {
+        qinZiHideLst.Add(_obj);
+    }
+
+    public void ShowQinZi(bool _isQinZi)
+    {
+        foreach (GameObject obj in qinZiShowLst)
+        {
+            obj.SetActive(_isQinZi);
+        }
+        foreach (GameObject obj in qinZiHideLst)
+        {
+            obj.SetActive(!_isQinZi);
+        }
+    }
+
+    /// <summary>
+    /// The goal window's count of the current round.
+    /// </summary>
+    public void ChangeGoalNumber(int _num)
+    {
+        ExMethod.SetText(goalNumberTxt, _num);
     }
 }

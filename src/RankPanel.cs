@@ -19,4 +19,19 @@ public class RankPanel : MonoBehaviour
     {
         _pIns = this;
     }
+
+    [SerializeField] GameObject curRankLstObj;
+    [SerializeField] GameObject lastRankLstObj;
+
+    public void Invoke_ShowCurRankLst()
+    {
+        curRankLstObj.SetActive(true);
+        lastRankLstObj.SetActive(false);
+    }
+
+    public void Invoke_ShowLastRankLst()
+    {
+        curRankLstObj.SetActive(false);
+        lastRankLstObj.SetActive(true);
+    }
 }

@@ -12,4 +12,9 @@ public class RoleRunLogic
             return _pIns;
         }
     }
+
+    /// <summary>
+    /// The counters of the current run; a new run starts a new one.
+    /// </summary>
+    public CurStatistics CurStatisticsInfo = new CurStatistics();
 }

@@ -97,4 +97,30 @@ public class UILogic
     {
         panelHistory.Clear();
     }
+
+    /// <summary>
+    /// Hides the running screen's item bar, if the main panel is made.
+    /// </summary>
+    public void HideItemProgress()
+    {
+        GameObject main = GetPanel(PANEL_NAME.MAIN_PANEL);
+        if (main != null)
+        {
+            main.GetComponent<MainPanelLogic>().ItemProgressObj.SetActive(false);
+        }
+    }
+
+    /// <summary>
+    /// Leaves the run's screens: the current panel is hidden and the run's back history dropped.
+    /// </summary>
+    public void ExPanel()
+    {
+        GameObject current = GetPanel(CurPanelName);
+        if (current != null)
+        {
+            current.SetActive(false);
+        }
+        CurPanelName = PANEL_NAME.NONE;
+        ResetPanelHistory();
+    }
 }

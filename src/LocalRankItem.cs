@@ -1,0 +1,8 @@
+/// <summary>
+/// A rival in the local rank, a row of CSV/LocalRank.
+/// </summary>
+public class LocalRankItem
+{
+    public string Name;
+    public int Score;
+}

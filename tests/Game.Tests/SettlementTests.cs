@@ -1,0 +1,214 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The end of a run on the finish panel (J6), score sharing (J11) and the level time-up tip (J15).
+/// </summary>
+public class SettlementTests
+{
+    static T F<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+    }
+
+    static int Saved(string key) { return LocalInfoLogic.m_pIns.GetInt(key, 0); }
+
+    static int Sounds(string name) { return AudioSource.History.Count(s => s == name); }
+
+    // A fresh game with the scene's role and collector; a run started as the game starts one.
+    static CurStatistics StartRun()
+    {
+        TestEnv.Fresh();
+        PGIAPManager.ResetForTest();
+        new GameObject("Role").AddComponent<RoleControl>();
+        new GameObject("Collect").AddComponent<CollectInfoManager>();
+        GameUIController.m_pIns._invoke_StartGame();
+        FinishPanelLogic fp = FinishPanelLogic.m_pIns;
+        fp.anim_2.AddClip("Buff", 0.5f);
+        fp.CandyEffectAnim.AddClip("Candy", 0.5f);
+        return RoleRunLogic.m_pIns.CurStatisticsInfo;
+    }
+
+    static FinishPanelLogic EndRun(int gold, int gem, int score)
+    {
+        CurStatistics run = RoleRunLogic.m_pIns.CurStatisticsInfo;
+        run.Gold = gold;
+        run.Gem = gem;
+        run.Score = score;
+        GameUIController.m_pIns.ComputeScore(true);
+        return FinishPanelLogic.m_pIns;
+    }
+
+    [Fact]
+    public void J6_RunIsSettledOnTheFinishPanel()
+    {
+        CurStatistics run = StartRun();
+        FinishPanelLogic fp = FinishPanelLogic.m_pIns;
+        run.Length = 321.7f;
+        run.MonsterKill = 4;
+        Assert.Equal("321", fp.DistanceText.text);
+        Assert.Equal("4", fp.GhostKillText.text);
+        fp.SetEachScoreBuffValue(0.5f, 0.25f, 0f, 0f, 0f);
+        fp.SetEachCoinBuffValue(0.5f, 0f, 0f, 0f);
+        EndRun(120, 3, 500);
+        Assert.Equal("120", fp.CoinNumText.text);
+        Assert.Equal("3", fp.JewelNumText.text);
+        Assert.Equal(PANEL_NAME.FINISH_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.Equal("75%", fp.ScoreBuffNumber.text);
+        Assert.Equal("50%", fp.CoinBuffNumber.text);
+        // No multiplier: the run's currency is saved at once.
+        Assert.Equal(120, Saved("Gold"));
+        Assert.Equal(3, Saved("Gem"));
+        // A first run is the all-time best, stored, and today's best, flagged; the record panel then
+        // shows the stored best as the results.
+        Assert.True(fp.toDayBestScore);
+        Assert.False(fp.newHisRecord);
+        Assert.Equal(500, Saved("SingleScore"));
+        Assert.Equal(500, Saved("TodayGameScore"));
+        Assert.Equal("历史最高分500", fp.text_highRecord.text);
+        Assert.Equal("Text_Results", fp.pic_theResults.spriteName);
+        Assert.Equal("OTHER_ATLAS", fp.pic_theResults.atlas.name);
+
+        // Locked until the exit unlocks.
+        fp.Invoke_RestartGame();
+        Assert.Equal(PANEL_NAME.FINISH_PANEL, UILogic.m_pIns.CurPanelName);
+        Engine.Run(1.4f);
+        Assert.False(fp.ScoreEffectAnim.gameObject.activeSelf);
+        Engine.Run(0.2f);
+        Assert.True(fp.ScoreEffectAnim.gameObject.activeSelf);
+        Assert.Equal("500", fp.TotalScoreText.text);
+        Assert.False(fp.CouldExitFinishPanel);
+        Engine.Run(0.5f);
+        Assert.True(fp.CouldExitFinishPanel);
+        // Three fireworks, each gone a second later.
+        Assert.Equal(3, Sounds("FireWork"));
+        Engine.Run(2f);
+        Assert.Equal(3, Sounds("FireWork"));
+        Assert.DoesNotContain(Engine.AllObjects, o => o.name.StartsWith("EFFECT_SETTLE"));
+
+        fp.Invoke_RestartGame();
+        Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.Equal(1, Sounds("Button"));
+        Assert.True(GameUIController.m_pIns.IsGameRunning);
+    }
+
+    [Fact]
+    public void J6_MaxLevelDoublesTheSavedCurrencyOnce()
+    {
+        StartRun();
+        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", 10);
+        FinishPanelLogic fp = EndRun(100, 5, 50);
+        Assert.Equal(0, Saved("Gold"));
+        Engine.Run(3f);
+        Assert.Equal("X2", fp.GemAddition_lab.text);
+        Assert.Equal("X2", fp.CoinAddition_lab.text);
+        Assert.Equal(200, Saved("Gold"));
+        Assert.Equal(10, Saved("Gem"));
+        Engine.Run(3f);
+        Assert.Equal(200, Saved("Gold"));
+    }
+
+    [Fact]
+    public void J6_TutorialAndPKRunsSkipTheSettlement()
+    {
+        StartRun();
+        Singleton<TutorialControl>.Instance.IsTutorialEnable = true;
+        FinishPanelLogic fp = EndRun(100, 5, 50);
+        Assert.True(fp.CouldExitFinishPanel);
+        fp.Invoke_RestartGame();
+        Assert.Equal(PANEL_NAME.FINISH_PANEL, UILogic.m_pIns.CurPanelName);
+
+        StartRun();
+        PKRunningLogic.m_pIns.BeInPKModel = true;
+        fp = EndRun(100, 5, 50);
+        Assert.True(fp.CouldExitFinishPanel);
+        Engine.Run(3f);
+        Assert.Equal(0, Saved("Gold"));
+        Assert.Equal(0, Saved("SingleScore"));
+        Assert.False(fp.newHisRecord);
+    }
+
+    [Fact]
+    public void J6_ShareSuccessGivesTwoGemsOnceADay()
+    {
+        StartRun();
+        FinishPanelLogic fp = EndRun(0, 0, 10);
+        Assert.True(fp.ShareAwardTipObj.activeSelf);
+        fp.OnSharedCallback("FAIL");
+        Assert.Equal(0, Saved("Gem"));
+        fp.OnSharedCallback("SUCCESS:WEIXIN");
+        Assert.Equal(2, Saved("Gem"));
+        Assert.False(fp.ShareAwardTipObj.activeSelf);
+        Assert.True(PopPackageLogic.m_pIns.RegistTip<ShareSuccessAwardTip>("ShareSuccessAwardTip").gameObject.activeSelf);
+        fp.OnSharedCallback("SUCCESS:WEIXIN");
+        Assert.Equal(2, Saved("Gem"));
+    }
+
+    [Fact]
+    public void J11_ShareTipPlacesButtonsFromTheShareCode()
+    {
+        StartRun();
+        FinishPanelLogic fp = EndRun(0, 0, 800);
+        fp.ShareCodeInit("22");
+        fp.Invoke_Share();
+        HighScoreShareTip tip = PopPackageLogic.m_pIns.RegistTip<HighScoreShareTip>("HighScoreShareTip");
+        Assert.True(tip.gameObject.activeSelf);
+        // 22 = bits 1, 2 and 4: WX, PYQ and QZONE, packed from the left.
+        GameObject[] btns = F<GameObject[]>(tip, "shareBtnArr");
+        Assert.Equal(new[] { true, true, false, true, false }, btns.Select(b => b.activeSelf).ToArray());
+        Assert.Equal(new[] { -157f, -55f, 47f }, new[] { 0, 1, 3 }.Select(i => btns[i].transform.localPosition.x).ToArray());
+        GameObject[] titles = F<GameObject[]>(tip, "titleShareParObj");
+        Assert.True(titles[1].activeSelf && !titles[0].activeSelf && !titles[2].activeSelf);
+        Assert.Equal("800", F<UILabel>(tip, "highScoreTxt").text);
+        Assert.True(F<GameObject[]>(tip, "sharePanelRoleIconArr")[0].activeSelf);
+        tip.Invoke_ShareQZONE();
+        Assert.Equal(new[] { "QZONE" }, GameUIController.m_pIns.ShareRequests);
+        tip.Invoke_CloseSharePanel();
+        Assert.False(tip.gameObject.activeSelf);
+
+        // A run below the best that is not today's best shows the single-run title.
+        LocalInfoLogic.m_pIns.SetInt("TodayGameScore", 900);
+        StartRunAgain(300);
+        fp.Invoke_Share();
+        Assert.True(titles[0].activeSelf && !titles[1].activeSelf && !titles[2].activeSelf);
+
+        // Parent-child: the notice, no score and the tip left for the caller to show.
+        tip.Hide();
+        QinZiLogic.m_pIns.IsInQinZiMode = true;
+        fp.Invoke_Share();
+        Assert.True(F<GameObject>(tip, "qzADObj").activeSelf);
+        Assert.False(F<UILabel>(tip, "highScoreTxt").gameObject.activeSelf);
+        Assert.False(tip.gameObject.activeSelf);
+    }
+
+    static void StartRunAgain(int score)
+    {
+        Engine.Run(2f);
+        FinishPanelLogic.m_pIns.Invoke_RestartGame();
+        EndRun(0, 0, score);
+    }
+
+    [Fact]
+    public void J15_TimeUpFailsTheLevel()
+    {
+        TestEnv.Fresh();
+        GameObject pooled = EffectFactory.m_pInstance.CreateEffect(EFFECT_TYPE.EFFECT_HIT_OBSTACLE, true);
+        LevelTimeUpTip tip = PopPackageLogic.m_pIns.RegistTip<LevelTimeUpTip>("LevelTimeUpTip");
+        tip.Show(30);
+        Assert.True(tip.gameObject.activeSelf);
+        Assert.Equal("30秒", F<UILabel>(tip, "timeTxt").text);
+        Assert.Equal(1, Saved("LevelLoseTutorial"));
+        tip.Invoke_OK();
+        Engine.Frame(0.03f);
+        Assert.Equal(PANEL_NAME.LEVELFINISH_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.False(LevelFinishPanel.m_pIns.IsWin);
+        Assert.Equal("闯关失败", F<UILabel>(LevelFinishPanel.m_pIns, "resultTxt").text);
+        Assert.Same(LevelStatistic.m_pIns.CurLevelRunningInfo, Singleton<LevelRunningInfoManager>.Instance.LastFailedLevel);
+        Assert.Equal(1, Saved("LevelFailTimes"));
+        Assert.False(tip.gameObject.activeSelf);
+        Assert.False(pooled);
+        Assert.Equal(1, Sounds("Button"));
+    }
+}
