@@ -212,3 +212,142 @@ public class SettlementTests
         Assert.Equal(1, Sounds("Button"));
     }
 }
+
+public class SettlementRuleTests
+{
+    static FinishPanelLogic Settle(int gold, int gem, int score, float length = 0f)
+    {
+        CurStatistics run = RoleRunLogic.m_pIns.CurStatisticsInfo;
+        run.Gold = gold;
+        run.Gem = gem;
+        run.Score = score;
+        run.Length = length;
+        GameUIController.m_pIns.ComputeScore(true);
+        return FinishPanelLogic.m_pIns;
+    }
+
+    static void Start()
+    {
+        TestEnv.Fresh();
+        PGIAPManager.ResetForTest();
+        new GameObject("Role").AddComponent<RoleControl>();
+        new GameObject("Collect").AddComponent<CollectInfoManager>();
+        GameUIController.m_pIns._invoke_StartGame();
+        FinishPanelLogic.m_pIns.anim_2.AddClip("Buff", 0.5f);
+        FinishPanelLogic.m_pIns.CandyEffectAnim.AddClip("Candy", 0.5f);
+    }
+
+    [Fact]
+    public void ActivityRateAddsToMaxLevelOnlyInEndlessAndRankRuns()
+    {
+        Start();
+        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", 10);
+        GameRunningData.m_pIns.m_bIsActivityAwared = true;
+        ActivityLogic.m_pIns.GemRate = 0.5f;
+        ActivityLogic.m_pIns.CoinRate = 1f;
+        Singleton<PrixLogic>.Instance.IsInEndlessModel = true;
+        FinishPanelLogic fp = Settle(100, 4, 10, 1500f);
+        Engine.Run(3f);
+        Assert.Equal("X2.5", fp.GemAddition_lab.text);
+        Assert.Equal(300, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
+        Assert.Equal(10, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
+        // The endless distance bucket is logged with the role and its HP level.
+        Assert.Contains("onSelfItem:32,BHSon+1", ((PayThreeNet)PGIAPManager.sharedInstance.payInfo).Requests);
+
+        // Outside those modes the activity rate is dropped: X2.
+        Start();
+        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", 10);
+        GameRunningData.m_pIns.m_bIsActivityAwared = true;
+        ActivityLogic.m_pIns.CoinRate = 1f;
+        Settle(100, 4, 10);
+        Engine.Run(3f);
+        Assert.Equal(200, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
+
+        // Activity alone, outside them: X1.
+        Start();
+        GameRunningData.m_pIns.m_bIsActivityAwared = true;
+        ActivityLogic.m_pIns.CoinRate = 1f;
+        Settle(100, 4, 10);
+        Engine.Run(3f);
+        Assert.Equal(100, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
+    }
+
+    [Fact]
+    public void ParentChildPlaysTwoRoundsForTheGoal()
+    {
+        Start();
+        QinZiLogic.m_pIns.IsInQinZiMode = true;
+        QinZiLogic.m_pIns.ChildInfo.CurGoal = QinZiGameTarget.MORECOINS;
+        FinishPanelLogic fp = Settle(40, 0, 999);
+        Assert.Equal("本局金币", fp.text_highRecord.text);
+        Assert.Equal("40", fp.TotalScoreText.text);
+        Assert.Equal(40, QinZiLogic.m_pIns.CurrentGameResult);
+        // No sharing and no bests in this mode.
+        Assert.False(fp.SharaBtnObj.activeSelf);
+        Assert.Equal(0, GameRunningData.m_pIns.SingleStatisticsInfo.Score);
+
+        fp.Invoke_QinZiContinue();
+        Assert.Equal(PANEL_NAME.QINZI_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.Equal(2, QinZiLogic.m_pIns.CurrentGameNum);
+        GameUIController.m_pIns._invoke_StartGame();
+        RoleRunLogic.m_pIns.CurStatisticsInfo.Gold = 30;
+        Assert.False(QinZiLogic.m_pIns.IsExceedSilver);
+        RoleRunLogic.m_pIns.CurStatisticsInfo.Gold = 41;
+        Assert.True(QinZiLogic.m_pIns.IsExceedSilver);
+        Settle(41, 0, 0);
+        fp.Invoke_QinZiContinue();
+        Assert.Equal(PANEL_NAME.QINZIRESULT_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.Equal(2, QinZiLogic.m_pIns.FinallyWinner);
+    }
+
+    [Fact]
+    public void ARiseInTheLocalRankIsShownBeforeTheNextRun()
+    {
+        Start();
+        // 6000 passes three of the five rivals: from sixth to third.
+        FinishPanelLogic fp = Settle(0, 0, 6000);
+        Assert.True(RankLogic.m_pIns.ForceSeeRank);
+        Engine.Run(2f);
+        fp.Invoke_RestartGame();
+        Assert.Equal(PANEL_NAME.RANK_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.False(RankLogic.m_pIns.ForceSeeRank);
+        RankPanelLogic.m_pIns.Invoke_Return();
+        Assert.Equal(PANEL_NAME.FINISH_PANEL, UILogic.m_pIns.CurPanelName);
+
+        // A lower run keeps the best, is not today's best and does not move the rank.
+        fp.Invoke_RestartGame();
+        Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
+        Settle(0, 0, 3000);
+        Assert.False(fp.toDayBestScore);
+        Assert.False(RankLogic.m_pIns.ForceSeeRank);
+        Assert.Equal("历史最高分6000", fp.text_highRecord.text);
+        Assert.Equal(6000, LocalInfoLogic.m_pIns.GetInt("SingleScore", 0));
+    }
+
+    [Fact]
+    public void FinishPanelButtonsWaitForTheExitAndLeadToTheirPanels()
+    {
+        Start();
+        FinishPanelLogic fp = Settle(0, 0, 10);
+        fp.Invoke_PowerupItem();
+        fp.Invoke_UpgradeRole();
+        Assert.Equal(PANEL_NAME.FINISH_PANEL, UILogic.m_pIns.CurPanelName);
+        Engine.Run(2f);
+        fp.Invoke_PowerupItem();
+        Assert.Equal(PANEL_NAME.POWERUPS_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.Equal(OptionItem.Prop, PowerupsPanelLogic.m_pIns.CurOptionItem);
+        UILogic.m_pIns.BringLastPanelIn();
+        fp.Invoke_UpgradeRole();
+        Assert.Equal(PANEL_NAME.UPGRADE_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.False(CharacterPanelLogic.m_pIns.NeedAutoFixedRole);
+        UILogic.m_pIns.BringLastPanelIn();
+        Assert.Equal(PANEL_NAME.FINISH_PANEL, UILogic.m_pIns.CurPanelName);
+        // The upgrade badge follows the count, hidden at zero.
+        UILabel badge = (UILabel)typeof(FinishPanelLogic).GetField("couldUpgradeNumTxt", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fp);
+        Singleton<PowerupLogic>.Instance.CouldUpgradeItemNumbers = 2;
+        Assert.True(badge.gameObject.activeSelf);
+        Assert.Equal("2", badge.text);
+        Singleton<PowerupLogic>.Instance.CouldUpgradeItemNumbers = 0;
+        Assert.False(badge.gameObject.activeSelf);
+    }
+}
