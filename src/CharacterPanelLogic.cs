@@ -19,4 +19,33 @@ public class CharacterPanelLogic : MonoBehaviour
     {
         _pIns = this;
     }
+
+    /// <summary>
+    /// The hero on the panel speaks.
+    /// </summary>
+    public void PlayNowHeroSound(int _roleType, string _sound)
+    {
+        RoleRunLogic.m_pIns.PlaySpecifyHeroSound(_roleType, _sound);
+    }
+
+    public void Invoke_EnterLanternShop()
+    {
+        enterPanel(PANEL_NAME.LANTERNSHOPPANEL, "LanternShopPanel");
+    }
+
+    public void Invoke_EnterVipSystemPanel()
+    {
+        enterPanel(PANEL_NAME.VIPSYSTEM_PANEL, "VIPInfoPannel");
+    }
+
+    /// <summary>
+    /// Opens the panel; closing it comes back here.
+    /// </summary>
+    private void enterPanel(PANEL_NAME _name, string _prefabName)
+    {
+        UILogic.m_pIns.RegistPanel(_name, _prefabName);
+        UILogic.m_pIns.BringIn(_name);
+        UILogic.m_pIns.PushPanel(PANEL_NAME.CHARACTER_PANEL);
+        SoundController.m_pIns.PlaySoundByName("Button");
+    }
 }

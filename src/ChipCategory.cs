@@ -8,6 +8,9 @@ public static class ChipCategory
         BHFatherCloth_S,
         MotherCloth_S,
         IronFaceManCloth_B,
+        BHSonCloth_S,
+        // A suit that no piece or offer stands for.
+        NONE,
     }
 
     public enum HeroState

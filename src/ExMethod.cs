@@ -66,4 +66,18 @@ public static class ExMethod
         }
         return index;
     }
+
+    /// <summary>
+    /// The name an item is shown by.
+    /// </summary>
+    public static string GetDesc(this STUDY_ITEM_TYPE _type)
+    {
+        switch (_type)
+        {
+            case STUDY_ITEM_TYPE.GOLD: return "金币";
+            case STUDY_ITEM_TYPE.GEM: return "糖果";
+            case STUDY_ITEM_TYPE.LANTERN: return "灯笼";
+            default: return string.Empty;
+        }
+    }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using GameLogicNew.RoleLogicNew;
+
 public class GameRunningData
 {
     private static GameRunningData _pIns;
@@ -10,6 +13,91 @@ public class GameRunningData
                 _pIns = new GameRunningData();
             }
             return _pIns;
+        }
+    }
+
+    public const int MAX_ROLE_LEVEL = 60;
+
+    /// <summary>
+    /// Every role by type (1-based, eight roles); the first is owned from the start, the others
+    /// once their state "HeroState"+type is saved as owned.
+    /// </summary>
+    public readonly IDictionary<int, LoadedHeroInfo> LoadedHeroInfoMap = loadHeroInfo();
+
+    private static IDictionary<int, LoadedHeroInfo> loadHeroInfo()
+    {
+        IDictionary<int, LoadedHeroInfo> map = new Dictionary<int, LoadedHeroInfo>();
+        for (int hero = 1; hero <= 8; hero++)
+        {
+            LoadedHeroInfo info = new LoadedHeroInfo();
+            info.RoleRunningInfoObj.HeroState = (ChipCategory.HeroState)LocalInfoLogic.m_pIns.GetInt("HeroState" + hero, hero == HeroType.BHSon ? 1 : 0);
+            map[hero] = info;
+        }
+        return map;
+    }
+
+    public readonly CollectionManager CollectionManager = new CollectionManager();
+
+    public bool RoleLevelMax(int _roleType)
+    {
+        return LocalInfoLogic.m_pIns.GetInt("RoleLevel" + _roleType, 1) >= MAX_ROLE_LEVEL;
+    }
+
+    public void UpdateGold(int _add)
+    {
+        LocalInfoLogic.m_pIns.SetInt("Gold", LocalInfoLogic.m_pIns.GetInt("Gold", 0) + _add);
+    }
+
+    public void UpdateGem(int _add)
+    {
+        LocalInfoLogic.m_pIns.SetInt("Gem", LocalInfoLogic.m_pIns.GetInt("Gem", 0) + _add);
+    }
+
+    /// <summary>
+    /// Spends collected items (lanterns) in an exchange; too few are not spent.
+    /// </summary>
+    public void LanternExchange(STUDY_ITEM_TYPE _type, int _num)
+    {
+        PersistantCollectionItem item = CollectionManager.PersistantCollectionMap[_type];
+        if (item.ItemCount >= _num)
+        {
+            item.ItemCount -= _num;
+        }
+    }
+
+    /// <summary>
+    /// Gold and gems go to the purse; other items to the collection.
+    /// </summary>
+    public void AcceptReward(STUDY_ITEM_TYPE _type, int _num)
+    {
+        if (_type == STUDY_ITEM_TYPE.GOLD)
+            UpdateGold(_num);
+        else if (_type == STUDY_ITEM_TYPE.GEM)
+            UpdateGem(_num);
+        else
+            CollectionManager.PersistantCollectionMap[_type].ItemCount += _num;
+    }
+
+    /// <summary>
+    /// The level the next run plays.
+    /// </summary>
+    public int CurLevelID { get; private set; }
+
+    public void InitLevelInfo(int _levelID)
+    {
+        CurLevelID = _levelID;
+    }
+
+    /// <summary>
+    /// The PK lottery's table, read once when the lottery is first opened.
+    /// </summary>
+    public LotteryConfig PKLotteryConfig { get; private set; }
+
+    public void RegistPKLottery()
+    {
+        if (PKLotteryConfig == null)
+        {
+            PKLotteryConfig = new LotteryConfig();
         }
     }
 }

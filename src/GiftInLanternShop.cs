@@ -39,9 +39,9 @@ public class GiftInLanternShop : MonoBehaviour {
     public void Invoke_GiftExchange() {
         // Exchange only when the held lantern count covers the price; otherwise the panel's
         // ShowExPanel is opened instead.
-        if(GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[StudyItemType.LANTERN].ItemCount >= lanternItem.LanternNum) {
+        if(GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount >= lanternItem.LanternNum) {
             // Lanterns are spent before any reward is granted.
-            GameRunningData.m_pIns.LanternExchange(StudyItemType.LANTERN, lanternItem.LanternNum);
+            GameRunningData.m_pIns.LanternExchange(STUDY_ITEM_TYPE.LANTERN, lanternItem.LanternNum);
             if(lanternItem.BuyOnce) {
                 // A buy-once gift is marked as taken under key "Gifts"+Index before the shop state
                 // is rebuilt, so the refresh sees it as exchanged.

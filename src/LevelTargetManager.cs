@@ -1,4 +1,6 @@
 public class LevelTargetManager : Singleton<LevelTargetManager>
 {
     private LevelTargetManager() { }
+
+    public bool IsInLevelModel;
 }

@@ -12,4 +12,10 @@ public class PKLogic
             return _pIns;
         }
     }
+
+    /// <summary>
+    /// The rival NPCs of the current PK, by type, and the one met now.
+    /// </summary>
+    public readonly System.Collections.Generic.IDictionary<int, PKCurNPC> CurNPCMap = new System.Collections.Generic.Dictionary<int, PKCurNPC>();
+    public int NPCType;
 }

@@ -12,4 +12,6 @@ public class PKRunningLogic
             return _pIns;
         }
     }
+
+    public bool BeInPKModel;
 }

@@ -54,4 +54,48 @@ public class PopPackageLogic
         tipMap[_tip.name] = _tip;
         _tip.SetActive(false);
     }
+
+    /// <summary>
+    /// The last request failure told to the player.
+    /// </summary>
+    public string RequestFailText { get; private set; }
+
+    public void ShowRequestFail(string _text)
+    {
+        RequestFailText = _text;
+    }
+
+    public bool ShowIconFacePackage(bool _autoPop)
+    {
+        return showPackage("IronFacePackageTip", Singleton<RoleGiftManager>.Instance.EnableIronFaceGift);
+    }
+
+    public bool ShowMrRightPackage(bool _autoPop)
+    {
+        return showPackage("MrRightPackageTip", Singleton<RoleGiftManager>.Instance.EnableGodGift);
+    }
+
+    public bool ShowGoddesPackage(bool _autoPop)
+    {
+        return showPackage("GoddesPackageTip", Singleton<RoleGiftManager>.Instance.EnableGodnessGift);
+    }
+
+    /// <summary>
+    /// A package is shown only while its gift is on offer; true when shown.
+    /// </summary>
+    private bool showPackage(string _prefabName, GIFT_STATE_TYPE _giftState)
+    {
+        if (_giftState == GIFT_STATE_TYPE.NONE)
+        {
+            return false;
+        }
+        GameObject tip;
+        if (!tipMap.TryGetValue(_prefabName, out tip) || tip == null)
+        {
+            tip = (GameObject)Object.Instantiate(Resources.Load(_prefabName));
+            tipMap[_prefabName] = tip;
+        }
+        tip.SetActive(true);
+        return true;
+    }
 }

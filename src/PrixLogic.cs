@@ -1,4 +1,15 @@
 public class PrixLogic : Singleton<PrixLogic>
 {
     private PrixLogic() { }
+
+    public bool IsInRankModel;
+    public bool IsInEndlessModel;
+
+    /// <summary>
+    /// The contest run is over: rank mode is left.
+    /// </summary>
+    public void GameFinish_Rank()
+    {
+        IsInRankModel = false;
+    }
 }

@@ -12,4 +12,6 @@ public class QinZiLogic
             return _pIns;
         }
     }
+
+    public bool IsInQinZiMode;
 }

@@ -19,4 +19,9 @@ public class QinZiPanelLogic : MonoBehaviour
     {
         _pIns = this;
     }
+
+    public void ShowQinZi(bool _show)
+    {
+        gameObject.SetActive(_show);
+    }
 }

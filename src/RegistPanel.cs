@@ -19,4 +19,23 @@ public class RegistPanel : MonoBehaviour
     {
         _pIns = this;
     }
+
+    [SerializeField] private UILabel titleLabel;
+    [SerializeField] private UILabel userNameLabel;
+
+    /// <summary>
+    /// The panel registration leads to.
+    /// </summary>
+    public PANEL_NAME NextPanel { get; private set; }
+
+    public void InitTitle(string _title, PANEL_NAME _nextPanel)
+    {
+        titleLabel.SetText(_title);
+        NextPanel = _nextPanel;
+    }
+
+    public void Invoke_RndUserName()
+    {
+        userNameLabel.SetText("Player" + Random.Range(1000, 10000));
+    }
 }

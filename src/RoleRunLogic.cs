@@ -12,4 +12,25 @@ public class RoleRunLogic
             return _pIns;
         }
     }
+
+    public readonly ModelLogic ModelLogicObj = new ModelLogic();
+
+    public int MaxHP = 3;
+    public int HP = 3;
+
+    /// <summary>
+    /// Heals the running hero, up to its full HP.
+    /// </summary>
+    public void HealHP(int _hp)
+    {
+        HP = UnityEngine.Mathf.Min(HP + _hp, MaxHP);
+    }
+
+    /// <summary>
+    /// Plays a hero's voice, "<sound>_<role>".
+    /// </summary>
+    public void PlaySpecifyHeroSound(int _roleType, string _sound)
+    {
+        SoundController.m_pIns.PlaySoundByName(_sound + "_" + _roleType);
+    }
 }

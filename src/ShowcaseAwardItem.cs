@@ -291,7 +291,7 @@ public class ShowcaseAwardItem : MonoBehaviour
     /// </summary>
     void meiXianPop()
     {
-        if (GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.MeiXian].RoleRunningInfoObj.HeroState == HeroState.Lock)
+        if (GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.MeiXian].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot)
         {
             SuitCharacterPanel.m_pInstance.ShowUnlockNewRolePop(HeroType.MeiXian);
             return;
@@ -312,7 +312,7 @@ public class ShowcaseAwardItem : MonoBehaviour
 
     void candyPop()
     {
-        if (GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.Sugar].RoleRunningInfoObj.HeroState == HeroState.Lock)
+        if (GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.Sugar].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot)
         {
             SuitCharacterPanel.m_pInstance.ShowUnlockNewRolePop(HeroType.Sugar);
             return;
@@ -333,7 +333,7 @@ public class ShowcaseAwardItem : MonoBehaviour
 
     void xiaomingPop()
     {
-        if (GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.XiaoMing].RoleRunningInfoObj.HeroState == HeroState.Lock)
+        if (GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.XiaoMing].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot)
         {
             SuitCharacterPanel.m_pInstance.ShowUnlockNewRolePop(HeroType.XiaoMing);
             return;
@@ -384,7 +384,7 @@ public class ShowcaseAwardItem : MonoBehaviour
 
         if (_progress > (awardIndex - 1) * 5 ||
             (_progress == (awardIndex - 1) * 5 && tmpLvlRunInfo != null
-            && ((tmpLvlRunInfo.LevelStar & STAR_TYPE.STAR_1) == STAR_TYPE.STAR_1)))
+            && ((tmpLvlRunInfo.LevelStar & LevelLogic.STAR_TYPE.STAR_1) == LevelLogic.STAR_TYPE.STAR_1)))
         {
             unlock = true;
             for (int iLoop = 0; iLoop < iconSpr.Length; iLoop++)

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using GameLogicNew;
+using RoleLogicNew = GameLogicNew.RoleLogicNew;
 
 /// <summary>
 /// Screen logic for previewing a hero's suit and routing the player to where it can be obtained.

@@ -1,4 +1,6 @@
 public class TutorialControl
 {
     private TutorialControl() { }
+
+    public bool IsTutorialEnable;
 }

@@ -1,4 +1,6 @@
 public class UserAccount : Singleton<UserAccount>
 {
     private UserAccount() { }
+
+    public bool IsRegisted;
 }

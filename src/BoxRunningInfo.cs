@@ -1,0 +1,14 @@
+/// <summary>
+/// The boxes held; a level run gives a box, so with every slot taken the player is warned first.
+/// </summary>
+public class BoxRunningInfo
+{
+    public const int MAX_BOX_COUNT = 4;
+
+    public int BoxCount;
+
+    public bool IsFull
+    {
+        get { return BoxCount >= MAX_BOX_COUNT; }
+    }
+}

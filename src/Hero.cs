@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A hero model's parts.
+/// </summary>
+public class Hero : MonoBehaviour
+{
+    public GameObject Wing;
+}

@@ -1,0 +1,37 @@
+/// <summary>
+/// One hero's suits (see SuitManager).
+/// </summary>
+public class HeroSuitInfo
+{
+    private readonly int hero;
+
+    public HeroSuitInfo(int _hero)
+    {
+        hero = _hero;
+        PreviewSuit = DressedSuit;
+    }
+
+    public CLOTH_INDEX_TYPE UnlockedSuits
+    {
+        get { return CLOTH_INDEX_TYPE.FIRST | (CLOTH_INDEX_TYPE)LocalInfoLogic.m_pIns.GetInt("SuitUnlock" + hero, 0); }
+    }
+
+    public CLOTH_INDEX_TYPE DressedSuit
+    {
+        get { return (CLOTH_INDEX_TYPE)LocalInfoLogic.m_pIns.GetInt("SuitDressed" + hero, (int)CLOTH_INDEX_TYPE.FIRST); }
+    }
+
+    public CLOTH_INDEX_TYPE PreviewSuit { get; private set; }
+
+    /// <summary>
+    /// Previews the suit; an unlocked one is also worn from now on.
+    /// </summary>
+    public void DressOneSuit(CLOTH_INDEX_TYPE _index)
+    {
+        PreviewSuit = _index;
+        if ((UnlockedSuits & _index) == _index)
+        {
+            LocalInfoLogic.m_pIns.SetInt("SuitDressed" + hero, (int)_index);
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// The suit part of the character panel, with its offers: buying a new suit, unlocking a new role.
+/// </summary>
+public class SuitCharacterPanel : MonoBehaviour
+{
+    private static SuitCharacterPanel _pInstance;
+    public static SuitCharacterPanel m_pInstance
+    {
+        get
+        {
+            if (_pInstance == null)
+            {
+                UILogic.m_pIns.RegistPanel(PANEL_NAME.CHARACTER_PANEL, "CharacterPanel");
+            }
+            return _pInstance;
+        }
+    }
+
+    [SerializeField] private GameObject buyNewSuitPop;
+    [SerializeField] private UILabel buyNewSuitPrice;
+    [SerializeField] private UISprite buyNewSuitPriceIcon;
+    [SerializeField] private GameObject unlockNewRolePop;
+
+    /// <summary>
+    /// The role (and suit) the open offer is for.
+    /// </summary>
+    public int PopHero { get; private set; }
+    public CLOTH_INDEX_TYPE PopSuit { get; private set; }
+
+    void Awake()
+    {
+        _pInstance = this;
+    }
+
+    /// <summary>
+    /// Offers the suit at its price.
+    /// </summary>
+    public void ShowBuyNewSuitPop(int _hero, CLOTH_INDEX_TYPE _suit)
+    {
+        Cloth cloth = ClothInfo.Instance.GetClothInfo(_hero, _suit);
+        PopHero = _hero;
+        PopSuit = _suit;
+        buyNewSuitPrice.SetText(cloth.PriceValue);
+        buyNewSuitPriceIcon.spriteName = cloth.PriceType == CURRENCY_TYPE.GEM ? "Icon_Candy" : "Icon_Gold";
+        buyNewSuitPop.SetActive(true);
+    }
+
+    public void ShowUnlockNewRolePop(int _hero)
+    {
+        PopHero = _hero;
+        unlockNewRolePop.SetActive(true);
+    }
+}

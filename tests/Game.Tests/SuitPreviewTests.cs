@@ -1,0 +1,140 @@
+using System;
+using GameLogicNew.RoleLogicNew;
+using UnityEngine;
+using Xunit;
+
+public class SuitPreviewTests
+{
+    private static SuitPreviewLogic characterPanel()
+    {
+        TestEnv.Fresh();
+        new GameObject("SceneBuilder").AddComponent<SceneBuilder>();
+        Assert.NotNull(CharacterPanelLogic.m_pIns);
+        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
+        return SuitPreviewLogic.m_pIns;
+    }
+
+    [Fact]
+    public void J24_ALockedSuitShowsHowToGetItAndGoToGetLeadsToItsLevel()
+    {
+        SuitPreviewLogic preview = characterPanel();
+        SuitButtonItem button = SuitTests.field<SuitButtonItem[]>(preview, "suitButtonItem")[1];
+        button.Suit = CLOTH_INDEX_TYPE.THIRD;
+        button.Invoke_ClickSuitBtn();
+        Assert.True(preview.SuitAccessConditionObj.activeSelf);
+        Assert.False(preview.UnlockBoxObj.activeSelf);
+        Assert.Equal("通过第12关", preview.SuitAccessConditionTxt.text);
+        Assert.Equal(60, preview.SuitAccessConditionTxt.width);
+        Assert.Equal("3000", preview.SuitCandyPriceNum.text);
+        Assert.All(preview.CurrencyIconLst, s => Assert.Equal(("Icon_Gold", 27), (s.spriteName, s.height)));
+        Assert.Equal("Suit1_3_Lock", button.GetComponent<UISprite>().spriteName);
+        Assert.Equal(Color.white, button.GetComponent<UISprite>().color);
+
+        // Level 12 is out of reach from level 10, and from 11 without its first star.
+        LevelRunningInfoManager levels = LevelRunningInfoManager.Instance;
+        levels.LevelProgress = 10;
+        preview.Invoke_GoToGetCloth();
+        Assert.True(PopPackageLogic.m_pIns.RegistTip<LevelNotGoTip>("LevelNotGoTip").gameObject.activeSelf);
+        levels.LevelProgress = 11;
+        levels.LevelInfoMap[11] = new LevelRunningInfo();
+        preview.Invoke_GoToGetCloth();
+        Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
+
+        levels.LevelInfoMap[11].LevelStar = LevelLogic.STAR_TYPE.STAR_1;
+        PKRunningLogic.m_pIns.BeInPKModel = true;
+        preview.Invoke_GoToGetCloth();
+        Assert.Equal(PANEL_NAME.LEVELINFO_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.True(LevelTargetManager.Instance.IsInLevelModel);
+        Assert.False(PKRunningLogic.m_pIns.BeInPKModel);
+        Assert.Equal(GAME_MODE.PK_MODE, GameModeControl.Instance.LastGameMode);
+        Assert.Equal(12, LevelRoadConfigManager.Instance.CurLevelId);
+        Assert.Equal(12, GameRunningData.m_pIns.CurLevelID);
+        Assert.Equal(RoadType.ROAD_LEFT, SceneBuilder.m_pIns.FirstRoadType);
+        UILogic.m_pIns.BringLastPanelIn();
+        Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
+    }
+
+    [Fact]
+    public void J24_GoToGetRoutesToPkLotteryLanternShopVipOrTheSuitOffer()
+    {
+        SuitPreviewLogic preview = characterPanel();
+        Singleton<ServerTimeManager>.Instance.SyncServerTime(DateTime.Now);
+        UserAccount.Instance.IsRegisted = true;
+        preview.DressThisSuit(HeroType.BHSon, CLOTH_INDEX_TYPE.FOURTH);
+        Assert.Equal(("20", "Icon_Candy", 33), (preview.SuitCandyPriceNum.text, preview.CurrencyIconLst[0].spriteName, preview.CurrencyIconLst[1].height));
+        preview.Invoke_GoToGetCloth();
+        Assert.Equal(PANEL_NAME.PKLOTTERY_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.Equal(1, PKLotteryPanel.m_pIns.CurLotteryBox);
+        Assert.Contains("Lottery", AudioSource.History);
+        Assert.NotNull(GameRunningData.m_pIns.PKLotteryConfig);
+
+        UILogic.m_pIns.BringLastPanelIn();
+        preview.DressThisSuit(HeroType.BHSon, CLOTH_INDEX_TYPE.SECOND);
+        Assert.True(preview.SuitAccessUseLantObj.activeSelf);
+        Assert.Equal(("30", ""), (preview.SuitAccessUseLantTxt.text, preview.SuitAccessConditionTxt.text));
+        preview.Invoke_GoToGetCloth();
+        Assert.Equal(PANEL_NAME.LANTERNSHOPPANEL, UILogic.m_pIns.CurPanelName);
+
+        UILogic.m_pIns.BringLastPanelIn();
+        preview.DressThisSuit(HeroType.BHFather, CLOTH_INDEX_TYPE.THIRD);
+        preview.Invoke_GoToGetCloth();
+        Assert.Equal(PANEL_NAME.VIPSYSTEM_PANEL, UILogic.m_pIns.CurPanelName);
+
+        // An owned father buys his fourth suit directly; otherwise its package is offered.
+        UILogic.m_pIns.BringLastPanelIn();
+        preview.DressThisSuit(HeroType.BHFather, CLOTH_INDEX_TYPE.FOURTH);
+        Assert.Equal("男神礼包", preview.SuitAccessConditionTxt.text);
+        Assert.True(preview.SuitAccessConditionObj.activeSelf);
+        GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.BHFather].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
+        preview.DressThisSuit(HeroType.BHFather, CLOTH_INDEX_TYPE.FOURTH);
+        Assert.Equal("直接购买", preview.SuitAccessConditionTxt.text);
+        preview.Invoke_GoToGetCloth();
+        SuitCharacterPanel suits = SuitCharacterPanel.m_pInstance;
+        Assert.True(SuitTests.field<GameObject>(suits, "buyNewSuitPop").activeSelf);
+        Assert.Equal((HeroType.BHFather, CLOTH_INDEX_TYPE.FOURTH, "50"), (suits.PopHero, suits.PopSuit, SuitTests.field<UILabel>(suits, "buyNewSuitPrice").text));
+    }
+
+    [Fact]
+    public void J24_PkNeedsTheContestOpenAndAnAccountAndAFullBoxAsksFirst()
+    {
+        SuitPreviewLogic preview = characterPanel();
+        preview.DressThisSuit(HeroType.BHMother, CLOTH_INDEX_TYPE.THIRD);
+        preview.Invoke_GoToGetCloth();
+        Assert.NotNull(PopPackageLogic.m_pIns.RequestFailText);
+        Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
+
+        Singleton<ServerTimeManager>.Instance.SyncServerTime(DateTime.Now);
+        preview.Invoke_GoToGetCloth();
+        Assert.Equal(PANEL_NAME.REGIST_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.Equal(PANEL_NAME.PKENTERANCEPANEL, RegistPanel.m_pIns.NextPanel);
+
+        UILogic.m_pIns.BringLastPanelIn();
+        BoxInfoManager.Instance.BoxRunningInfo.BoxCount = BoxRunningInfo.MAX_BOX_COUNT;
+        LevelRunningInfoManager.Instance.LevelProgress = 3;
+        preview.DressThisSuit(HeroType.BHMother, CLOTH_INDEX_TYPE.SECOND);
+        Assert.Equal(50, preview.SuitAccessConditionTxt.width);
+        preview.Invoke_GoToGetCloth();
+        LevelChoicePanelLogic choice = LevelChoicePanelLogic.m_pIns;
+        Assert.False(choice.gameObject.activeSelf);
+        Assert.True(SuitTests.field<GameObject>(choice, "fullBoxTipObj").activeSelf);
+        Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
+    }
+
+    [Fact]
+    public void J24_AnUnlockedSuitOfAnOwnedHeroIsWornByTheRunningModel()
+    {
+        SuitPreviewLogic preview = characterPanel();
+        HeroSuitManager running = new GameObject("Runner").AddComponent<HeroSuitManager>();
+        running.RoleType = HeroType.BHSon;
+        running.WeaponInHand = new GameObject("Weapon");
+        RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel = running.gameObject;
+        LocalInfoLogic.m_pIns.SetInt("SuitUnlock1", (int)CLOTH_INDEX_TYPE.SECOND);
+        SuitTests.field<SuitButtonItem[]>(preview, "suitButtonItem")[0].Invoke_ClickSuitBtn();
+        Assert.False(preview.SuitAccessConditionObj.activeSelf);
+        Assert.Equal(CLOTH_INDEX_TYPE.SECOND, running.CurSuit);
+        Assert.Equal("Tex/BHSon_Suit2", RoleRunLogic.m_pIns.ModelLogicObj.RenderTexName);
+        Assert.Equal(CLOTH_INDEX_TYPE.SECOND, CharacterManager.m_pIns.ShowSuitMap[HeroType.BHSon]);
+        Assert.Equal((int)CLOTH_INDEX_TYPE.SECOND, LocalInfoLogic.m_pIns.GetInt("SuitDressed1", 0));
+        Assert.Equal("Suit1_2", SuitTests.field<SuitButtonItem[]>(preview, "suitButtonItem")[0].GetComponent<UISprite>().spriteName);
+    }
+}

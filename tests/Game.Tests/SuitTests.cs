@@ -1,0 +1,159 @@
+using System.Linq;
+using System.Reflection;
+using GameLogicNew.RoleLogicNew;
+using UnityEngine;
+using Xunit;
+
+public class SuitTests
+{
+    internal static T field<T>(object obj, string name)
+    {
+        return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(obj);
+    }
+
+    private static CharacterPanelRolePossAnim heroModel(int role)
+    {
+        GameObject go = new GameObject("Hero", typeof(Animation));
+        Animation anim = go.GetComponent<Animation>();
+        anim.AddClip("Idle", 1f).wrapMode = WrapMode.Loop;
+        foreach (string clip in new[] { "Joke1", "Joke2", "Joke3", "Joke4", "Fail" }) anim.AddClip(clip, 2f);
+        go.AddComponent<DynamicAnimControl4Hero>();
+        go.AddComponent<ExpressionLogic>();
+        HeroSuitManager suit = go.AddComponent<HeroSuitManager>();
+        suit.RoleType = role;
+        suit.WeaponInHand = new GameObject("Weapon");
+        go.AddComponent<Hero>().Wing = new GameObject("Wing");
+        return go.AddComponent<CharacterPanelRolePossAnim>();
+    }
+
+    private static bool playing(Animation anim, params string[] clips)
+    {
+        return clips.Any(anim.IsPlaying);
+    }
+
+    [Fact]
+    public void J4_ModelPosesSpeaksAndBlinksOnTheCharacterPanelOnly()
+    {
+        TestEnv.Fresh();
+        Assert.NotNull(CharacterPanelLogic.m_pIns);
+        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
+        CharacterPanelRolePossAnim model = heroModel(HeroType.BHSon);
+        Animation anim = model.GetComponent<Animation>();
+        ExpressionLogic face = model.GetComponent<ExpressionLogic>();
+        Assert.True(anim.IsPlaying("Idle"));
+
+        Engine.Run(3.6f);
+        Assert.StartsWith("Mouth1_", face.CurMouth);
+        Assert.True(anim.IsPlaying("Idle"));
+        Assert.Empty(AudioSource.History);
+
+        Engine.Run(4.5f);
+        Assert.True(playing(anim, "Joke1", "Joke2"));
+        Assert.Matches("^Stand[12]_1$", Assert.Single(AudioSource.History));
+
+        UILogic.m_pIns.RegistPanel(PANEL_NAME.MAIN_PANEL, "MainPanel");
+        UILogic.m_pIns.BringIn(PANEL_NAME.MAIN_PANEL);
+        Engine.Run(10f);
+        Assert.Single(AudioSource.History);
+
+        // Parent-child result: the loser falls, the winner poses and speaks; wings at max level.
+        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
+        model.SetQinZiFail(HeroType.BHSon, false);
+        Assert.True(anim.IsPlaying("Fail"));
+        Assert.True(model.Wing.activeSelf);
+        model.SetQinZi(HeroType.BHFather, false);
+        Assert.False(model.Wing.activeSelf);
+        QinZiLogic.m_pIns.IsInQinZiMode = true;
+        QinZiResultPanelLogic.m_pIns.InQinZiShowModel = true;
+        Engine.Run(8.1f);
+        Assert.True(playing(anim, "Joke1", "Joke2"));
+        Assert.Matches("^Stand[12]_2$", AudioSource.History.Last());
+    }
+
+    [Fact]
+    public void J4_NpcWingsNeedLevel60PlusTheirSuitsUpgradeAndSpecialSuitsGetTheirOwnPoses()
+    {
+        TestEnv.Fresh();
+        UILogic.m_pIns.RegistPanel(PANEL_NAME.CHARACTER_PANEL, "CharacterPanel");
+        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
+        CharacterPanelRolePossAnim model = heroModel(HeroType.BHMother);
+        PKLogic.m_pIns.NPCType = 3;
+        PKLogic.m_pIns.CurNPCMap[3] = new PKCurNPC { NPCLevel = 75 };
+        Singleton<GameRunningInfo>.Instance.PKClothIndexType4NPC = CLOTH_INDEX_TYPE.THIRD;
+        model.SetQinZi(3, true);
+        Assert.False(model.Wing.activeSelf);
+        Singleton<GameRunningInfo>.Instance.PKClothIndexType4NPC = CLOTH_INDEX_TYPE.SECOND;
+        model.SetQinZi(3, true);
+        Assert.True(model.Wing.activeSelf);
+
+        // The mother's fourth suit poses with Joke3/Joke4 and holds her weapon when she loses.
+        LocalInfoLogic.m_pIns.SetInt("SuitUnlock3", (int)CLOTH_INDEX_TYPE.FOURTH);
+        SuitManager.Instance.GetHeroSuitInfo(HeroType.BHMother).DressOneSuit(CLOTH_INDEX_TYPE.FOURTH);
+        model.ResetQinZi();
+        model.RandomChangePoss(model.m_Animation);
+        Assert.True(playing(model.GetComponent<Animation>(), "Joke3", "Joke4"));
+        model.SetQinZiFail(HeroType.BHMother, false);
+        Assert.True(model.HeroSuitManagerObj.WeaponInHand.activeSelf);
+    }
+
+    [Fact]
+    public void J8_LanternsBuyTheGiftOnceAndTooFewOpenTheExchangePage()
+    {
+        TestEnv.Fresh();
+        GameRunningData.m_pIns.AcceptReward(STUDY_ITEM_TYPE.LANTERN, 10);
+        CharacterPanelLogic.m_pIns.Invoke_EnterLanternShop();
+        Assert.Equal(PANEL_NAME.LANTERNSHOPPANEL, UILogic.m_pIns.CurPanelName);
+        LanternShopPanelLogic shop = LanternShopPanelLogic.m_pIns;
+        Assert.Equal("10", field<UILabel>(shop, "lanternNum").text);
+
+        GiftInLanternShop gift = TestEnv.Prefab("GiftInLanternShop").GetComponent<GiftInLanternShop>();
+        gift.InitGiftShow(shop, 0);
+        Assert.Equal(new[] { "x8", "新春礼包", "金币*500,糖果*5" }, new[] { "needLantern", "giftName", "giftDesc" }.Select(f => field<UILabel>(gift, f).text));
+        Assert.Equal("Gift_Spring", field<UISprite>(gift, "giftIcon").spriteName);
+
+        gift.Invoke_GiftExchange();
+        Assert.Equal(2, GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount);
+        Assert.Equal(500, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
+        Assert.Equal(5, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
+        Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("Gifts0", 0));
+        Assert.True(field<GameObject[]>(shop, "giftExchangedObj")[0].activeSelf);
+        Assert.True(field<GameObject>(shop, "soldOutObj").activeSelf);
+        Assert.Equal("2", field<UILabel>(shop, "lanternNum").text);
+
+        gift.Invoke_GiftExchange();
+        Assert.True(field<GameObject>(shop, "exPanel").activeSelf);
+        Assert.Equal(2, GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount);
+        Assert.Equal(500, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
+        Assert.Equal(new[] { "Button", "Button", "Button" }, AudioSource.History);
+    }
+
+    [Fact]
+    public void J8_RepeatableGiftsStayOnSaleAndSuitsHaveLanternPrices()
+    {
+        TestEnv.Fresh();
+        LanternShopInfo info = Singleton<LanternShopInfo>.Instance;
+        Assert.Equal(new[] { 1, 2 }, info.GetGiftMap(1).Keys);
+        Assert.Single(info.GetGiftMap(0));
+        LocalInfoLogic.m_pIns.SetInt("Gifts0", 1);
+        Assert.Empty(info.GetGiftMap(0));
+        Assert.Equal(30, info.GetSuitNeedLantern(ChipCategory.ChipType.BHSonCloth_S));
+        Assert.Equal(0, info.GetSuitNeedLantern(ChipCategory.ChipType.NONE));
+    }
+
+    [Fact]
+    public void J26_OneHpIsHealedPerNewLengthUnitAndReviveIsRefused()
+    {
+        TestEnv.Fresh();
+        SuitSkillLogic skill = new GameObject("Suit").AddComponent<SuitSkillLogic>();
+        RoleRunLogic.m_pIns.HP = 1;
+        skill.UseSuitHealHPSkill(0);
+        Assert.Equal(1, RoleRunLogic.m_pIns.HP);
+        skill.UseSuitHealHPSkill(1);
+        skill.UseSuitHealHPSkill(1);
+        Assert.Equal(2, RoleRunLogic.m_pIns.HP);
+        skill.UseSuitHealHPSkill(5);
+        skill.UseSuitHealHPSkill(9);
+        Assert.Equal(RoleRunLogic.m_pIns.MaxHP, RoleRunLogic.m_pIns.HP);
+        Assert.False(skill.UseSuitReviveSkill());
+    }
+}
