@@ -19,4 +19,26 @@ public class CharacterPanelLogic : MonoBehaviour
     {
         _pIns = this;
     }
+
+    /// <summary>
+    /// Set while the locked iron-face hero is offered before a run; closing that offer starts the run.
+    /// </summary>
+    public bool ShowNeedUnlockBeforeStartGame { get; private set; }
+
+    /// <summary>
+    /// The first press offers the locked iron-face hero once; the run starts when the offer is
+    /// closed, or at once when there is nothing to offer.
+    /// </summary>
+    public void Invoke_StartGame()
+    {
+        if (!ShowNeedUnlockBeforeStartGame && PopPackageLogic.m_pIns.ShowIconFacePackage(false))
+        {
+            ShowNeedUnlockBeforeStartGame = true;
+            return;
+        }
+        ShowNeedUnlockBeforeStartGame = false;
+        UILogic.m_pIns.RegistPanel(PANEL_NAME.MAIN_PANEL, "MainPanel");
+        UILogic.m_pIns.BringIn(PANEL_NAME.MAIN_PANEL);
+        SoundController.m_pIns.PlaySoundByName("Button");
+    }
 }

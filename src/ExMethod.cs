@@ -66,4 +66,20 @@ public static class ExMethod
         }
         return index;
     }
+
+    /// <summary>
+    /// Week day 1 (Monday) to 7 (Sunday) as the panels write it.
+    /// </summary>
+    public static string GetWeekDayDesc(int _weekDayID)
+    {
+        return "周" + "一二三四五六日".Substring((_weekDayID + 6) % 7, 1);
+    }
+
+    /// <summary>
+    /// Minutes of the day as "hh:mm", e.g. 750 gives "12:30".
+    /// </summary>
+    public static string GetDayPeriod(int _minutes)
+    {
+        return (_minutes / 60).ToString("00") + ":" + (_minutes % 60).ToString("00");
+    }
 }

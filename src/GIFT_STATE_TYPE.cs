@@ -1,4 +1,6 @@
 public enum GIFT_STATE_TYPE
 {
     NONE,
+    BUY,
+    DISCOUNT,
 }

@@ -54,4 +54,87 @@ public class PopPackageLogic
         tipMap[_tip.name] = _tip;
         _tip.SetActive(false);
     }
+
+    /// <summary>
+    /// NGUI draws a widget tree anew when it is enabled again: a window whose tween has finished is
+    /// redrawn with what popped in meanwhile. A hidden window stays hidden.
+    /// </summary>
+    public void CallBack_RefreshUI(GameObject _root)
+    {
+        if (_root != null && _root.activeSelf)
+        {
+            _root.SetActive(false);
+            _root.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// Offers the iron-face hero while it is locked; returns whether the offer shows.
+    /// </summary>
+    public bool ShowIconFacePackage(bool _autoPop)
+    {
+        IronFacePackageTip tip = RegistTip<IronFacePackageTip>("IronFacePackageTip");
+        tip.Init(this);
+        return tip.ShowIconFacePackage(_autoPop);
+    }
+
+    /// <summary>
+    /// Offers the father's pack while the player does not have him; returns whether it shows.
+    /// </summary>
+    public bool ShowMrRightPackage(bool _autoPop)
+    {
+        if (heroOwned(GameLogicNew.RoleLogicNew.HeroType.BHFather))
+        {
+            return false;
+        }
+        RegistTip<MrRightPackageTip>("MrRightPackageTip").Show(true, _autoPop);
+        return true;
+    }
+
+    /// <summary>
+    /// Offers the mother's pack while the player does not have her; returns whether it shows.
+    /// </summary>
+    public bool ShowGoddesPackage(bool _autoPop)
+    {
+        if (heroOwned(GameLogicNew.RoleLogicNew.HeroType.BHMother))
+        {
+            return false;
+        }
+        RegistTip<GoddesPackageTip>("GoddesPackageTip").Show(true, _autoPop);
+        return true;
+    }
+
+    private bool heroOwned(int _hero)
+    {
+        return GameRunningData.m_pIns.LoadedHeroInfoMap[_hero].RoleRunningInfoObj.HeroState != ChipCategory.HeroState.HaveNot;
+    }
+
+    public void Invoke_CloseIconFacePackage()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        RegistTip<IronFacePackageTip>("IronFacePackageTip").gameObject.SetActive(false);
+    }
+
+    public void Invoke_CloseDiscountIconFacePackage()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        RegistTip<IronFaceDiscountTip>("IronFaceDiscountTip").gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The max-level tip hides itself; this answers the press.
+    /// </summary>
+    public void Invoke_CloseMaxLevel()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+    }
+
+    /// <summary>
+    /// Buys the next VIP level; the level rises only when billing answers paid.
+    /// </summary>
+    public void Invoke_ButtomVipTipBuy()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        PayManager.m_pIns.Pay(PayType.Item5, Singleton<VipRunningData>.Instance.UpdateVipLevel, null, null);
+    }
 }

@@ -19,4 +19,32 @@ public class QuestionPanelLogic : MonoBehaviour
     {
         _pIns = this;
     }
+
+    /// <summary>
+    /// Answer chances the player has bought, stored through LocalInfoLogic.
+    /// </summary>
+    public int BoughtAnswerChance
+    {
+        get { return LocalInfoLogic.m_pIns.GetInt("BoughtAnswerChance", 0); }
+        private set { LocalInfoLogic.m_pIns.SetInt("BoughtAnswerChance", value); }
+    }
+
+    /// <summary>
+    /// Declining more chances leaves the questions for the panel they were opened from.
+    /// </summary>
+    public void Invoke_MoreAnswerChancNo()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        UILogic.m_pIns.BringLastPanelIn();
+    }
+
+    /// <summary>
+    /// More chances are bought at the shop's answer-chance point; they are added only when billing
+    /// answers paid.
+    /// </summary>
+    public void Invoke_MoreAnswerChanceYes()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        PayManager.m_pIns.Pay(PayType.Item9, () => BoughtAnswerChance += PayManager.m_pIns.ShopItemMap[PayType.Item9].Value, null, null);
+    }
 }

@@ -1,4 +1,39 @@
+using System.Collections.Generic;
+
 public class RoleGiftManager : Singleton<RoleGiftManager>
 {
-    private RoleGiftManager() { }
+    /// <summary>
+    /// One row of Resources/CSV/GiftStrategy: how a gift is offered.
+    /// </summary>
+    public class GiftStrategy
+    {
+        public string Gift;
+        public GIFT_STATE_TYPE State;
+        public int FingerGuid;
+    }
+
+    private readonly IDictionary<string, GiftStrategy> strategyMap = new Dictionary<string, GiftStrategy>();
+
+    private RoleGiftManager()
+    {
+        foreach (GiftStrategy strategy in CSVTools.LoadAndAnalyse<GiftStrategy>("CSV/GiftStrategy"))
+        {
+            strategyMap[strategy.Gift.Trim()] = strategy;
+        }
+    }
+
+    // A gift missing from the table is not offered.
+    private GiftStrategy getStrategy(string _gift)
+    {
+        return strategyMap.GetValueByKey(_gift, new GiftStrategy());
+    }
+
+    public GIFT_STATE_TYPE EnableIronFaceGift { get { return getStrategy("IronFace").State; } }
+    public GIFT_STATE_TYPE EnableGodnessGift { get { return getStrategy("Goddess").State; } }
+    public GIFT_STATE_TYPE EnableGodGift { get { return getStrategy("God").State; } }
+    public GIFT_STATE_TYPE CurVIPGiftType { get { return getStrategy("VIP").State; } }
+    public bool EnableIronFaceFingerGuid { get { return getStrategy("IronFace").FingerGuid != 0; } }
+    public bool EnableGodnessFingerGuid { get { return getStrategy("Goddess").FingerGuid != 0; } }
+    public bool EnableGodFingerGuid { get { return getStrategy("God").FingerGuid != 0; } }
+    public bool EnableVIPFingerGuid { get { return getStrategy("VIP").FingerGuid != 0; } }
 }
