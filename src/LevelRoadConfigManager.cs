@@ -1,4 +1,6 @@
 public class LevelRoadConfigManager : Singleton<LevelRoadConfigManager>
 {
     private LevelRoadConfigManager() { }
+
+    public int CurLevelId;
 }

@@ -15,8 +15,17 @@ public class MainPanelLogic : MonoBehaviour
         }
     }
 
+    public GameObject PauseBtn;
+
     void Awake()
     {
         _pIns = this;
+        // The pause button comes up only when the run has truly started.
+        PauseBtn.SetActive(false);
+    }
+
+    public void ShowPauseBtn()
+    {
+        PauseBtn.SetActive(true);
     }
 }

@@ -12,4 +12,7 @@ public class RoleRunLogic
             return _pIns;
         }
     }
+
+    // The run starts on the paper plane (a flying start).
+    public bool IBPaperPlane;
 }

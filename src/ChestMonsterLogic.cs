@@ -1,0 +1,17 @@
+/// <summary>
+/// A chest monster's HP; attacks take it down to 0.
+/// </summary>
+public class ChestMonsterLogic
+{
+    public int HP;
+
+    public ChestMonsterLogic(int _hp)
+    {
+        HP = _hp;
+    }
+
+    public void BeAttack(int _damage)
+    {
+        HP = System.Math.Max(0, HP - _damage);
+    }
+}

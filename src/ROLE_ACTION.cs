@@ -1,0 +1,5 @@
+public enum ROLE_ACTION
+{
+    ACTION_TURN_LEFT,
+    ACTION_TURN_RIGHT,
+}

@@ -1,0 +1,267 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class RunningSceneTests
+{
+    private static void near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected + " but was " + actual);
+    }
+
+    private static void frames(int n)
+    {
+        for (int i = 0; i < n; i++)
+        {
+            Engine.Frame(0.05f);
+        }
+    }
+
+    [Fact]
+    public void J2_CameraRunsAlongItsForwardAndTurnsAtTheRoadsTurnPoint()
+    {
+        TestEnv.Fresh();
+        GameObject role = new GameObject("Role");
+        role.AddComponent<RoleControl>();
+        SceneBuilder builder = new GameObject("SceneBuilder").AddComponent<SceneBuilder>();
+        builder.m_CurrentRoad = new RoadObj { m_Obj = new GameObject("Road1"), m_ID = 1 };
+        GameObject cam = new GameObject("MainCamera", typeof(Camera));
+        cam.AddComponent<CameraMove>();
+
+        // 20 units/s at 0.05 s a frame: 1 unit a frame; road 1 turns right at 10.5.
+        frames(10);
+        near(new Vector3(0, 0, 10), cam.transform.position);
+        near(Vector3.forward, cam.transform.forward);
+        frames(1);
+        near(Vector3.right, cam.transform.forward);
+        near(Vector3.right, role.transform.forward);
+        Assert.Equal(2, builder.m_CurrentRoad.m_ID);
+
+        // Road 2 starts at the turn point and is a left road: the camera turns back left.
+        frames(10);
+        near(new Vector3(10, 0, 11), cam.transform.position);
+        near(Vector3.right, cam.transform.forward);
+        frames(1);
+        near(Vector3.forward, cam.transform.forward);
+        near(Vector3.forward, role.transform.forward);
+        Assert.Equal(3, builder.m_CurrentRoad.m_ID);
+        frames(1);
+        near(new Vector3(11, 0, 12), cam.transform.position);
+    }
+
+    private static MainCameraAnimController openingScene(out Collider floor)
+    {
+        GameObject floorObj = new GameObject("StartFloor", typeof(BoxCollider)) { tag = "startFloor" };
+        floor = floorObj.GetComponent<Collider>();
+        GameObject cam = new GameObject("MainCamera", typeof(Animation));
+        cam.GetComponent<Animation>().AddClip("Opening", 3f);
+        MainCameraAnimController ctrl = cam.AddComponent<MainCameraAnimController>();
+        ctrl.PlayAnim("Opening\r\n");
+        Assert.True(ctrl.animation.IsPlaying("Opening"));
+        return ctrl;
+    }
+
+    [Fact]
+    public void J21_OpeningCameraAnimationPlacesThePlaneEffectAndStartsTheRun()
+    {
+        TestEnv.Fresh();
+        LocalInfoLogic.m_pIns.SetInt("TutorialFinished", 1);
+        CameraFocus.GameStartTruly = false;
+        Collider floor;
+        MainCameraAnimController ctrl = openingScene(out floor);
+        floor.enabled = false;
+        GameObject model = new GameObject("HeroModel");
+        model.transform.position = new Vector3(2, 0, 5);
+        model.transform.rotation = Quaternion.AngleAxis(90f, Vector3.up);
+        RoleLogic.m_pIns.m_CurrentAnimEvent = model.transform;
+
+        ctrl.AnimCallBack_PlayPaperPlaneTakeOffEffect();
+        GameObject effect = GameObject.Find("EFFECT_PAPERPLANE_TAKEOFF");
+        Assert.Null(effect.transform.parent);
+        near(new Vector3(2.95f, 0, 4.73f), effect.transform.position);
+
+        ctrl.AnimCallBack_GameTrulyStart();
+        Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.True(MainPanelLogic.m_pIns.gameObject.activeSelf);
+        Assert.True(MainPanelLogic.m_pIns.PauseBtn.activeSelf);
+        Assert.True(CameraFocus.GameStartTruly);
+        Assert.True(floor.enabled);
+        Assert.False(ctrl.animation.isPlaying);
+    }
+
+    [Fact]
+    public void FlyingStartInTheTutorialHidesPauseAndDropsTheFloor()
+    {
+        TestEnv.Fresh();
+        Collider floor;
+        MainCameraAnimController ctrl = openingScene(out floor);
+        ctrl.AnimCallBack_GameTrulyStartAfterFly();
+        Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.False(MainPanelLogic.m_pIns.PauseBtn.activeSelf);
+        Assert.True(floor.enabled);
+
+        RoleRunLogic.m_pIns.IBPaperPlane = true;
+        ctrl.AnimCallBack_GameTrulyStartAfterFly();
+        Assert.False(floor.enabled);
+    }
+
+    [Fact]
+    public void ALevelWithAnUnplayedStoryTellsItBeforeTheRunStarts()
+    {
+        TestEnv.Fresh();
+        LocalInfoLogic.m_pIns.SetInt("TutorialFinished", 1);
+        Singleton<LevelTargetManager>.Instance.IsInLevelModel = true;
+        Singleton<LevelRoadConfigManager>.Instance.CurLevelId = 2;
+        Collider floor;
+        MainCameraAnimController ctrl = openingScene(out floor);
+        LevelStory story = Singleton<LevelStoryManager>.Instance.GetCurLeveStory(2);
+
+        ctrl.AnimCallBack_GameTrulyStart();
+        Assert.Equal("Where did the kite go?", story.CurDialog);
+        Assert.Equal(PANEL_NAME.NONE, UILogic.m_pIns.CurPanelName);
+        Engine.Run(2.1f);
+        Assert.Equal("It flew over the river. Run!", story.CurDialog);
+        Engine.Run(2.1f);
+        Assert.Null(story.CurDialog);
+        Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
+        Assert.True(MainPanelLogic.m_pIns.PauseBtn.activeSelf);
+        Assert.True(Singleton<LevelStoryManager>.Instance.IsLevelPlayed(2));
+
+        // Level 3 has no story: the run starts at once.
+        UILogic.m_pIns.BringIn(PANEL_NAME.NONE);
+        Singleton<LevelRoadConfigManager>.Instance.CurLevelId = 3;
+        ctrl.AnimCallBack_GameTrulyStart();
+        Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
+    }
+
+    private static Weapon heldWeapon(float attack, out WeaponManager manager, out GameObject hand)
+    {
+        TestEnv.Fresh();
+        GameObject role = new GameObject("Role");
+        role.AddComponent<RoleControl>();
+        hand = new GameObject("Hand");
+        hand.transform.parent = role.transform;
+        hand.transform.localPosition = new Vector3(0.5f, 1f, 0f);
+        manager = new GameObject("WeaponManager").AddComponent<WeaponManager>();
+        manager.PrefabLst = new List<GameObject> { (GameObject)Resources.Load("Dart") };
+        Engine.Frame(0.03f);
+        Weapon weapon = manager.GetWeapon(WeaponType.Dart);
+        weapon.Init(hand.transform, attack);
+        return weapon;
+    }
+
+    private static Collision hit(string tag, params System.Type[] components)
+    {
+        GameObject go = new GameObject(tag, components) { tag = tag };
+        if (go.GetComponent<Collider>() == null)
+        {
+            go.AddComponent<BoxCollider>();
+        }
+        return new Collision(go.GetComponent<Collider>(), new ContactPoint(go.transform.position));
+    }
+
+    private static void rethrow(Weapon weapon, GameObject hand)
+    {
+        weapon.Init(hand.transform, 50f);
+        weapon.ThrowAway();
+    }
+
+    [Fact]
+    public void J28_WeaponsArePooledHeldThrownAndDamageWhatTheyHit()
+    {
+        WeaponManager manager;
+        GameObject hand;
+        Weapon weapon = heldWeapon(50f, out manager, out hand);
+        Assert.Same(hand.transform, weapon.transform.parent);
+        Assert.True(weapon.rigidbody.isKinematic);
+        Assert.True(weapon.collider.isTrigger);
+        Assert.False(weapon.WeaponSpecialEffect.activeSelf);
+        hand.transform.parent.position = new Vector3(3f, 0f, 0f);
+        near(new Vector3(3.5f, 1f, 0f), weapon.transform.position);
+
+        SpeedManager.m_pIns.speed = 10f;
+        weapon.ThrowAway();
+        Assert.Null(weapon.transform.parent);
+        Assert.False(weapon.rigidbody.isKinematic);
+        Assert.False(weapon.collider.isTrigger);
+        Assert.True(weapon.WeaponSpecialEffect.activeSelf);
+        near(new Vector3(0f, 0f, 10f * 10f * 180f), weapon.rigidbody.velocity);
+
+        BossLogicManager.m_pIns.CurBossLogic = new BossLogic(120);
+        weapon.OnCollisionEnter(hit("Death"));
+        Assert.Equal(70, BossLogicManager.m_pIns.CurBossLogic.HP);
+        Assert.False(weapon.gameObject.activeSelf);
+        manager.CollectWeapon(weapon);
+        Assert.Same(weapon, manager.GetWeapon(WeaponType.Dart));
+
+        rethrow(weapon, hand);
+        ChestMonsterLogicManager.m_pIns.CurChestMonsterLogic = new ChestMonsterLogic(30);
+        weapon.OnCollisionEnter(hit("Monster"));
+        Assert.Equal(0, ChestMonsterLogicManager.m_pIns.CurChestMonsterLogic.HP);
+        Assert.False(weapon.gameObject.activeSelf);
+
+        rethrow(weapon, hand);
+        Collision rival = hit("Rival", typeof(BoxCollider), typeof(PKControl));
+        weapon.OnCollisionEnter(rival);
+        Assert.InRange(100 - rival.gameObject.GetComponent<PKControl>().HP, 11, 15);
+        Assert.True(Physics.GetIgnoreCollision(weapon.collider, rival.collider));
+        Assert.False(weapon.gameObject.activeSelf);
+
+        rethrow(weapon, hand);
+        Collision bossWeapon = hit("BossWeapon", typeof(BoxCollider), typeof(BossWeapon));
+        weapon.OnCollisionEnter(bossWeapon);
+        Assert.False(bossWeapon.gameObject.activeSelf);
+        Assert.False(weapon.gameObject.activeSelf);
+
+        rethrow(weapon, hand);
+        Collision trick = hit("BounceTrick");
+        weapon.OnCollisionEnter(trick);
+        Assert.True(Physics.GetIgnoreCollision(trick.collider, weapon.collider));
+        Assert.True(weapon.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ObstaclesBreakWithAnEffectTheRoleIsPassedAndACharacterIsHurt()
+    {
+        WeaponManager manager;
+        GameObject hand;
+        Weapon weapon = heldWeapon(2f, out manager, out hand);
+        weapon.ThrowAway();
+        weapon.OnCollisionEnter(hit("Player"));
+        Assert.True(weapon.gameObject.activeSelf);
+        Assert.True(weapon.collider.enabled);
+
+        weapon.OnCollisionEnter(hit("Box"));
+        Assert.False(weapon.gameObject.activeSelf);
+        GameObject effect = GameObject.Find("EFFECT_HIT_OBSTACLE");
+        near(new Vector3(0.5f, 1f, -0.5f), effect.transform.position);
+        Engine.Run(1.1f);
+        Assert.Null(GameObject.Find("EFFECT_HIT_OBSTACLE"));
+
+        weapon.Init(hand.transform, 2f);
+        weapon.ThrowAway();
+        weapon.OnCollisionEnter(hit("CarRed"));
+        Assert.False(weapon.gameObject.activeSelf);
+
+        weapon.Init(hand.transform, 2f);
+        weapon.ThrowAway();
+        GameObject hero = new GameObject("Hero", typeof(BoxCollider), typeof(Animation));
+        Character character = new Character();
+        hero.AddComponent<AnimaController>().Init(character);
+        weapon.OnCollisionEnter(new Collision(hero.GetComponent<Collider>(), new ContactPoint(Vector3.zero)));
+        Assert.Equal(1, character.HP);
+        Assert.False(weapon.gameObject.activeSelf);
+
+        // Collected later: reset (detached, kinematic, effect hidden), then back in the pool.
+        weapon.Init(hand.transform, 2f);
+        weapon.ThrowAway();
+        manager.CollectWeapon(weapon, 0.5f);
+        Assert.True(weapon.gameObject.activeSelf);
+        Engine.Run(0.6f);
+        Assert.False(weapon.gameObject.activeSelf);
+        Assert.True(weapon.rigidbody.isKinematic);
+        Assert.False(weapon.WeaponSpecialEffect.activeSelf);
+        Assert.Same(weapon, manager.GetWeapon(WeaponType.Dart));
+        Assert.NotSame(weapon, manager.GetWeapon(WeaponType.Dart));
+    }
+}
