@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameLogicNew.RoleLogicNew;
 
 public class GameRunningData
 {
@@ -16,25 +15,36 @@ public class GameRunningData
         }
     }
 
-    public const int MAX_ROLE_LEVEL = 60;
+    private IDictionary<int, LoadedHeroInfo> loadedHeroInfoMap;
+    /// <summary>
+    /// The eight roles (from 1) and whether the player has each, as stored under "HeroState" + role;
+    /// the first role is had from the start.
+    /// </summary>
+    public IDictionary<int, LoadedHeroInfo> LoadedHeroInfoMap
+    {
+        get
+        {
+            if (loadedHeroInfoMap == null)
+            {
+                loadedHeroInfoMap = new Dictionary<int, LoadedHeroInfo>();
+                for (int hero = 1; hero <= 8; hero++)
+                {
+                    LoadedHeroInfo info = new LoadedHeroInfo();
+                    info.RoleRunningInfoObj.HeroState = (ChipCategory.HeroState)LocalInfoLogic.m_pIns.GetInt("HeroState" + hero,
+                        hero == GameLogicNew.RoleLogicNew.HeroType.BHSon ? (int)ChipCategory.HeroState.Have : (int)ChipCategory.HeroState.HaveNot);
+                    loadedHeroInfoMap[hero] = info;
+                }
+            }
+            return loadedHeroInfoMap;
+        }
+    }
 
     /// <summary>
-    /// Every role by type (1-based, eight roles); the first is owned from the start, the others
-    /// once their state "HeroState"+type is saved as owned.
+    /// The Unity-channel build, whose pay info is not the carrier SDK's: carrier item events are skipped.
     /// </summary>
-    public readonly IDictionary<int, LoadedHeroInfo> LoadedHeroInfoMap = loadHeroInfo();
+    public bool m_bIsUnityVer;
 
-    private static IDictionary<int, LoadedHeroInfo> loadHeroInfo()
-    {
-        IDictionary<int, LoadedHeroInfo> map = new Dictionary<int, LoadedHeroInfo>();
-        for (int hero = 1; hero <= 8; hero++)
-        {
-            LoadedHeroInfo info = new LoadedHeroInfo();
-            info.RoleRunningInfoObj.HeroState = (ChipCategory.HeroState)LocalInfoLogic.m_pIns.GetInt("HeroState" + hero, hero == HeroType.BHSon ? 1 : 0);
-            map[hero] = info;
-        }
-        return map;
-    }
+    public const int MAX_ROLE_LEVEL = 60;
 
     public readonly CollectionManager CollectionManager = new CollectionManager();
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// One hero's suits (see SuitManager).
+/// One hero's suits: the one dressed (saved through LocalInfoLogic) and the one previewed.
 /// </summary>
 public class HeroSuitInfo
 {
@@ -9,11 +9,6 @@ public class HeroSuitInfo
     {
         hero = _hero;
         PreviewSuit = DressedSuit;
-    }
-
-    public CLOTH_INDEX_TYPE UnlockedSuits
-    {
-        get { return CLOTH_INDEX_TYPE.FIRST | (CLOTH_INDEX_TYPE)LocalInfoLogic.m_pIns.GetInt("SuitUnlock" + hero, 0); }
     }
 
     public CLOTH_INDEX_TYPE DressedSuit
@@ -29,7 +24,7 @@ public class HeroSuitInfo
     public void DressOneSuit(CLOTH_INDEX_TYPE _index)
     {
         PreviewSuit = _index;
-        if ((UnlockedSuits & _index) == _index)
+        if (SuitManager.Instance.SuitIsUnlock(hero, _index))
         {
             LocalInfoLogic.m_pIns.SetInt("SuitDressed" + hero, (int)_index);
         }

@@ -1,9 +1,8 @@
 /// <summary>
-/// Which way a road piece goes.
+/// Which way a road turns at its end.
 /// </summary>
 public enum RoadType
 {
-    ROAD_FORWARD,
-    ROAD_LEFT,
     ROAD_RIGHT,
+    ROAD_LEFT,
 }

@@ -1,14 +1,21 @@
-/// <summary>
-/// Each hero's suits: the unlocked ones as CLOTH_INDEX_TYPE flags and the one dressed, both saved
-/// through LocalInfoLogic; the first suit is always unlocked. The previewed suit is the one last
-/// dressed on the character panel, locked or not.
-/// </summary>
 public class SuitManager : Singleton<SuitManager>
 {
     private SuitManager() { }
 
+    /// <summary>
+    /// A hero's unlocked suits are stored as CLOTH_INDEX_TYPE flags through LocalInfoLogic; the first
+    /// suit is had from the start.
+    /// </summary>
+    public bool SuitIsUnlock(int _hero, CLOTH_INDEX_TYPE _index)
+    {
+        return (LocalInfoLogic.m_pIns.GetInt("UnlockSuit" + _hero, (int)CLOTH_INDEX_TYPE.FIRST) & (int)_index) != 0;
+    }
+
     private readonly System.Collections.Generic.Dictionary<int, HeroSuitInfo> heroSuitInfoMap = new System.Collections.Generic.Dictionary<int, HeroSuitInfo>();
 
+    /// <summary>
+    /// The previewed suit is the one last dressed on the character panel, locked or not.
+    /// </summary>
     public HeroSuitInfo GetHeroSuitInfo(int _hero)
     {
         HeroSuitInfo info;
@@ -18,11 +25,6 @@ public class SuitManager : Singleton<SuitManager>
             heroSuitInfoMap[_hero] = info;
         }
         return info;
-    }
-
-    public bool SuitIsUnlock(int _hero, CLOTH_INDEX_TYPE _index)
-    {
-        return (GetHeroSuitInfo(_hero).UnlockedSuits & _index) == _index;
     }
 
     public CLOTH_INDEX_TYPE PreviewSuit(int _hero)

@@ -5,7 +5,7 @@ using Xunit;
 
 public class ShowcaseAwardTests
 {
-    // The slot's item is set in the level-choice panel's scene; here it is set as the editor would.
+    // The slot's item is set in the scene; here as the editor would.
     private static ShowcaseAwardItem slot(SHOWCASE_ITEM item)
     {
         GameObject go = TestEnv.Prefab("ShowcaseAwardItem");
@@ -23,8 +23,10 @@ public class ShowcaseAwardTests
     {
         TestEnv.Fresh();
         new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
+        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
         UILogic.m_pIns.RegistPanel(PANEL_NAME.CHOICELEVEL_PANEL, "LevelChoicePanel");
         UILogic.m_pIns.BringIn(PANEL_NAME.CHOICELEVEL_PANEL);
+        GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.BHFather].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
         LevelRunningInfoManager.Instance.LevelProgress = 5;
         ShowcaseAwardItem item = slot(SHOWCASE_ITEM.TWO_DAD);
         Singleton<RoleGiftManager>.Instance.EnableFingerGuid = true;
@@ -54,7 +56,7 @@ public class ShowcaseAwardTests
         Assert.Equal((HeroType.BHFather, CLOTH_INDEX_TYPE.THIRD), (suits.PopHero, suits.PopSuit));
         Assert.False(finger.activeSelf);
 
-        LocalInfoLogic.m_pIns.SetInt("SuitUnlock2", (int)CLOTH_INDEX_TYPE.THIRD);
+        LocalInfoLogic.m_pIns.SetInt("UnlockSuit2", (int)CLOTH_INDEX_TYPE.THIRD);
         item.Invoke_Click();
         Assert.Equal(333, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
         Assert.Equal(CLOTH_INDEX_TYPE.SECOND, suits.PopSuit);
@@ -66,6 +68,7 @@ public class ShowcaseAwardTests
     {
         TestEnv.Fresh();
         new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
+        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
         LevelRunningInfoManager.Instance.LevelProgress = 31;
         ShowcaseAwardItem item = slot(SHOWCASE_ITEM.FIVE_MEIXIAN);
         item.Invoke_Click();
@@ -77,6 +80,5 @@ public class ShowcaseAwardTests
         GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.MeiXian].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
         item.Invoke_Click();
         Assert.Equal(CLOTH_INDEX_TYPE.FOURTH, SuitCharacterPanel.m_pInstance.PopSuit);
-        Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
     }
 }

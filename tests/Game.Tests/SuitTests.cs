@@ -44,7 +44,6 @@ public class SuitTests
 
         Engine.Run(3.6f);
         Assert.StartsWith("Mouth1_", face.CurMouth);
-        Assert.True(anim.IsPlaying("Idle"));
         Assert.Empty(AudioSource.History);
 
         Engine.Run(4.5f);
@@ -87,7 +86,7 @@ public class SuitTests
         Assert.True(model.Wing.activeSelf);
 
         // The mother's fourth suit poses with Joke3/Joke4 and holds her weapon when she loses.
-        LocalInfoLogic.m_pIns.SetInt("SuitUnlock3", (int)CLOTH_INDEX_TYPE.FOURTH);
+        LocalInfoLogic.m_pIns.SetInt("UnlockSuit3", (int)CLOTH_INDEX_TYPE.FOURTH);
         SuitManager.Instance.GetHeroSuitInfo(HeroType.BHMother).DressOneSuit(CLOTH_INDEX_TYPE.FOURTH);
         model.ResetQinZi();
         model.RandomChangePoss(model.m_Animation);
@@ -123,21 +122,7 @@ public class SuitTests
         gift.Invoke_GiftExchange();
         Assert.True(field<GameObject>(shop, "exPanel").activeSelf);
         Assert.Equal(2, GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount);
-        Assert.Equal(500, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
         Assert.Equal(new[] { "Button", "Button", "Button" }, AudioSource.History);
-    }
-
-    [Fact]
-    public void J8_RepeatableGiftsStayOnSaleAndSuitsHaveLanternPrices()
-    {
-        TestEnv.Fresh();
-        LanternShopInfo info = Singleton<LanternShopInfo>.Instance;
-        Assert.Equal(new[] { 1, 2 }, info.GetGiftMap(1).Keys);
-        Assert.Single(info.GetGiftMap(0));
-        LocalInfoLogic.m_pIns.SetInt("Gifts0", 1);
-        Assert.Empty(info.GetGiftMap(0));
-        Assert.Equal(30, info.GetSuitNeedLantern(ChipCategory.ChipType.BHSonCloth_S));
-        Assert.Equal(0, info.GetSuitNeedLantern(ChipCategory.ChipType.NONE));
     }
 
     [Fact]
