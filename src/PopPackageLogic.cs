@@ -137,4 +137,14 @@ public class PopPackageLogic
         SoundController.m_pIns.PlaySoundByName("Button");
         PayManager.m_pIns.Pay(PayType.Item5, Singleton<VipRunningData>.Instance.UpdateVipLevel, null, null);
     }
+
+    /// <summary>
+    /// The last request failure told to the player.
+    /// </summary>
+    public string RequestFailText { get; private set; }
+
+    public void ShowRequestFail(string _text)
+    {
+        RequestFailText = _text;
+    }
 }

@@ -36,4 +36,6 @@ public class RoleGiftManager : Singleton<RoleGiftManager>
     public bool EnableGodnessFingerGuid { get { return getStrategy("Goddess").FingerGuid != 0; } }
     public bool EnableGodFingerGuid { get { return getStrategy("God").FingerGuid != 0; } }
     public bool EnableVIPFingerGuid { get { return getStrategy("VIP").FingerGuid != 0; } }
+    public bool EnableFingerGuid;
+    public bool AllowEnterLevelWhenFull;
 }

@@ -15,4 +15,26 @@ public class RoleRunLogic
 
     // The run starts on the paper plane (a flying start).
     public bool IBPaperPlane;
+
+    /// <summary>
+    public readonly ModelLogic ModelLogicObj = new ModelLogic();
+
+    public int MaxHP = 3;
+    public int HP = 3;
+
+    /// <summary>
+    /// Heals the running hero, up to its full HP.
+    /// </summary>
+    public void HealHP(int _hp)
+    {
+        HP = UnityEngine.Mathf.Min(HP + _hp, MaxHP);
+    }
+
+    /// <summary>
+    /// Plays a hero's voice, "<sound>_<role>".
+    /// </summary>
+    public void PlaySpecifyHeroSound(int _roleType, string _sound)
+    {
+        SoundController.m_pIns.PlaySoundByName(_sound + "_" + _roleType);
+    }
 }

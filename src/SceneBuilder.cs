@@ -8,6 +8,11 @@ public class SceneBuilder : MonoBehaviour
     public static SceneBuilder m_pIns = null;
     public RoadObj m_CurrentRoad;
 
+    /// <summary>
+    /// The kind of road the next run starts on.
+    /// </summary>
+    public RoadType FirstRoadType;
+
     void Awake()
     {
         m_pIns = this;
