@@ -21,6 +21,10 @@ public class FullBoxWarningTip : MonoBehaviour
     public void Invoke_Yes()
     {
         gameObject.SetActive(false);
+        if (yesCallBack != null)
+        {
+            yesCallBack();
+        }
     }
 
     /// <summary>

@@ -44,6 +44,73 @@ public class GameRunningData
     /// </summary>
     public bool m_bIsUnityVer;
 
+    /// <summary>
+    /// The Kugou channel build, whose carrier SDK shows its own loading when the character panel opens.
+    /// </summary>
+    public bool m_bIsKugouChannel;
+
+    /// <summary>
+    /// The hero the player runs with, stored through LocalInfoLogic.
+    /// </summary>
+    public int CurHeroType { get; private set; }
+
+    /// <summary>
+    /// Loads the saved game: the active hero and which heroes the player has.
+    /// </summary>
+    public void InitArchiveLogic()
+    {
+        CurHeroType = LocalInfoLogic.m_pIns.GetInt("CurHeroType", GameLogicNew.RoleLogicNew.HeroType.BHSon);
+        loadedHeroInfoMap = null;
+    }
+
+    /// <summary>
+    /// Only a hero the player has can become the active one.
+    /// </summary>
+    public void ActiveHero(int _roleType)
+    {
+        if (LoadedHeroInfoMap[_roleType].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot)
+        {
+            return;
+        }
+        CurHeroType = _roleType;
+        LocalInfoLogic.m_pIns.SetInt("CurHeroType", _roleType);
+    }
+
+    public void UnlockHero(int _roleType)
+    {
+        LoadedHeroInfoMap[_roleType].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
+        LocalInfoLogic.m_pIns.SetInt("HeroState" + _roleType, (int)ChipCategory.HeroState.Have);
+    }
+
+    /// <summary>
+    /// The options the player set (sound on or off), read when the options panel first opens.
+    /// </summary>
+    public bool SoundOn { get; private set; }
+
+    public void RegistOption()
+    {
+        SoundOn = LocalInfoLogic.m_pIns.GetInt("SoundOn", 1) != 0;
+    }
+
+    public class Question
+    {
+        public string Ask;
+        public string Answer;
+    }
+
+    /// <summary>
+    /// The question table (Resources/CSV/Question), read once when the questions are first opened.
+    /// </summary>
+    public IList<Question> QuestionLst { get; private set; }
+
+    public void RegistQuestion()
+    {
+        if (QuestionLst == null)
+        {
+            QuestionLst = CSVTools.LoadAndAnalyse<Question>("CSV/Question");
+        }
+    }
+
     public const int MAX_ROLE_LEVEL = 60;
 
     public readonly CollectionManager CollectionManager = new CollectionManager();

@@ -244,8 +244,8 @@ public class InitPanelLogic : BaseWin {
                 if(Singleton<RoleGiftManager>.Instance.CurPopBillingType == BILLING_TYPE.HIGH_BILLING) {
                     // The iron-face offer pops only while that hero is still locked and its gift
                     // level is reachable.
-                    if(GameRunningData.m_pIns.LoadedHeroInfoMap[GameLogicNew.RoleLogicNew.HeroType.IronFaceMan].RoleRunningInfoObj.HeroState == ITEM_STATUS.UNUNLOCKED
-                        && Singleton<RoleGiftManager>.Instance.EnableIronFaceGift != EMPOWER_LEVEL.UNREACH) {
+                    if(GameRunningData.m_pIns.LoadedHeroInfoMap[GameLogicNew.RoleLogicNew.HeroType.IronFaceMan].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot
+                        && Singleton<RoleGiftManager>.Instance.EnableIronFaceGift != GIFT_STATE_TYPE.NONE) {
                         PopPackageLogic.m_pIns.IsShowPKIF = true;
                         PopPackageLogic.m_pIns.ShowIconFacePackage(true);
                     }

@@ -24,16 +24,15 @@ public class LevelChoicePanelLogic : MonoBehaviour
     [SerializeField] private GameObject acceptAwardObj;
     [SerializeField] private UISprite acceptAwardIcon;
     [SerializeField] private UILabel acceptAwardNum;
-    [SerializeField] private GameObject fullBoxTipObj;
+    [SerializeField] private FullBoxWarningTip fullBoxTip;
 
     public bool CouldLeaveThisPanel { get; private set; }
-
-    private Action fullBoxYesCallBack;
 
     void Awake()
     {
         _pIns = this;
         CouldLeaveThisPanel = true;
+        fullBoxTip.gameObject.SetActive(false);
     }
 
     /// <summary>
@@ -60,8 +59,7 @@ public class LevelChoicePanelLogic : MonoBehaviour
     /// </summary>
     public void ShowFullBoxTip(Action _yes)
     {
-        fullBoxYesCallBack = _yes;
-        fullBoxTipObj.SetActive(true);
+        fullBoxTip.Show(_yes);
     }
 
     public void ShowOldFullBoxTip(Action _yes)

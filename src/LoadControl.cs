@@ -12,10 +12,12 @@ public class LoadControl : MonoBehaviour
 
         // Caps rendering at 30 fps for the whole app.
         Application.targetFrameRate = 30;
+
+        Main();
     }
 
     /// <summary>
-    /// Unity does not call this method by itself; it runs only if invoked elsewhere.
+    /// Runs from Awake: loads the archive and starts the rank, UI (the main menu) and PK logic.
     /// </summary>
     private void Main()
     {

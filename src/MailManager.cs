@@ -10,6 +10,9 @@ public class MailManager
 
     public int MailCount { get { return mailCheckedLst.Count; } }
 
+    // Mails not read yet.
+    public int MailNewCount { get { return mailCheckedLst.FindAll(_checked => !_checked).Count; } }
+
     public void ReceiveMail()
     {
         mailCheckedLst.Add(false);

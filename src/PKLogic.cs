@@ -18,4 +18,13 @@ public class PKLogic
     /// </summary>
     public readonly System.Collections.Generic.IDictionary<int, PKCurNPC> CurNPCMap = new System.Collections.Generic.Dictionary<int, PKCurNPC>();
     public int NPCType;
+
+    /// <summary>
+    /// A new session starts with no PK rival met.
+    /// </summary>
+    public void Init()
+    {
+        CurNPCMap.Clear();
+        NPCType = 0;
+    }
 }

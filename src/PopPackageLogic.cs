@@ -147,4 +147,98 @@ public class PopPackageLogic
     {
         RequestFailText = _text;
     }
+
+    // The iron-face offer was popped on the way into PK.
+    public bool IsShowPKIF;
+
+    /// <summary>
+    /// A tip whose prefab is a bare window (no script of its own), made once and hidden.
+    /// </summary>
+    private GameObject bareTip(string _prefabName)
+    {
+        GameObject tip;
+        if (!tipMap.TryGetValue(_prefabName, out tip) || tip == null)
+        {
+            tip = (GameObject)Object.Instantiate(Resources.Load(_prefabName));
+            tip.name = _prefabName;
+            RegistTip(tip);
+        }
+        return tip;
+    }
+
+    /// <summary>
+    /// The loading animation while a request is out; _blockInput keeps the screen from taps meanwhile.
+    /// </summary>
+    public bool RequestCacheBlocksInput { get; private set; }
+
+    public void ShowRequestCacheAnim(bool _show, bool _blockInput)
+    {
+        bareTip("RequestCacheAnim").SetActive(_show);
+        RequestCacheBlocksInput = _show && _blockInput;
+    }
+
+    /// <summary>
+    /// The two-button failure tip: title, text, a note and the two buttons' texts; each button runs its
+    /// callback (if any) and closes the tip.
+    /// </summary>
+    public string FailTipText { get; private set; }
+    private System.Action failTipYes, failTipNo;
+
+    public void ShowFailTip(string _title, string _content, string _note, string _noText, string _yesText, string _extra,
+                            System.Action _yes, System.Action _no)
+    {
+        FailTipText = string.Join(" / ", new[] { _title, _content, _note, _noText, _yesText, _extra }).TrimEnd(' ', '/');
+        failTipYes = _yes;
+        failTipNo = _no;
+        bareTip("FailTip").SetActive(true);
+    }
+
+    public void Invoke_FailTipYes()
+    {
+        closeFailTip(failTipYes);
+    }
+
+    public void Invoke_FailTipNo()
+    {
+        closeFailTip(failTipNo);
+    }
+
+    private void closeFailTip(System.Action _callback)
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        bareTip("FailTip").SetActive(false);
+        if (_callback != null)
+        {
+            _callback();
+        }
+    }
+
+    /// <summary>
+    /// The high-billing offer: the mother's pack while she is not had, else the father's.
+    /// </summary>
+    public void ShowGodGoddesPackage(bool _autoPop)
+    {
+        if (!ShowGoddesPackage(_autoPop))
+        {
+            ShowMrRightPackage(_autoPop);
+        }
+    }
+
+    /// <summary>
+    /// The small-billing offer: the iron-face hero at a discount, while he is not had.
+    /// </summary>
+    public void ShowSpecialOfferPackage(bool _autoPop)
+    {
+        if (!heroOwned(GameLogicNew.RoleLogicNew.HeroType.IronFaceMan))
+        {
+            RegistTip<IronFaceDiscountTip>("IronFaceDiscountTip").gameObject.SetActive(true);
+        }
+    }
+
+    public void Invoke_OpenLimitActivityIntro()
+    {
+        LimitActivityTip tip = RegistTip<LimitActivityTip>("LimitActivityTip");
+        tip.gameObject.SetActive(true);
+        tip.OpenLimitActivityTip(ActivityLogic.m_pIns);
+    }
 }

@@ -12,4 +12,13 @@ public class PrixLogic : Singleton<PrixLogic>
     {
         IsInRankModel = false;
     }
+
+    /// <summary>
+    /// The next run is an endless one, outside the contest.
+    /// </summary>
+    public void SwitchEndless()
+    {
+        IsInRankModel = false;
+        IsInEndlessModel = true;
+    }
 }

@@ -24,4 +24,16 @@ public class QinZiPanelLogic : MonoBehaviour
     {
         gameObject.SetActive(_show);
     }
+
+    /// <summary>
+    /// Enters parent-child mode on this panel; going back returns to the panel it was started from.
+    /// </summary>
+    public void Invoke_StartQinZi()
+    {
+        QinZiLogic.m_pIns.IsInQinZiMode = true;
+        PANEL_NAME from = UILogic.m_pIns.CurPanelName;
+        UILogic.m_pIns.BringIn(PANEL_NAME.QINZI_PANEL);
+        UILogic.m_pIns.PushPanel(from);
+        SoundController.m_pIns.PlaySoundByName("Button");
+    }
 }

@@ -29,6 +29,25 @@ public class QuestionPanelLogic : MonoBehaviour
         private set { LocalInfoLogic.m_pIns.SetInt("BoughtAnswerChance", value); }
     }
 
+    [SerializeField] private GameObject regulationObj;
+    [SerializeField] private UILabel remainChanceTxt;
+
+    public QuestionState CurQuestionState { get; private set; }
+
+    /// <summary>
+    /// The rules page shows only in the REGULATION state.
+    /// </summary>
+    public void ChangeQuestionStateShow(QuestionState _state)
+    {
+        CurQuestionState = _state;
+        regulationObj.SetActive(_state == QuestionState.REGULATION);
+    }
+
+    public void UpdateRemainChance()
+    {
+        remainChanceTxt.SetText(BoughtAnswerChance);
+    }
+
     /// <summary>
     /// Declining more chances leaves the questions for the panel they were opened from.
     /// </summary>

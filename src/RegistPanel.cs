@@ -28,6 +28,9 @@ public class RegistPanel : MonoBehaviour
     /// </summary>
     public PANEL_NAME NextPanel { get; private set; }
 
+    // Registration was opened from the level choice (so going back returns there).
+    public bool FromLevelChoicePanel;
+
     public void InitTitle(string _title, PANEL_NAME _nextPanel)
     {
         titleLabel.SetText(_title);

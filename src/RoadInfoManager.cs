@@ -19,6 +19,15 @@ public class RoadInfoManager
 
     private RoadInfoManager()
     {
+        Init();
+    }
+
+    /// <summary>
+    /// (Re)reads the road table.
+    /// </summary>
+    public void Init()
+    {
+        roadInfoMap.Clear();
         foreach (RoadInfo info in CSVTools.LoadAndAnalyse<RoadInfo>("CSV/RoadInfo"))
         {
             roadInfoMap[info.m_ID] = info;

@@ -36,6 +36,26 @@ public class RoleGiftManager : Singleton<RoleGiftManager>
     public bool EnableGodnessFingerGuid { get { return getStrategy("Goddess").FingerGuid != 0; } }
     public bool EnableGodFingerGuid { get { return getStrategy("God").FingerGuid != 0; } }
     public bool EnableVIPFingerGuid { get { return getStrategy("VIP").FingerGuid != 0; } }
+    /// <summary>
+    /// The menu's pop-up strategy (Resources/CSV/PopStrategy): whether packages pop on the menu's
+    /// routes and which billing kind they offer, and whether the complain button shows.
+    /// </summary>
+    public class PopStrategy
+    {
+        public int GiftPop;
+        public int Complain;
+        public BILLING_TYPE BillingType;
+    }
+
+    private PopStrategy popStrategy;
+    private PopStrategy curPopStrategy
+    {
+        get { return popStrategy ?? (popStrategy = CSVTools.LoadAndAnalyse<PopStrategy>("CSV/PopStrategy")[0]); }
+    }
+
+    public bool EnableGiftPop { get { return curPopStrategy.GiftPop != 0; } }
+    public bool EnableComplain { get { return curPopStrategy.Complain != 0; } }
+    public BILLING_TYPE CurPopBillingType { get { return curPopStrategy.BillingType; } }
     public bool EnableFingerGuid;
     public bool AllowEnterLevelWhenFull;
 }

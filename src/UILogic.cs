@@ -26,10 +26,12 @@ public class UILogic
     public PANEL_NAME CurPanelName { get; private set; }
 
     /// <summary>
-    /// Brings in the main menu, the first screen of the game.
+    /// Brings in the main menu, the first screen of the game. The character panel is made with it, as
+    /// the menu's routes bring it in directly.
     /// </summary>
     public void Init()
     {
+        RegistPanel(PANEL_NAME.CHARACTER_PANEL, "CharacterPanel");
         RegistPanel(PANEL_NAME.INIT_PANEL, "InitPanel");
         BringIn(PANEL_NAME.INIT_PANEL);
     }

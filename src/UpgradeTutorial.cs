@@ -12,4 +12,25 @@ public class UpgradeTutorial
     {
         _startGame();
     }
+
+    /// <summary>
+    /// During the forced tutorial the finger points at the character button; the tap ends that step
+    /// (the finger goes) and opens the character panel.
+    /// </summary>
+    public void CharacterPanelTutorial(UnityEngine.GameObject _finger, Action _enterCharacterPanel)
+    {
+        if (Singleton<TutorialControl>.Instance.IsTutorialEnable)
+        {
+            _finger.SetActive(false);
+        }
+        _enterCharacterPanel();
+    }
+
+    /// <summary>
+    /// Ends (or restarts) the forced tutorial: it is TutorialControl's stored flag.
+    /// </summary>
+    public void FinishForceTutorial(bool _finished)
+    {
+        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", _finished ? 0 : 1);
+    }
 }

@@ -111,7 +111,7 @@ public class SuitPreviewTests
         preview.Invoke_GoToGetCloth();
         LevelChoicePanelLogic choice = LevelChoicePanelLogic.m_pIns;
         Assert.False(choice.gameObject.activeSelf);
-        Assert.True(SuitTests.field<GameObject>(choice, "fullBoxTipObj").activeSelf);
+        Assert.True(SuitTests.field<FullBoxWarningTip>(choice, "fullBoxTip").gameObject.activeSelf);
         Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
     }
 

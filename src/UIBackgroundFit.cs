@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Stretches a panel's background over the screen whatever its aspect.
+/// </summary>
+public static class UIBackgroundFit
+{
+    /// <summary>
+    /// The last (bottom) background keeps its width and grows to the screen's height.
+    /// </summary>
+    public static void AdaptiveLastBG(UISprite _bg)
+    {
+        Camera cam = Camera.main;
+        float aspect = cam != null ? cam.aspect : 2f / 3f;
+        _bg.height = Mathf.CeilToInt(_bg.width / aspect);
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// The hero-unlock window; leaving the menu closes it.
+/// </summary>
+public class UnLockCharacterWin : MonoBehaviour
+{
+    private static UnLockCharacterWin _pIns;
+    public static UnLockCharacterWin m_pInstance
+    {
+        get { return _pIns ?? (_pIns = PopPackageLogic.m_pIns.RegistTip<UnLockCharacterWin>("UnLockCharacterWin")); }
+    }
+
+    public void OnExit()
+    {
+        gameObject.SetActive(false);
+    }
+}

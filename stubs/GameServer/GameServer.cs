@@ -1,0 +1,74 @@
+// Stand-in for the game's server: in process, no network. It keeps what it is told (devices,
+// players, contest scores) and answers each request as "status|json" ("0" = done) from that alone.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+
+/// <summary>The game server. Every answer carries the server's time; while unreachable (a test's
+/// own call) every request throws TimeoutException, as a request that never gets through.</summary>
+public class GameServer
+{
+    public static GameServer Instance = new GameServer();
+
+    readonly Dictionary<string, string> deviceUids = new Dictionary<string, string>();
+    readonly Dictionary<string, string> names = new Dictionary<string, string>();
+    readonly Dictionary<string, int> scores = new Dictionary<string, int>();
+    List<object> lastRank = new List<object>();
+    bool reachable = true;
+    public bool ContestOpen { get; private set; } = true;
+    public readonly List<string> Requests = new List<string>();
+
+    public string Request(string api, params string[] args)
+    {
+        if (!reachable) throw new TimeoutException("server unreachable: " + api);
+        Requests.Add(api + ":" + string.Join(",", args));
+        switch (api)
+        {
+            case "RegistDevice":
+                string uid = Uid(args[0]);
+                return Answer("0", new Dictionary<string, object> { { "uid", uid }, { "name", names.TryGetValue(uid, out var n) ? n : "" } });
+            case "RegistPlayer":
+                names[Uid(args[0])] = args[1];
+                return Answer("0", new Dictionary<string, object>());
+            case "SubmitScore":
+                if (!ContestOpen || !names.ContainsKey(args[0])) return Answer("2", new Dictionary<string, object>());
+                scores[args[0]] = Math.Max(scores.TryGetValue(args[0], out var s) ? s : 0, int.Parse(args[1]));
+                return Answer("0", new Dictionary<string, object>());
+            case "GetRankLst":
+                return Answer("0", new Dictionary<string, object> { { "activity", ContestOpen }, { "rank", Rank() }, { "lastRank", lastRank } });
+        }
+        return Answer("1", new Dictionary<string, object> { { "error", "unknown request " + api } });
+    }
+
+    // A device gets its account (uid) the first time it is seen.
+    string Uid(string device)
+    {
+        if (!deviceUids.TryGetValue(device, out var uid)) deviceUids[device] = uid = (10001 + deviceUids.Count).ToString();
+        return uid;
+    }
+
+    List<object> Rank()
+    {
+        return scores.OrderByDescending(kv => kv.Value).Select(kv => (object)new Dictionary<string, object> { { "name", names[kv.Key] }, { "score", kv.Value } }).ToList();
+    }
+
+    static string Answer(string status, Dictionary<string, object> data)
+    {
+        data["time"] = DateTime.Now.ToString("s");
+        return status + "|" + JsonSerializer.Serialize(data);
+    }
+
+    /// <summary>Closing the contest keeps its list as the last contest's and starts a new one empty.</summary>
+    public void SetContestOpen(bool open)
+    {
+        if (ContestOpen && !open) { lastRank = Rank(); scores.Clear(); }
+        ContestOpen = open;
+    }
+
+    /// <summary>Test only: makes the server unreachable (false) or reachable again.</summary>
+    public void SetReachableForTest(bool value) { reachable = value; }
+
+    /// <summary>Test only: a fresh server that knows nothing.</summary>
+    public static void ResetForTest() { Instance = new GameServer(); }
+}
