@@ -1,37 +1,41 @@
 using UnityEngine;
 
 /// <summary>
-/// Makes the particle effects, each from its prefab Resources/Effect/&lt;EFFECT_TYPE&gt; (a blank
-/// object named after the type where the art is missing).
+/// Makes the particle effects; each is an object named after its EFFECT_TYPE.
 /// </summary>
 public class EffectFactory
 {
-    private static EffectFactory _pIns;
+    private static EffectFactory _pInstance;
     public static EffectFactory m_pInstance
     {
         get
         {
-            if (_pIns == null)
+            if (_pInstance == null)
             {
-                _pIns = new EffectFactory();
+                _pInstance = new EffectFactory();
             }
-            return _pIns;
+            return _pInstance;
         }
     }
 
-    /// <summary>
-    /// _inPool hands the effect to PoolManager, which clears it with the run; otherwise the caller
-    /// destroys it.
-    /// </summary>
-    public GameObject CreateEffect(EFFECT_TYPE _type, bool _inPool)
+    // How long an effect plays before an auto-destroyed one is removed.
+    private const float EffectLife = 1f;
+
+    public GameObject CreateEffect(EFFECT_TYPE _type, bool _autoDestroy)
     {
-        Object prefab = Resources.Load("Effect/" + _type);
-        GameObject effect = prefab != null ? (GameObject)Object.Instantiate(prefab) : new GameObject();
-        effect.name = _type.ToString();
-        if (_inPool)
+        GameObject effect = new GameObject(_type.ToString());
+        if (_autoDestroy)
         {
-            PoolManager.Instance.Regist(effect);
+            Object.Destroy(effect, EffectLife);
         }
+        return effect;
+    }
+
+    public GameObject CreateEffect(EFFECT_TYPE _type, Vector3 _position, Quaternion _rotation, bool _autoDestroy)
+    {
+        GameObject effect = CreateEffect(_type, _autoDestroy);
+        effect.transform.position = _position;
+        effect.transform.rotation = _rotation;
         return effect;
     }
 }

@@ -82,4 +82,34 @@ public static class ExMethod
         }
         _sprite.atlas = atlas;
     }
+
+    /// <summary>
+    /// Week day 1 (Monday) to 7 (Sunday) as the panels write it.
+    /// </summary>
+    public static string GetWeekDayDesc(int _weekDayID)
+    {
+        return "周" + "一二三四五六日".Substring((_weekDayID + 6) % 7, 1);
+    }
+
+    /// <summary>
+    /// Minutes of the day as "hh:mm", e.g. 750 gives "12:30".
+    /// </summary>
+    public static string GetDayPeriod(int _minutes)
+    {
+        return (_minutes / 60).ToString("00") + ":" + (_minutes % 60).ToString("00");
+    }
+
+    /// <summary>
+    /// The name an item is shown by.
+    /// </summary>
+    public static string GetDesc(this STUDY_ITEM_TYPE _type)
+    {
+        switch (_type)
+        {
+            case STUDY_ITEM_TYPE.GOLD: return "金币";
+            case STUDY_ITEM_TYPE.GEM: return "糖果";
+            case STUDY_ITEM_TYPE.LANTERN: return "灯笼";
+            default: return string.Empty;
+        }
+    }
 }

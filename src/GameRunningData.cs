@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 public class GameRunningData
 {
     private static GameRunningData _pIns;
@@ -13,27 +15,118 @@ public class GameRunningData
         }
     }
 
+    private IDictionary<int, LoadedHeroInfo> loadedHeroInfoMap;
     /// <summary>
-    /// The role played, kept through LocalInfoLogic (role 1 at first).
+    /// The eight roles (from 1) and whether the player has each, as stored under "HeroState" + role;
+    /// the first role is had from the start.
     /// </summary>
-    public int CurHeroType
+    public IDictionary<int, LoadedHeroInfo> LoadedHeroInfoMap
     {
-        get { return LocalInfoLogic.m_pIns.GetInt("CurHeroType", 1); }
-        set { LocalInfoLogic.m_pIns.SetInt("CurHeroType", value); }
+        get
+        {
+            if (loadedHeroInfoMap == null)
+            {
+                loadedHeroInfoMap = new Dictionary<int, LoadedHeroInfo>();
+                for (int hero = 1; hero <= 8; hero++)
+                {
+                    LoadedHeroInfo info = new LoadedHeroInfo();
+                    info.RoleRunningInfoObj.HeroState = (ChipCategory.HeroState)LocalInfoLogic.m_pIns.GetInt("HeroState" + hero,
+                        hero == GameLogicNew.RoleLogicNew.HeroType.BHSon ? (int)ChipCategory.HeroState.Have : (int)ChipCategory.HeroState.HaveNot);
+                    loadedHeroInfoMap[hero] = info;
+                }
+            }
+            return loadedHeroInfoMap;
+        }
+    }
+
+    /// <summary>
+    /// The Unity-channel build, whose pay info is not the carrier SDK's: carrier item events are skipped.
+    /// </summary>
+    public bool m_bIsUnityVer;
+
+    /// <summary>
+    /// The Kugou channel build, whose carrier SDK shows its own loading when the character panel opens.
+    /// </summary>
+    public bool m_bIsKugouChannel;
+
+    /// <summary>
+    /// The hero the player runs with, stored through LocalInfoLogic.
+    /// </summary>
+    public int CurHeroType { get; private set; }
+
+    /// <summary>
+    /// Loads the saved game: the active hero and which heroes the player has.
+    /// </summary>
+    public void InitArchiveLogic()
+    {
+        CurHeroType = LocalInfoLogic.m_pIns.GetInt("CurHeroType", GameLogicNew.RoleLogicNew.HeroType.BHSon);
+        loadedHeroInfoMap = null;
+    }
+
+    /// <summary>
+    /// Only a hero the player has can become the active one.
+    /// </summary>
+    public void ActiveHero(int _roleType)
+    {
+        if (LoadedHeroInfoMap[_roleType].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot)
+        {
+            return;
+        }
+        CurHeroType = _roleType;
+        LocalInfoLogic.m_pIns.SetInt("CurHeroType", _roleType);
+    }
+
+    public void UnlockHero(int _roleType)
+    {
+        LoadedHeroInfoMap[_roleType].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
+        LocalInfoLogic.m_pIns.SetInt("HeroState" + _roleType, (int)ChipCategory.HeroState.Have);
+    }
+
+    /// <summary>
+    /// The options the player set (sound on or off), read when the options panel first opens.
+    /// </summary>
+    public bool SoundOn { get; private set; }
+
+    public void RegistOption()
+    {
+        SoundOn = LocalInfoLogic.m_pIns.GetInt("SoundOn", 1) != 0;
+    }
+
+    public class Question
+    {
+        public string Ask;
+        public string Answer;
+    }
+
+    /// <summary>
+    /// The question table (Resources/CSV/Question), read once when the questions are first opened.
+    /// </summary>
+    public IList<Question> QuestionLst { get; private set; }
+
+    public void RegistQuestion()
+    {
+        if (QuestionLst == null)
+        {
+            QuestionLst = CSVTools.LoadAndAnalyse<Question>("CSV/Question");
+        }
+    }
+
+    public const int MAX_ROLE_LEVEL = 60;
+
+    public readonly CollectionManager CollectionManager = new CollectionManager();
+
+    public bool RoleLevelMax(int _roleType)
+    {
+        return LocalInfoLogic.m_pIns.GetInt("RoleLevel" + _roleType, 1) >= MAX_ROLE_LEVEL;
+    }
+
+    public void UpdateGold(int _add)
+    {
+        LocalInfoLogic.m_pIns.SetInt("Gold", LocalInfoLogic.m_pIns.GetInt("Gold", 0) + _add);
     }
 
     // While the server's double-reward activity runs, runs pay more gold and gems.
     public bool m_bIsActivityAwared;
-    // The build without the carrier's pay SDK: no carrier analytics then.
-    public bool m_bIsUnityVer;
-
-    // The top role level; at it, a role's runs pay double gold and gems.
-    private const int ROLE_LEVEL_MAX = 10;
-
-    public bool RoleLevelMax(int _heroType)
-    {
-        return LocalInfoLogic.m_pIns.GetInt("RoleLevel" + _heroType, 1) >= ROLE_LEVEL_MAX;
-    }
 
     private CurStatistics singleStatisticsInfo;
     /// <summary>
@@ -130,10 +223,50 @@ public class GameRunningData
     }
 
     /// <summary>
-    /// Adds to the player's gold, kept through LocalInfoLogic ("Gold").
+    /// Spends collected items (lanterns) in an exchange; too few are not spent.
     /// </summary>
-    public void UpdateGold(int _add)
+    public void LanternExchange(STUDY_ITEM_TYPE _type, int _num)
     {
-        LocalInfoLogic.m_pIns.SetInt("Gold", LocalInfoLogic.m_pIns.GetInt("Gold", 0) + _add);
+        PersistantCollectionItem item = CollectionManager.PersistantCollectionMap[_type];
+        if (item.ItemCount >= _num)
+        {
+            item.ItemCount -= _num;
+        }
+    }
+
+    /// <summary>
+    /// Gold and gems go to the purse; other items to the collection.
+    /// </summary>
+    public void AcceptReward(STUDY_ITEM_TYPE _type, int _num)
+    {
+        if (_type == STUDY_ITEM_TYPE.GOLD)
+            UpdateGold(_num);
+        else if (_type == STUDY_ITEM_TYPE.GEM)
+            UpdateGem(_num);
+        else
+            CollectionManager.PersistantCollectionMap[_type].ItemCount += _num;
+    }
+
+    /// <summary>
+    /// The level the next run plays.
+    /// </summary>
+    public int CurLevelID { get; private set; }
+
+    public void InitLevelInfo(int _levelID)
+    {
+        CurLevelID = _levelID;
+    }
+
+    /// <summary>
+    /// The PK lottery's table, read once when the lottery is first opened.
+    /// </summary>
+    public LotteryConfig PKLotteryConfig { get; private set; }
+
+    public void RegistPKLottery()
+    {
+        if (PKLotteryConfig == null)
+        {
+            PKLotteryConfig = new LotteryConfig();
+        }
     }
 }

@@ -12,4 +12,11 @@ public class LevelRunningInfoManager : Singleton<LevelRunningInfoManager>
         LastFailedLevel = _levelInfo;
         LocalInfoLogic.m_pIns.SetInt("LevelFailTimes", LocalInfoLogic.m_pIns.GetInt("LevelFailTimes", 0) + 1);
     }
+
+    /// <summary>
+    /// The last level the player has reached.
+    /// </summary>
+    public int LevelProgress;
+
+    public readonly System.Collections.Generic.IDictionary<int, LevelRunningInfo> LevelInfoMap = new System.Collections.Generic.Dictionary<int, LevelRunningInfo>();
 }

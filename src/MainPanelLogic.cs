@@ -15,9 +15,18 @@ public class MainPanelLogic : MonoBehaviour
         }
     }
 
+    public GameObject PauseBtn;
+
     void Awake()
     {
         _pIns = this;
+        // The pause button comes up only when the run has truly started.
+        PauseBtn.SetActive(false);
+    }
+
+    public void ShowPauseBtn()
+    {
+        PauseBtn.SetActive(true);
     }
 
     [SerializeField] UILabel playerScoreTxt;

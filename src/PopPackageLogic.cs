@@ -56,12 +56,12 @@ public class PopPackageLogic
     }
 
     /// <summary>
-    /// Redraws what is under _root (disabled and enabled again), so content that popped in meanwhile
-    /// sits right over and under it.
+    /// NGUI draws a widget tree anew when it is enabled again: a window whose tween has finished is
+    /// redrawn with what popped in meanwhile. A hidden window stays hidden.
     /// </summary>
     public void CallBack_RefreshUI(GameObject _root)
     {
-        if (_root.activeSelf)
+        if (_root != null && _root.activeSelf)
         {
             _root.SetActive(false);
             _root.SetActive(true);
@@ -69,25 +69,176 @@ public class PopPackageLogic
     }
 
     /// <summary>
-    /// The waiting animation of a server request; _block also keeps taps off the screen meanwhile.
+    /// Offers the iron-face hero while it is locked; returns whether the offer shows.
     /// </summary>
-    public bool IsRequestCacheAnimShown { get; private set; }
-    public bool IsRequestBlocking { get; private set; }
-
-    public void ShowRequestCacheAnim(bool _show, bool _block)
+    public bool ShowIconFacePackage(bool _autoPop)
     {
-        IsRequestCacheAnimShown = _show;
-        IsRequestBlocking = _block;
+        IronFacePackageTip tip = RegistTip<IronFacePackageTip>("IronFacePackageTip");
+        tip.Init(this);
+        return tip.ShowIconFacePackage(_autoPop);
     }
 
     /// <summary>
-    /// The message of the last failed request, as shown to the player.
+    /// Offers the father's pack while the player does not have him; returns whether it shows.
     /// </summary>
-    public string RequestFailMsg { get; private set; }
-
-    public void ShowRequestFail(string _msg)
+    public bool ShowMrRightPackage(bool _autoPop)
     {
-        RequestFailMsg = _msg;
-        Debug.LogWarning(_msg);
+        if (heroOwned(GameLogicNew.RoleLogicNew.HeroType.BHFather))
+        {
+            return false;
+        }
+        RegistTip<MrRightPackageTip>("MrRightPackageTip").Show(true, _autoPop);
+        return true;
+    }
+
+    /// <summary>
+    /// Offers the mother's pack while the player does not have her; returns whether it shows.
+    /// </summary>
+    public bool ShowGoddesPackage(bool _autoPop)
+    {
+        if (heroOwned(GameLogicNew.RoleLogicNew.HeroType.BHMother))
+        {
+            return false;
+        }
+        RegistTip<GoddesPackageTip>("GoddesPackageTip").Show(true, _autoPop);
+        return true;
+    }
+
+    private bool heroOwned(int _hero)
+    {
+        return GameRunningData.m_pIns.LoadedHeroInfoMap[_hero].RoleRunningInfoObj.HeroState != ChipCategory.HeroState.HaveNot;
+    }
+
+    public void Invoke_CloseIconFacePackage()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        RegistTip<IronFacePackageTip>("IronFacePackageTip").gameObject.SetActive(false);
+    }
+
+    public void Invoke_CloseDiscountIconFacePackage()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        RegistTip<IronFaceDiscountTip>("IronFaceDiscountTip").gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The max-level tip hides itself; this answers the press.
+    /// </summary>
+    public void Invoke_CloseMaxLevel()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+    }
+
+    /// <summary>
+    /// Buys the next VIP level; the level rises only when billing answers paid.
+    /// </summary>
+    public void Invoke_ButtomVipTipBuy()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        PayManager.m_pIns.Pay(PayType.Item5, Singleton<VipRunningData>.Instance.UpdateVipLevel, null, null);
+    }
+
+    /// <summary>
+    /// The last request failure told to the player.
+    /// </summary>
+    public string RequestFailText { get; private set; }
+
+    public void ShowRequestFail(string _text)
+    {
+        RequestFailText = _text;
+    }
+
+    // The iron-face offer was popped on the way into PK.
+    public bool IsShowPKIF;
+
+    /// <summary>
+    /// A tip whose prefab is a bare window (no script of its own), made once and hidden.
+    /// </summary>
+    private GameObject bareTip(string _prefabName)
+    {
+        GameObject tip;
+        if (!tipMap.TryGetValue(_prefabName, out tip) || tip == null)
+        {
+            tip = (GameObject)Object.Instantiate(Resources.Load(_prefabName));
+            tip.name = _prefabName;
+            RegistTip(tip);
+        }
+        return tip;
+    }
+
+    /// <summary>
+    /// The loading animation while a request is out; _blockInput keeps the screen from taps meanwhile.
+    /// </summary>
+    public bool RequestCacheBlocksInput { get; private set; }
+
+    public void ShowRequestCacheAnim(bool _show, bool _blockInput)
+    {
+        bareTip("RequestCacheAnim").SetActive(_show);
+        RequestCacheBlocksInput = _show && _blockInput;
+    }
+
+    /// <summary>
+    /// The two-button failure tip: title, text, a note and the two buttons' texts; each button runs its
+    /// callback (if any) and closes the tip.
+    /// </summary>
+    public string FailTipText { get; private set; }
+    private System.Action failTipYes, failTipNo;
+
+    public void ShowFailTip(string _title, string _content, string _note, string _noText, string _yesText, string _extra,
+                            System.Action _yes, System.Action _no)
+    {
+        FailTipText = string.Join(" / ", new[] { _title, _content, _note, _noText, _yesText, _extra }).TrimEnd(' ', '/');
+        failTipYes = _yes;
+        failTipNo = _no;
+        bareTip("FailTip").SetActive(true);
+    }
+
+    public void Invoke_FailTipYes()
+    {
+        closeFailTip(failTipYes);
+    }
+
+    public void Invoke_FailTipNo()
+    {
+        closeFailTip(failTipNo);
+    }
+
+    private void closeFailTip(System.Action _callback)
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        bareTip("FailTip").SetActive(false);
+        if (_callback != null)
+        {
+            _callback();
+        }
+    }
+
+    /// <summary>
+    /// The high-billing offer: the mother's pack while she is not had, else the father's.
+    /// </summary>
+    public void ShowGodGoddesPackage(bool _autoPop)
+    {
+        if (!ShowGoddesPackage(_autoPop))
+        {
+            ShowMrRightPackage(_autoPop);
+        }
+    }
+
+    /// <summary>
+    /// The small-billing offer: the iron-face hero at a discount, while he is not had.
+    /// </summary>
+    public void ShowSpecialOfferPackage(bool _autoPop)
+    {
+        if (!heroOwned(GameLogicNew.RoleLogicNew.HeroType.IronFaceMan))
+        {
+            RegistTip<IronFaceDiscountTip>("IronFaceDiscountTip").gameObject.SetActive(true);
+        }
+    }
+
+    public void Invoke_OpenLimitActivityIntro()
+    {
+        LimitActivityTip tip = RegistTip<LimitActivityTip>("LimitActivityTip");
+        tip.gameObject.SetActive(true);
+        tip.OpenLimitActivityTip(ActivityLogic.m_pIns);
     }
 }

@@ -4,4 +4,21 @@ public class PrixLogic : Singleton<PrixLogic>
 
     public bool IsInRankModel;
     public bool IsInEndlessModel;
+
+    /// <summary>
+    /// The contest run is over: rank mode is left.
+    /// </summary>
+    public void GameFinish_Rank()
+    {
+        IsInRankModel = false;
+    }
+
+    /// <summary>
+    /// The next run is an endless one, outside the contest.
+    /// </summary>
+    public void SwitchEndless()
+    {
+        IsInRankModel = false;
+        IsInEndlessModel = true;
+    }
 }

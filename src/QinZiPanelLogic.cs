@@ -36,8 +36,13 @@ public class QinZiPanelLogic : MonoBehaviour
         qinZiHideLst.Add(_obj);
     }
 
+    /// <summary>
+    /// Shows this panel and the registered parent-child objects in parent-child mode, and the
+    /// registered others out of it.
+    /// </summary>
     public void ShowQinZi(bool _isQinZi)
     {
+        gameObject.SetActive(_isQinZi);
         foreach (GameObject obj in qinZiShowLst)
         {
             obj.SetActive(_isQinZi);
@@ -54,5 +59,17 @@ public class QinZiPanelLogic : MonoBehaviour
     public void ChangeGoalNumber(int _num)
     {
         ExMethod.SetText(goalNumberTxt, _num);
+    }
+
+    /// <summary>
+    /// Enters parent-child mode on this panel; going back returns to the panel it was started from.
+    /// </summary>
+    public void Invoke_StartQinZi()
+    {
+        QinZiLogic.m_pIns.IsInQinZiMode = true;
+        PANEL_NAME from = UILogic.m_pIns.CurPanelName;
+        UILogic.m_pIns.BringIn(PANEL_NAME.QINZI_PANEL);
+        UILogic.m_pIns.PushPanel(from);
+        SoundController.m_pIns.PlaySoundByName("Button");
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,7 +6,22 @@ using UnityEngine;
 /// </summary>
 public class RoleControl : MonoBehaviour
 {
-    public static RoleControl m_pIns;
+    public static RoleControl m_pIns = null;
+
+    /// <summary>
+    /// Obstacle tags and the HP a hit on each takes from the role.
+    /// </summary>
+    public static IDictionary<string, int> tagHitHpMap = new Dictionary<string, int>
+    {
+        { "Box", 1 },
+        { "Barrier", 1 },
+        { "Stone", 2 },
+    };
+
+    /// <summary>
+    /// How the role moves now, e.g. a RoleMoveFollowPoint while it follows a road point.
+    /// </summary>
+    public object RoleMove;
 
     private Vector3 startPos;
     private Quaternion startRot;

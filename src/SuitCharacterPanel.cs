@@ -1,35 +1,73 @@
 using System.Collections.Generic;
 using System.Reflection;
 using GameLogicNew.RoleLogicNew;
+using UnityEngine;
 
 /// <summary>
-/// The suit side of the character panel.
+/// The suit part of the character panel, with its offers: buying a new suit, unlocking a new role.
 /// </summary>
-public class SuitCharacterPanel
+public class SuitCharacterPanel : MonoBehaviour
 {
-    private static SuitCharacterPanel _pIns;
+    private static SuitCharacterPanel _pInstance;
     public static SuitCharacterPanel m_pInstance
     {
         get
         {
-            if (_pIns == null)
+            if (_pInstance == null)
             {
-                _pIns = new SuitCharacterPanel();
+                UILogic.m_pIns.RegistPanel(PANEL_NAME.CHARACTER_PANEL, "CharacterPanel");
             }
-            return _pIns;
+            return _pInstance;
         }
+    }
+
+    [SerializeField] private GameObject buyNewSuitPop;
+    [SerializeField] private UILabel buyNewSuitPrice;
+    [SerializeField] private UISprite buyNewSuitPriceIcon;
+    [SerializeField] private GameObject unlockNewRolePop;
+
+    /// <summary>
+    /// The role (and suit) the open offer is for.
+    /// </summary>
+    public int PopHero { get; private set; }
+    public CLOTH_INDEX_TYPE PopSuit { get; private set; }
+
+    void Awake()
+    {
+        _pInstance = this;
     }
 
     /// <summary>
     /// Role type to the role's name, as the HeroType members name them.
     /// </summary>
-    public readonly IDictionary<int, string> RoleNameMap = new Dictionary<int, string>();
+    public readonly IDictionary<int, string> RoleNameMap = roleNames();
 
-    private SuitCharacterPanel()
+    private static IDictionary<int, string> roleNames()
     {
+        IDictionary<int, string> map = new Dictionary<int, string>();
         foreach (FieldInfo field in typeof(HeroType).GetFields(BindingFlags.Public | BindingFlags.Static))
         {
-            RoleNameMap[(int)field.GetValue(null)] = field.Name;
+            map[(int)field.GetValue(null)] = field.Name;
         }
+        return map;
+    }
+
+    /// <summary>
+    /// Offers the suit at its price.
+    /// </summary>
+    public void ShowBuyNewSuitPop(int _hero, CLOTH_INDEX_TYPE _suit)
+    {
+        Cloth cloth = ClothInfo.Instance.GetClothInfo(_hero, _suit);
+        PopHero = _hero;
+        PopSuit = _suit;
+        buyNewSuitPrice.SetText(cloth.PriceValue);
+        buyNewSuitPriceIcon.spriteName = cloth.PriceType == CURRENCY_TYPE.GEM ? "Icon_Candy" : "Icon_Gold";
+        buyNewSuitPop.SetActive(true);
+    }
+
+    public void ShowUnlockNewRolePop(int _hero)
+    {
+        PopHero = _hero;
+        unlockNewRolePop.SetActive(true);
     }
 }

@@ -3,7 +3,10 @@ public class TutorialControl
     private TutorialControl() { }
 
     /// <summary>
-    /// True while a tutorial run is played: it settles nothing.
+    /// A new player starts in the forced tutorial; the flag is stored through LocalInfoLogic.
     /// </summary>
-    public bool IsTutorialEnable;
+    public bool IsTutorialEnable
+    {
+        get { return LocalInfoLogic.m_pIns.GetInt("TutorialEnable", 1) != 0; }
+    }
 }

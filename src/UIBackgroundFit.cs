@@ -1,15 +1,27 @@
+using UnityEngine;
+
 /// <summary>
-/// Stretches full-screen backgrounds over the UI root, whatever the screen's shape.
+/// Stretches a panel's background over the screen whatever its aspect.
 /// </summary>
 public static class UIBackgroundFit
 {
-    // The UI camera keeps a 2:3 aspect (CameraUIControl), so the root is 640 x 960.
-    private const int ROOT_WIDTH = 640;
-    private const int ROOT_HEIGHT = 960;
+    /// <summary>
+    /// The last (bottom) background keeps its width and grows to the screen's height.
+    /// </summary>
+    public static void AdaptiveLastBG(UISprite _bg)
+    {
+        Camera cam = Camera.main;
+        float aspect = cam != null ? cam.aspect : 2f / 3f;
+        _bg.height = Mathf.CeilToInt(_bg.width / aspect);
+    }
 
+    /// <summary>
+    /// A full-screen background keeps its height and widens to the screen's width.
+    /// </summary>
     public static void AdaptiveBG(UISprite _bg)
     {
-        _bg.width = ROOT_WIDTH;
-        _bg.height = ROOT_HEIGHT;
+        Camera cam = Camera.main;
+        float aspect = cam != null ? cam.aspect : 2f / 3f;
+        _bg.width = Mathf.CeilToInt(_bg.height * aspect);
     }
 }

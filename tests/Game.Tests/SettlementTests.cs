@@ -22,6 +22,8 @@ public class SettlementTests
     {
         TestEnv.Fresh();
         PGIAPManager.ResetForTest();
+        Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(true);
+        GameRunningData.m_pIns.InitArchiveLogic();
         new GameObject("Role").AddComponent<RoleControl>();
         new GameObject("Collect").AddComponent<CollectInfoManager>();
         GameUIController.m_pIns._invoke_StartGame();
@@ -98,7 +100,7 @@ public class SettlementTests
     public void J6_MaxLevelDoublesTheSavedCurrencyOnce()
     {
         StartRun();
-        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", 10);
+        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
         FinishPanelLogic fp = EndRun(100, 5, 50);
         Assert.Equal(0, Saved("Gold"));
         Engine.Run(3f);
@@ -114,7 +116,7 @@ public class SettlementTests
     public void J6_TutorialAndPKRunsSkipTheSettlement()
     {
         StartRun();
-        Singleton<TutorialControl>.Instance.IsTutorialEnable = true;
+        Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(false);
         FinishPanelLogic fp = EndRun(100, 5, 50);
         Assert.True(fp.CouldExitFinishPanel);
         fp.Invoke_RestartGame();
@@ -194,7 +196,8 @@ public class SettlementTests
     public void J15_TimeUpFailsTheLevel()
     {
         TestEnv.Fresh();
-        GameObject pooled = EffectFactory.m_pInstance.CreateEffect(EFFECT_TYPE.EFFECT_HIT_OBSTACLE, true);
+        GameObject pooled = new GameObject("Spawned");
+        PoolManager.Instance.Regist(pooled);
         LevelTimeUpTip tip = PopPackageLogic.m_pIns.RegistTip<LevelTimeUpTip>("LevelTimeUpTip");
         tip.Show(30);
         Assert.True(tip.gameObject.activeSelf);
@@ -230,6 +233,8 @@ public class SettlementRuleTests
     {
         TestEnv.Fresh();
         PGIAPManager.ResetForTest();
+        Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(true);
+        GameRunningData.m_pIns.InitArchiveLogic();
         new GameObject("Role").AddComponent<RoleControl>();
         new GameObject("Collect").AddComponent<CollectInfoManager>();
         GameUIController.m_pIns._invoke_StartGame();
@@ -241,24 +246,22 @@ public class SettlementRuleTests
     public void ActivityRateAddsToMaxLevelOnlyInEndlessAndRankRuns()
     {
         Start();
-        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", 10);
+        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        ActivityLogic.m_pIns.GemRate = 0.5f;
-        ActivityLogic.m_pIns.CoinRate = 1f;
         Singleton<PrixLogic>.Instance.IsInEndlessModel = true;
+        // Without server time no activity period runs: its rates are 1.
         FinishPanelLogic fp = Settle(100, 4, 10, 1500f);
         Engine.Run(3f);
-        Assert.Equal("X2.5", fp.GemAddition_lab.text);
+        Assert.Equal("X3", fp.GemAddition_lab.text);
         Assert.Equal(300, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
-        Assert.Equal(10, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
+        Assert.Equal(12, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
         // The endless distance bucket is logged with the role and its HP level.
         Assert.Contains("onSelfItem:32,BHSon+1", ((PayThreeNet)PGIAPManager.sharedInstance.payInfo).Requests);
 
         // Outside those modes the activity rate is dropped: X2.
         Start();
-        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", 10);
+        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        ActivityLogic.m_pIns.CoinRate = 1f;
         Settle(100, 4, 10);
         Engine.Run(3f);
         Assert.Equal(200, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
@@ -266,7 +269,6 @@ public class SettlementRuleTests
         // Activity alone, outside them: X1.
         Start();
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        ActivityLogic.m_pIns.CoinRate = 1f;
         Settle(100, 4, 10);
         Engine.Run(3f);
         Assert.Equal(100, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
