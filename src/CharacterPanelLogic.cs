@@ -21,6 +21,24 @@ public class CharacterPanelLogic : MonoBehaviour
     }
 
     /// <summary>
+    /// Whether entering the panel turns the shown role back to the one played.
+    /// </summary>
+    public bool NeedAutoFixedRole = true;
+    public int CurRoleType { get; private set; }
+
+    /// <summary>
+    /// Shows the role played; _bringIn also brings the panel in (the upgrade panel shows it without).
+    /// </summary>
+    public void Init(bool _bringIn)
+    {
+        CurRoleType = GameRunningData.m_pIns.CurHeroType;
+        if (_bringIn)
+        {
+            UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
+        }
+    }
+
+    /// <summary>
     /// Set while the locked iron-face hero is offered before a run; closing that offer starts the run.
     /// </summary>
     public bool ShowNeedUnlockBeforeStartGame { get; private set; }

@@ -67,6 +67,22 @@ public static class ExMethod
         return index;
     }
 
+    private static readonly Dictionary<ATLAS_TYPE, UIAtlas> atlasMap = new Dictionary<ATLAS_TYPE, UIAtlas>();
+
+    /// <summary>
+    /// Draws the sprite from the atlas of that type (one atlas object each, named after the type).
+    /// </summary>
+    public static void SetAtlas(this UISprite _sprite, ATLAS_TYPE _type)
+    {
+        UIAtlas atlas;
+        if (!atlasMap.TryGetValue(_type, out atlas) || atlas == null)
+        {
+            atlas = new UnityEngine.GameObject(_type.ToString()).AddComponent<UIAtlas>();
+            atlasMap[_type] = atlas;
+        }
+        _sprite.atlas = atlas;
+    }
+
     /// <summary>
     /// Week day 1 (Monday) to 7 (Sunday) as the panels write it.
     /// </summary>

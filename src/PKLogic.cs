@@ -13,6 +13,8 @@ public class PKLogic
         }
     }
 
+    public PKProgressInfo PKProgressInfoObj = new PKProgressInfo();
+
     /// <summary>
     /// The rival NPCs of the current PK, by type, and the one met now.
     /// </summary>

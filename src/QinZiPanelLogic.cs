@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class QinZiPanelLogic : MonoBehaviour
@@ -20,9 +21,44 @@ public class QinZiPanelLogic : MonoBehaviour
         _pIns = this;
     }
 
-    public void ShowQinZi(bool _show)
+    // Objects shown only in parent-child mode, and objects hidden in it.
+    private readonly List<GameObject> qinZiShowLst = new List<GameObject>();
+    private readonly List<GameObject> qinZiHideLst = new List<GameObject>();
+    [SerializeField] UILabel goalNumberTxt;
+
+    public void RegistQinZiShow(GameObject _obj)
     {
-        gameObject.SetActive(_show);
+        qinZiShowLst.Add(_obj);
+    }
+
+    public void RegistQinZiHide(GameObject _obj)
+    {
+        qinZiHideLst.Add(_obj);
+    }
+
+    /// <summary>
+    /// Shows this panel and the registered parent-child objects in parent-child mode, and the
+    /// registered others out of it.
+    /// </summary>
+    public void ShowQinZi(bool _isQinZi)
+    {
+        gameObject.SetActive(_isQinZi);
+        foreach (GameObject obj in qinZiShowLst)
+        {
+            obj.SetActive(_isQinZi);
+        }
+        foreach (GameObject obj in qinZiHideLst)
+        {
+            obj.SetActive(!_isQinZi);
+        }
+    }
+
+    /// <summary>
+    /// The goal window's count of the current round.
+    /// </summary>
+    public void ChangeGoalNumber(int _num)
+    {
+        ExMethod.SetText(goalNumberTxt, _num);
     }
 
     /// <summary>

@@ -23,8 +23,23 @@ public class RoleControl : MonoBehaviour
     /// </summary>
     public object RoleMove;
 
+    private Vector3 startPos;
+    private Quaternion startRot;
+
     void Awake()
     {
         m_pIns = this;
+        startPos = transform.localPosition;
+        startRot = transform.localRotation;
+    }
+
+    /// <summary>
+    /// Puts the role back where the run starts, shown, so a new run begins there.
+    /// </summary>
+    public void Reset()
+    {
+        transform.localPosition = startPos;
+        transform.localRotation = startRot;
+        gameObject.SetActive(true);
     }
 }

@@ -13,6 +13,11 @@ public class RoleRunLogic
         }
     }
 
+    /// <summary>
+    /// The counters of the current run; a new run starts a new one.
+    /// </summary>
+    public CurStatistics CurStatisticsInfo = new CurStatistics();
+
     // The run starts on the paper plane (a flying start).
     public bool IBPaperPlane;
 

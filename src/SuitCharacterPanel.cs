@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Reflection;
+using GameLogicNew.RoleLogicNew;
 using UnityEngine;
 
 /// <summary>
@@ -32,6 +35,21 @@ public class SuitCharacterPanel : MonoBehaviour
     void Awake()
     {
         _pInstance = this;
+    }
+
+    /// <summary>
+    /// Role type to the role's name, as the HeroType members name them.
+    /// </summary>
+    public readonly IDictionary<int, string> RoleNameMap = roleNames();
+
+    private static IDictionary<int, string> roleNames()
+    {
+        IDictionary<int, string> map = new Dictionary<int, string>();
+        foreach (FieldInfo field in typeof(HeroType).GetFields(BindingFlags.Public | BindingFlags.Static))
+        {
+            map[(int)field.GetValue(null)] = field.Name;
+        }
+        return map;
     }
 
     /// <summary>

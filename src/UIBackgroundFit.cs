@@ -14,4 +14,14 @@ public static class UIBackgroundFit
         float aspect = cam != null ? cam.aspect : 2f / 3f;
         _bg.height = Mathf.CeilToInt(_bg.width / aspect);
     }
+
+    /// <summary>
+    /// A full-screen background keeps its height and widens to the screen's width.
+    /// </summary>
+    public static void AdaptiveBG(UISprite _bg)
+    {
+        Camera cam = Camera.main;
+        float aspect = cam != null ? cam.aspect : 2f / 3f;
+        _bg.width = Mathf.CeilToInt(_bg.height * aspect);
+    }
 }

@@ -5,6 +5,22 @@ public class UpgradeTutorial
     private UpgradeTutorial() { }
 
     /// <summary>
+    /// Shown the first time a level is lost (remembered through LocalInfoLogic); the callback runs
+    /// when it is done.
+    /// </summary>
+    public void LevelLoseTutorial(Action _callBack)
+    {
+        if (LocalInfoLogic.m_pIns.GetInt("LevelLoseTutorial", 0) == 0)
+        {
+            LocalInfoLogic.m_pIns.SetInt("LevelLoseTutorial", 1);
+        }
+        if (_callBack != null)
+        {
+            _callBack();
+        }
+    }
+
+    /// <summary>
     /// The opening camera animation has ended. The upgrade tutorial has no step of its own there, so
     /// it hands over to _startGame at once; the start itself keeps the tutorial's rules.
     /// </summary>
