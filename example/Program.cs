@@ -18,6 +18,7 @@ static class Program
         Step("start", () => {
             new GameObject("LoadControl").AddComponent<LoadControl>();
             new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
+            new GameObject("Role").AddComponent<RoleControl>();
             // The menu prefab's logo clips (art that is missing here).
             InitPanelLogic.m_pIns.startAnim.AddClip("LogoInitAnim", 1.5f);
             InitPanelLogic.m_pIns.startAnim.AddClip("LogoInitAnim_ROLL", 3f).wrapMode = WrapMode.Loop;

@@ -25,6 +25,7 @@ public class LanternShopPanelLogic : MonoBehaviour
     [SerializeField] private GameObject[] giftExchangedObj;
     [SerializeField] private GameObject soldOutObj;
     [SerializeField] private GameObject exPanel;
+    [SerializeField] private GiftInLanternShop[] giftItems;
 
     private IDictionary<int, LanternShop> giftMap;
 
@@ -35,6 +36,10 @@ public class LanternShopPanelLogic : MonoBehaviour
 
     void OnEnable()
     {
+        for (int i = 0; i < giftItems.Length; i++)
+        {
+            giftItems[i].InitGiftShow(this, i);
+        }
         GiftsExchangeStateInit();
         RefreshLanternNum();
     }

@@ -134,7 +134,7 @@ namespace UnityEngine
             return go;
         }
 
-        void Fill(Component c, Dictionary<string, int> sizes, GameObject root)
+        void Fill(Component c, Dictionary<string, int> sizes, GameObject root, int depth = 0)
         {
             var used = new HashSet<string>();
             foreach (var f in Engine.SerializedFields(c.GetType()))
@@ -144,13 +144,13 @@ namespace UnityEngine
                 bool sized = sizes.TryGetValue(f.Name, out n);
                 if (IsReference(ft))
                 {
-                    if (f.GetValue(c) == null) f.SetValue(c, Placeholder(ft, f.Name, root));
+                    if (f.GetValue(c) == null) f.SetValue(c, Placeholder(ft, f.Name, root, depth));
                 }
                 else if (ft.IsArray && ft.GetArrayRank() == 1 && IsReference(ft.GetElementType()))
                 {
                     if (!sized && f.GetValue(c) != null) continue;
                     var arr = Array.CreateInstance(ft.GetElementType(), n);
-                    for (int i = 0; i < n; i++) arr.SetValue(Placeholder(ft.GetElementType(), f.Name + "[" + i + "]", root), i);
+                    for (int i = 0; i < n; i++) arr.SetValue(Placeholder(ft.GetElementType(), f.Name + "[" + i + "]", root, depth), i);
                     f.SetValue(c, arr);
                     if (sized) used.Add(f.Name);
                 }
@@ -158,7 +158,7 @@ namespace UnityEngine
                 {
                     if (!sized && f.GetValue(c) != null) continue;
                     var list = (IList)Activator.CreateInstance(ft);
-                    for (int i = 0; i < n; i++) list.Add(Placeholder(ft.GetGenericArguments()[0], f.Name + "[" + i + "]", root));
+                    for (int i = 0; i < n; i++) list.Add(Placeholder(ft.GetGenericArguments()[0], f.Name + "[" + i + "]", root, depth));
                     f.SetValue(c, list);
                     if (sized) used.Add(f.Name);
                 }
@@ -173,13 +173,16 @@ namespace UnityEngine
                 && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour));
         }
 
-        static Object Placeholder(Type type, string name, GameObject root)
+        // A game script's placeholder gets blank placeholders of its own (one level), as a nested prefab would.
+        Object Placeholder(Type type, string name, GameObject root, int depth)
         {
             var child = new GameObject(name, false, false);
             child.transform.Link(root.transform);
             if (type == typeof(GameObject)) return child;
             if (type == typeof(Transform)) return child.transform;
-            return child.AddComponent(type);
+            var c = child.AddComponent(type);
+            if (depth == 0 && type.Assembly != typeof(Object).Assembly) Fill(c, new Dictionary<string, int>(), child, 1);
+            return c;
         }
     }
 }
