@@ -18,7 +18,7 @@ public class SettlementTests
     static int Sounds(string name) { return AudioSource.History.Count(s => s == name); }
 
     // A fresh game with the scene's role and collector; a run started as the game starts one.
-    static CurStatistics StartRun()
+    internal static CurStatistics StartRun()
     {
         TestEnv.Fresh();
         PGIAPManager.ResetForTest();
@@ -229,23 +229,10 @@ public class SettlementRuleTests
         return FinishPanelLogic.m_pIns;
     }
 
-    static void Start()
-    {
-        TestEnv.Fresh();
-        PGIAPManager.ResetForTest();
-        Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(true);
-        GameRunningData.m_pIns.InitArchiveLogic();
-        new GameObject("Role").AddComponent<RoleControl>();
-        new GameObject("Collect").AddComponent<CollectInfoManager>();
-        GameUIController.m_pIns._invoke_StartGame();
-        FinishPanelLogic.m_pIns.anim_2.AddClip("Buff", 0.5f);
-        FinishPanelLogic.m_pIns.CandyEffectAnim.AddClip("Candy", 0.5f);
-    }
-
     [Fact]
     public void ActivityRateAddsToMaxLevelOnlyInEndlessAndRankRuns()
     {
-        Start();
+        SettlementTests.StartRun();
         LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
         Singleton<PrixLogic>.Instance.IsInEndlessModel = true;
@@ -259,7 +246,7 @@ public class SettlementRuleTests
         Assert.Contains("onSelfItem:32,BHSon+1", ((PayThreeNet)PGIAPManager.sharedInstance.payInfo).Requests);
 
         // Outside those modes the activity rate is dropped: X2.
-        Start();
+        SettlementTests.StartRun();
         LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
         Settle(100, 4, 10);
@@ -267,7 +254,7 @@ public class SettlementRuleTests
         Assert.Equal(200, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
 
         // Activity alone, outside them: X1.
-        Start();
+        SettlementTests.StartRun();
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
         Settle(100, 4, 10);
         Engine.Run(3f);
@@ -277,7 +264,7 @@ public class SettlementRuleTests
     [Fact]
     public void ParentChildPlaysTwoRoundsForTheGoal()
     {
-        Start();
+        SettlementTests.StartRun();
         QinZiLogic.m_pIns.IsInQinZiMode = true;
         QinZiLogic.m_pIns.ChildInfo.CurGoal = QinZiGameTarget.MORECOINS;
         FinishPanelLogic fp = Settle(40, 0, 999);
@@ -305,7 +292,7 @@ public class SettlementRuleTests
     [Fact]
     public void ARiseInTheLocalRankIsShownBeforeTheNextRun()
     {
-        Start();
+        SettlementTests.StartRun();
         // 6000 passes three of the five rivals: from sixth to third.
         FinishPanelLogic fp = Settle(0, 0, 6000);
         Assert.True(RankLogic.m_pIns.ForceSeeRank);
@@ -329,7 +316,7 @@ public class SettlementRuleTests
     [Fact]
     public void FinishPanelButtonsWaitForTheExitAndLeadToTheirPanels()
     {
-        Start();
+        SettlementTests.StartRun();
         FinishPanelLogic fp = Settle(0, 0, 10);
         fp.Invoke_PowerupItem();
         fp.Invoke_UpgradeRole();
