@@ -33,12 +33,13 @@ public class SettlementTests
         return RoleRunLogic.m_pIns.CurStatisticsInfo;
     }
 
-    static FinishPanelLogic EndRun(int gold, int gem, int score)
+    internal static FinishPanelLogic EndRun(int gold, int gem, int score, float length = 0f)
     {
         CurStatistics run = RoleRunLogic.m_pIns.CurStatisticsInfo;
         run.Gold = gold;
         run.Gem = gem;
         run.Score = score;
+        run.Length = length;
         GameUIController.m_pIns.ComputeScore(true);
         return FinishPanelLogic.m_pIns;
     }
@@ -218,17 +219,6 @@ public class SettlementTests
 
 public class SettlementRuleTests
 {
-    static FinishPanelLogic Settle(int gold, int gem, int score, float length = 0f)
-    {
-        CurStatistics run = RoleRunLogic.m_pIns.CurStatisticsInfo;
-        run.Gold = gold;
-        run.Gem = gem;
-        run.Score = score;
-        run.Length = length;
-        GameUIController.m_pIns.ComputeScore(true);
-        return FinishPanelLogic.m_pIns;
-    }
-
     [Fact]
     public void ActivityRateAddsToMaxLevelOnlyInEndlessAndRankRuns()
     {
@@ -237,7 +227,7 @@ public class SettlementRuleTests
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
         Singleton<PrixLogic>.Instance.IsInEndlessModel = true;
         // Without server time no activity period runs: its rates are 1.
-        FinishPanelLogic fp = Settle(100, 4, 10, 1500f);
+        FinishPanelLogic fp = SettlementTests.EndRun(100, 4, 10, 1500f);
         Engine.Run(3f);
         Assert.Equal("X3", fp.GemAddition_lab.text);
         Assert.Equal(300, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
@@ -249,14 +239,14 @@ public class SettlementRuleTests
         SettlementTests.StartRun();
         LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        Settle(100, 4, 10);
+        SettlementTests.EndRun(100, 4, 10);
         Engine.Run(3f);
         Assert.Equal(200, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
 
         // Activity alone, outside them: X1.
         SettlementTests.StartRun();
         GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        Settle(100, 4, 10);
+        SettlementTests.EndRun(100, 4, 10);
         Engine.Run(3f);
         Assert.Equal(100, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
     }
@@ -267,7 +257,7 @@ public class SettlementRuleTests
         SettlementTests.StartRun();
         QinZiLogic.m_pIns.IsInQinZiMode = true;
         QinZiLogic.m_pIns.ChildInfo.CurGoal = QinZiGameTarget.MORECOINS;
-        FinishPanelLogic fp = Settle(40, 0, 999);
+        FinishPanelLogic fp = SettlementTests.EndRun(40, 0, 999);
         Assert.Equal("本局金币", fp.text_highRecord.text);
         Assert.Equal("40", fp.TotalScoreText.text);
         Assert.Equal(40, QinZiLogic.m_pIns.CurrentGameResult);
@@ -283,7 +273,7 @@ public class SettlementRuleTests
         Assert.False(QinZiLogic.m_pIns.IsExceedSilver);
         RoleRunLogic.m_pIns.CurStatisticsInfo.Gold = 41;
         Assert.True(QinZiLogic.m_pIns.IsExceedSilver);
-        Settle(41, 0, 0);
+        SettlementTests.EndRun(41, 0, 0);
         fp.Invoke_QinZiContinue();
         Assert.Equal(PANEL_NAME.QINZIRESULT_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.Equal(2, QinZiLogic.m_pIns.FinallyWinner);
@@ -294,7 +284,7 @@ public class SettlementRuleTests
     {
         SettlementTests.StartRun();
         // 6000 passes three of the five rivals: from sixth to third.
-        FinishPanelLogic fp = Settle(0, 0, 6000);
+        FinishPanelLogic fp = SettlementTests.EndRun(0, 0, 6000);
         Assert.True(RankLogic.m_pIns.ForceSeeRank);
         Engine.Run(2f);
         fp.Invoke_RestartGame();
@@ -306,7 +296,7 @@ public class SettlementRuleTests
         // A lower run keeps the best, is not today's best and does not move the rank.
         fp.Invoke_RestartGame();
         Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
-        Settle(0, 0, 3000);
+        SettlementTests.EndRun(0, 0, 3000);
         Assert.False(fp.toDayBestScore);
         Assert.False(RankLogic.m_pIns.ForceSeeRank);
         Assert.Equal("历史最高分6000", fp.text_highRecord.text);
@@ -317,7 +307,7 @@ public class SettlementRuleTests
     public void FinishPanelButtonsWaitForTheExitAndLeadToTheirPanels()
     {
         SettlementTests.StartRun();
-        FinishPanelLogic fp = Settle(0, 0, 10);
+        FinishPanelLogic fp = SettlementTests.EndRun(0, 0, 10);
         fp.Invoke_PowerupItem();
         fp.Invoke_UpgradeRole();
         Assert.Equal(PANEL_NAME.FINISH_PANEL, UILogic.m_pIns.CurPanelName);
