@@ -7,51 +7,88 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
     static readonly TextWriter Out = Console.Out;
     static readonly StringWriter Logs = new StringWriter();
+    static string outcome; // what the tapped method returned, or why nothing was tapped
+
+    // The surroundings' switches that can be tapped beside the game's own classes.
+    static readonly Dictionary<string, Action<string>> Switches = new Dictionary<string, Action<string>>
+    {
+        { "Application.platform", v => Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), v) },
+        { "GameServer.SetReachableForTest", v => GameServer.Instance.SetReachableForTest(bool.Parse(v)) },
+    };
 
     static int Main(string[] args)
     {
         Console.SetOut(Logs); // the engine prints log lines; they are shown under the step that made them
-        Step("start", () => {
-            new GameObject("LoadControl").AddComponent<LoadControl>();
-            new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
-            new GameObject("Role").AddComponent<RoleControl>();
-            // The menu prefab's logo clips (art that is missing here).
-            InitPanelLogic.m_pIns.startAnim.AddClip("LogoInitAnim", 1.5f);
-            InitPanelLogic.m_pIns.startAnim.AddClip("LogoInitAnim_ROLL", 3f).wrapMode = WrapMode.Loop;
-        });
+        Step("start", BuildScene);
         foreach (string arg in args)
             try { Step(arg, () => Tap(arg)); }
             catch (ArgumentException e) { Out.WriteLine("== " + arg + "\n  " + e.Message); return 1; }
         return 0;
     }
 
+    /// <summary>
+    /// The start scene's objects, as Unity loads them: the loader (its start-up brings in the menu),
+    /// the collector, the start floor, the roads' builder, the role, the weapons, the main camera with
+    /// its opening clip and the UI camera.
+    /// </summary>
+    public static void BuildScene()
+    {
+        new GameObject("LoadControl").AddComponent<LoadControl>();
+        new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
+        new GameObject("StartFloor", typeof(BoxCollider)) { tag = "startFloor" };
+        new GameObject("SceneBuilder").AddComponent<SceneBuilder>();
+        new GameObject("Role").AddComponent<RoleControl>();
+        new GameObject("WeaponManager").AddComponent<WeaponManager>().PrefabLst = new List<GameObject> { (GameObject)Resources.Load("Dart") };
+        GameObject cam = new GameObject("MainCamera", typeof(Camera), typeof(Animation), typeof(MainCameraAnimController)) { tag = "MainCamera" };
+        cam.AddComponent<CameraMove>().enabled = false;
+        // The opening camera clip is art (blank here); its event hands over to the real start.
+        cam.GetComponent<Animation>().AddClip("CameraStartAnim", 3f).AddEvent(new AnimationEvent { time = 3f, functionName = "AnimCallBack_GameTrulyStart" });
+        new GameObject("UICamera", typeof(Camera), typeof(CameraUIControl));
+    }
+
     // Calls Class.Method[:arg1,arg2] on the live instance, as a tapped button would.
     static void Tap(string arg)
     {
         string[] call = arg.Split(new[] { ':' }, 2);
-        int dot = call[0].LastIndexOf('.');
-        string typeName = call[0].Substring(0, dot), methodName = call[0].Substring(dot + 1);
         string[] values = call.Length > 1 ? call[1].Split(',') : new string[0];
-        Type type = new[] { typeof(LoadControl).Assembly, typeof(GameServer).Assembly }
-            .Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null) ?? throw new ArgumentException("no class " + typeName);
-        MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == values.Length)
+        if (Switches.TryGetValue(call[0], out Action<string> flip)) { flip(values.Single()); return; }
+        int dot = call[0].LastIndexOf('.');
+        Type type = (dot < 0 ? null : typeof(LoadControl).Assembly.GetType(call[0].Substring(0, dot))) ?? throw new ArgumentException("no game class in " + arg);
+        string methodName = call[0].Substring(dot + 1);
+        MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == methodName
+            && m.GetParameters().Count(p => !p.IsOptional) <= values.Length && values.Length <= m.GetParameters().Length)
             ?? throw new ArgumentException("no public method " + arg);
         object target = method.IsStatic ? null : Instance(type);
-        object[] parameters = method.GetParameters().Select((p, i) => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, values[i])
-            : Convert.ChangeType(values[i], p.ParameterType, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-        method.Invoke(target, parameters);
+        if (target == null) { outcome = type.Name + " is not on screen"; return; }
+        object[] parameters = method.GetParameters().Select((p, i) => i < values.Length ? Parse(values[i], p.ParameterType) : p.DefaultValue).ToArray();
+        try
+        {
+            object result = method.Invoke(target, parameters);
+            if (method.ReturnType != typeof(void)) outcome = "returned " + (result is Component c ? PathOf(c.gameObject) : result ?? "null");
+        }
+        catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+    }
+
+    // A value typed on the command line; an object or component is named by its live object.
+    static object Parse(string value, Type type)
+    {
+        if (type.IsEnum) return Enum.Parse(type, value);
+        if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+            return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+        GameObject o = Engine.AllObjects.FirstOrDefault(g => g.name == value) ?? throw new ArgumentException("no object " + value);
+        return type == typeof(GameObject) ? o : o.GetComponent(type) ?? throw new ArgumentException(value + " has no " + type.Name);
     }
 
     static object Instance(Type type)
     {
         if (typeof(Component).IsAssignableFrom(type))
         {
-            Component live = Engine.AllObjects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null);
-            if (live != null) return live;
+            List<Component> live = Engine.AllObjects.Select(o => o.GetComponent(type)).Where(c => c != null).ToList();
+            return live.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? live.FirstOrDefault();
         }
         foreach (string name in new[] { "m_pIns", "Instance", "instance", "m_pInstance", "sharedInstance" })
         {
@@ -67,21 +104,22 @@ static class Program
         public PANEL_NAME Panel;
         public Dictionary<GameObject, string> Objects = new Dictionary<GameObject, string>();
         public Dictionary<Component, string> Texts = new Dictionary<Component, string>();
-        public int Sounds, Umeng, TalkingData, Billing, Carrier, Server;
-        public string Tips;
+        public int Sounds, Clips, Umeng, TalkingData, Billing, Carrier, Server;
+        public string Tips, Camera;
     }
 
     static State Snapshot()
     {
-        var s = new State { Panel = UILogic.m_pIns.CurPanelName, Sounds = AudioSource.History.Count, Umeng = Umeng.Analytics.Calls.Count,
+        var s = new State { Panel = UILogic.m_pIns.CurPanelName, Sounds = AudioSource.History.Count, Clips = Animation.History.Count, Umeng = Umeng.Analytics.Calls.Count,
             TalkingData = TalkingDataGA.Calls.Count, Billing = PGIAPManager.sharedInstance.Requests.Count,
             Carrier = ((PayThreeNet)PGIAPManager.sharedInstance.payInfo).Requests.Count, Server = GameServer.Instance.Requests.Count,
-            Tips = PopPackageLogic.m_pIns.RequestFailText + "|" + PopPackageLogic.m_pIns.FailTipText };
+            Tips = PopPackageLogic.m_pIns.RequestFailText + "|" + PopPackageLogic.m_pIns.FailTipText,
+            Camera = Camera.main == null ? null : Camera.main.transform.position + " heading " + Camera.main.transform.forward };
         foreach (GameObject o in Engine.AllObjects)
         {
             s.Objects[o] = o.activeInHierarchy ? "shown" : "hidden";
-            foreach (var c in new Component[] { o.GetComponent<UILabel>(), o.GetComponent<UISprite>() }.Where(c => c != null))
-                s.Texts[c] = c is UILabel l ? l.text : ((UISprite)c).spriteName;
+            foreach (var c in new Component[] { o.GetComponent<UILabel>(), o.GetComponent<UISprite>(), o.GetComponent<ExpressionLogic>() }.Where(c => c != null))
+                s.Texts[c] = c is UILabel l ? l.text : c is UISprite p ? p.spriteName : ((ExpressionLogic)c).CurMouth;
         }
         return s;
     }
@@ -94,6 +132,7 @@ static class Program
     static void Step(string title, Action act)
     {
         State a = Snapshot();
+        outcome = null;
         act();
         Engine.Run(2f);
         State b = Snapshot();
@@ -107,10 +146,11 @@ static class Program
         foreach (var g in changed.GroupBy(kv => kv.Value))
             Out.WriteLine("  " + g.Key + ": " + string.Join(", ", g.Select(kv => PathOf(kv.Key))));
         foreach (var kv in b.Texts.Where(kv => !string.IsNullOrEmpty(kv.Value) && (!a.Texts.TryGetValue(kv.Key, out string was) || was != kv.Value)))
-            Out.WriteLine("  " + (kv.Key is UILabel ? "label " : "sprite ") + PathOf(kv.Key.gameObject) + " = " + kv.Value);
+            Out.WriteLine("  " + (kv.Key is UILabel ? "label " : kv.Key is UISprite ? "sprite " : "mouth ") + PathOf(kv.Key.gameObject) + " = " + kv.Value);
+        if (a.Camera != b.Camera) Out.WriteLine("  main camera: " + b.Camera);
         Print("sound", AudioSource.History.Skip(a.Sounds));
-        Print("log", Logs.ToString().Split('\n').Select(l => l.TrimEnd()).Where(l => l.Length > 0)
-            .GroupBy(l => l).Select(g => g.Count() > 1 ? g.Key + " (x" + g.Count() + ")" : g.Key));
+        Print("clip", Counted(Animation.History.Skip(a.Clips)));
+        Print("log", Counted(Logs.ToString().Split('\n').Select(l => l.TrimEnd()).Where(l => l.Length > 0)));
         Logs.GetStringBuilder().Clear();
         Print("umeng", Umeng.Analytics.Calls.Skip(a.Umeng));
         Print("talkingdata", TalkingDataGA.Calls.Skip(a.TalkingData));
@@ -118,6 +158,12 @@ static class Program
         Print("carrier SDK", ((PayThreeNet)PGIAPManager.sharedInstance.payInfo).Requests.Skip(a.Carrier));
         Print("server", GameServer.Instance.Requests.Skip(a.Server));
         if (a.Tips != b.Tips) Out.WriteLine("  tip text: " + b.Tips.Trim('|'));
+        if (outcome != null) Out.WriteLine("  " + outcome);
+    }
+
+    static IEnumerable<string> Counted(IEnumerable<string> lines)
+    {
+        return lines.GroupBy(l => l).Select(g => g.Count() > 1 ? g.Key + " (x" + g.Count() + ")" : g.Key);
     }
 
     static void Print(string what, IEnumerable<string> lines)

@@ -45,7 +45,8 @@ public class CharacterPanelLogic : MonoBehaviour
 
     /// <summary>
     /// The first press offers the locked iron-face hero once; the run starts when the offer is
-    /// closed, or at once when there is nothing to offer.
+    /// closed, or at once when there is nothing to offer. On the level route the levels come in
+    /// instead.
     /// </summary>
     public void Invoke_StartGame()
     {
@@ -55,9 +56,17 @@ public class CharacterPanelLogic : MonoBehaviour
             return;
         }
         ShowNeedUnlockBeforeStartGame = false;
-        UILogic.m_pIns.RegistPanel(PANEL_NAME.MAIN_PANEL, "MainPanel");
-        UILogic.m_pIns.BringIn(PANEL_NAME.MAIN_PANEL);
         SoundController.m_pIns.PlaySoundByName("Button");
+        if (Singleton<InitPanelData>.Instance.EnterLevel)
+        {
+            UILogic.m_pIns.RegistPanel(PANEL_NAME.CHOICELEVEL_PANEL, "LevelChoicePanel");
+            UILogic.m_pIns.BringIn(PANEL_NAME.CHOICELEVEL_PANEL);
+            UILogic.m_pIns.PushPanel(PANEL_NAME.CHARACTER_PANEL);
+            return;
+        }
+        CameraController.m_pIns.MainPanelRoleSetCamera();
+        RoleControl.m_pIns.Reset();
+        GameUIController.m_pIns._invoke_StartGame();
     }
 
     /// <summary>

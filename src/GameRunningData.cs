@@ -74,6 +74,10 @@ public class GameRunningData
         }
         CurHeroType = _roleType;
         LocalInfoLogic.m_pIns.SetInt("CurHeroType", _roleType);
+        if (RoleControl.m_pIns != null)
+        {
+            RoleRunLogic.m_pIns.ModelLogicObj.LoadModel(RoleControl.m_pIns.transform, _roleType);
+        }
     }
 
     public void UnlockHero(int _roleType)

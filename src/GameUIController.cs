@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 public class GameUIController
 {
@@ -27,7 +28,8 @@ public class GameUIController
     public readonly List<string> ShareRequests = new List<string>();
 
     /// <summary>
-    /// A new run: fresh counters, shown live on the finish panel.
+    /// A new run: fresh counters, shown live on the finish panel, on the first road; the opening
+    /// camera animation plays, and its events start the run for real.
     /// </summary>
     public void _invoke_StartGame()
     {
@@ -35,11 +37,17 @@ public class GameUIController
         FinishPanelLogic.m_pIns.Reset();
         FinishPanelLogic.m_pIns.BindCurStatisticsInfoShow(RoleRunLogic.m_pIns.CurStatisticsInfo);
         IsGameRunning = true;
+        SceneBuilder.m_pIns.BuildFirstRoad();
+        MainCameraAnimController.m_pIns.PlayAnim("CameraStartAnim");
     }
 
+    /// <summary>
+    /// The run is over: the camera stops.
+    /// </summary>
     public void RealDeath()
     {
         IsGameRunning = false;
+        Camera.main.GetComponent<CameraMove>().enabled = false;
     }
 
     /// <summary>
@@ -79,11 +87,13 @@ public class GameUIController
     }
 
     /// <summary>
-    /// The run starts for real once the opening camera animation is over: the run's main panel comes in.
+    /// The run starts for real once the opening camera animation is over: the run's main panel comes in
+    /// and the camera runs along the roads.
     /// </summary>
     public void RealStartGame()
     {
         UILogic.m_pIns.RegistPanel(PANEL_NAME.MAIN_PANEL, "MainPanel");
         UILogic.m_pIns.BringIn(PANEL_NAME.MAIN_PANEL);
+        Camera.main.GetComponent<CameraMove>().enabled = true;
     }
 }

@@ -31,6 +31,7 @@ public class RoleControl : MonoBehaviour
         m_pIns = this;
         startPos = transform.localPosition;
         startRot = transform.localRotation;
+        RoleRunLogic.m_pIns.ModelLogicObj.LoadModel(transform, GameRunningData.m_pIns.CurHeroType);
     }
 
     /// <summary>

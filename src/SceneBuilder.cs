@@ -19,6 +19,18 @@ public class SceneBuilder : MonoBehaviour
     }
 
     /// <summary>
+    /// A run starts on the first road of the table, where the role starts; the last run's road goes.
+    /// </summary>
+    public void BuildFirstRoad()
+    {
+        if (m_CurrentRoad != null)
+        {
+            Destroy(m_CurrentRoad.m_Obj);
+        }
+        m_CurrentRoad = new RoadObj { m_Obj = new GameObject("Road1"), m_ID = 1 };
+    }
+
+    /// <summary>
     /// At a turn point: the role turns 90 degrees, and the next road is built from the turn point
     /// heading the new way, so the turn point just passed is no longer the current one.
     /// </summary>
@@ -33,6 +45,7 @@ public class SceneBuilder : MonoBehaviour
         GameObject next = new GameObject("Road" + info.m_NextID);
         next.transform.position = road.TransformPoint(new Vector3(0f, 0f, info.m_TurnPoint));
         next.transform.rotation = road.rotation * turn;
+        Destroy(road.gameObject);
         m_CurrentRoad = new RoadObj { m_Obj = next, m_ID = info.m_NextID };
     }
 }

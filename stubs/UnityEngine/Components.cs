@@ -11,6 +11,15 @@ namespace UnityEngine
         public AnimationClip() { }
         public float length { get; set; }
         public WrapMode wrapMode { get; set; }
+        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+        public void AddEvent(AnimationEvent evt) { events.Add(evt); }
+    }
+
+    // A function sent to the animated object when the playing clip passes time.
+    public sealed class AnimationEvent
+    {
+        public float time { get; set; }
+        public string functionName { get; set; }
     }
 
     public sealed class AnimationState
@@ -29,23 +38,33 @@ namespace UnityEngine
 
     public sealed class Animation : Behaviour
     {
+        // Every clip started, as "object: clip", in order: the record the start program prints.
+        public static readonly List<string> History = new List<string>();
         readonly List<AnimationState> states = new List<AnimationState>();
         AnimationClip defaultClip;
 
         public WrapMode wrapMode { get; set; }
         public AnimationClip clip
         {
-            get { return defaultClip ?? (states.Count > 0 ? states[0].clip : null); }
+            get { return defaultClip ?? (states.Count > 0 ? states[0].clip : (defaultClip = AddClip(name, 1f))); }
             set { defaultClip = value; }
         }
-        public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
-        public AnimationClip GetClip(string name) { var s = this[name]; return s == null ? null : s.clip; }
+        // Missing art: a clip the animation does not hold is a blank one of one second.
+        public AnimationState this[string name]
+        {
+            get
+            {
+                var s = states.Find(x => x.name == name);
+                if (s == null) { AddClip(name, 1f); s = states[states.Count - 1]; }
+                return s;
+            }
+        }
+        public AnimationClip GetClip(string name) { return this[name].clip; }
 
         public void AddClip(AnimationClip clip, string newName)
         {
             if (clip == null) { Debug.LogError("AddClip: the animation clip is null"); return; }
-            var old = this[newName];
-            if (old != null) states.Remove(old);
+            states.RemoveAll(x => x.name == newName);
             states.Add(new AnimationState(clip, newName));
         }
         public AnimationClip AddClip(string name, float length)
@@ -60,29 +79,20 @@ namespace UnityEngine
             var c = clip;
             if (c == null) return false;
             var s = states.Find(x => ReferenceEquals(x.clip, c));
-            if (s == null) { AddClip(c, c.name); s = this[c.name]; }
+            if (s == null) { AddClip(c, c.name); s = states[states.Count - 1]; }
             return Begin(s);
         }
-        public bool Play(string animation)
-        {
-            var s = this[animation];
-            if (s == null)
-            {
-                Debug.LogWarning("The animation state " + animation + " could not be played because it couldn't be found!");
-                return false;
-            }
-            return Begin(s);
-        }
+        public bool Play(string animation) { return Begin(this[animation]); }
         public void CrossFade(string animation, float fadeLength = 0.3f) { Play(animation); }
         public void Stop() { foreach (var s in states) { s.enabled = false; s.time = 0f; } }
-        public bool IsPlaying(string name) { var s = this[name]; return s != null && s.enabled; }
+        public bool IsPlaying(string name) { var s = states.Find(x => x.name == name); return s != null && s.enabled; }
         public bool isPlaying { get { return states.Exists(s => s.enabled); } }
 
         // Play stops the other states; a state already playing is not rewound (as Unity does).
         bool Begin(AnimationState s)
         {
             foreach (var o in states) if (!ReferenceEquals(o, s)) { o.enabled = false; o.time = 0f; }
-            if (!s.enabled) { s.enabled = true; s.time = 0f; s.playFrame = Time.frameCount; }
+            if (!s.enabled) { s.enabled = true; s.time = 0f; s.playFrame = Time.frameCount; History.Add(name + ": " + s.name); }
             return true;
         }
 
@@ -91,9 +101,13 @@ namespace UnityEngine
             foreach (var s in states.ToArray())
             {
                 if (!s.enabled || s.playFrame == Time.frameCount) continue;
+                float from = s.time;
                 s.time += Time.deltaTime * s.speed;
                 var mode = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-                if ((mode == WrapMode.Default || mode == WrapMode.Once) && s.time >= s.length - 1e-5f) { s.enabled = false; s.time = 0f; }
+                bool ends = (mode == WrapMode.Default || mode == WrapMode.Once) && s.time >= s.length - 1e-5f;
+                foreach (var e in s.clip.events.ToArray())
+                    if (e.time >= from && (e.time < s.time || ends)) go.SendMessage(e.functionName);
+                if (ends) { s.enabled = false; s.time = 0f; }
             }
         }
         internal override void CopyFrom(Component src)

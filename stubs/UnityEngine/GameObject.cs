@@ -51,6 +51,12 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) { return this.tag == tag; }
 
+        // Calls the method on every live script of the object.
+        public void SendMessage(string methodName)
+        {
+            foreach (var c in components.ToArray()) { var m = c as MonoBehaviour; if (m != null && m.live && !m.destroyed) m.Send(methodName); }
+        }
+
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type componentType)
         {

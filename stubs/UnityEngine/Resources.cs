@@ -162,6 +162,8 @@ namespace UnityEngine
                     f.SetValue(c, list);
                     if (sized) used.Add(f.Name);
                 }
+                else if ((ft.IsArray || (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))) && f.GetValue(c) == null)
+                    f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft)); // serialized lists are never null
             }
             foreach (var k in sizes.Keys.Where(k => !used.Contains(k)))
                 Debug.LogWarning("Prefab " + name + ": " + c.GetType().Name + " has no array or list field " + k);

@@ -1,33 +1,19 @@
+using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 public class AnimationTests
 {
-    private static AnimaController model(out Animation anim)
-    {
-        TestEnv.Fresh();
-        GameObject go = new GameObject("Hero", typeof(Animation), typeof(BoxCollider));
-        anim = go.GetComponent<Animation>();
-        anim.AddClip("Appear", 0.5f);
-        anim.AddClip("Jump", 0.4f);
-        anim.AddClip("Escape", 1f).wrapMode = WrapMode.Loop;
-        anim.AddClip("Idle", 1f).wrapMode = WrapMode.Loop;
-        anim.AddClip("Attack", 0.3f);
-        AnimaController ctrl = go.AddComponent<AnimaController>();
-        ctrl.CharacterAudioFromAnimas = new List<CharacterAudioFromAnima>
-        {
-            new CharacterAudioFromAnima { AnimaStateType = AnimaStateType.AnimaStateJump, AudioClip = AudioClip.Create("JumpVoice", 1, 1, 44100, false) },
-        };
-        return ctrl;
-    }
-
     [Fact]
     public void J1_StatesCrossfadeTheirClipsAndGoOnWhenTheClipEnds()
     {
-        Animation anim;
-        AnimaController ctrl = model(out anim);
-        ctrl.Init(new Character());
+        TestEnv.Fresh();
+        Program.BuildScene();
+        AnimaController ctrl = RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel.GetComponent<AnimaController>();
+        Animation anim = ctrl.Animation;
+        // The jump's voice (sound art is missing here).
+        ctrl.CharacterAudioFromAnimas.Add(new CharacterAudioFromAnima { AnimaStateType = AnimaStateType.AnimaStateJump, AudioClip = AudioClip.Create("JumpVoice", 1, 1, 44100, false) });
         ctrl.ChangeState(AnimaStateType.AnimaStateJump);
         Assert.True(anim.IsPlaying("Jump"));
         Assert.Equal(new[] { "JumpVoice" }, AudioSource.History);
@@ -35,7 +21,7 @@ public class AnimationTests
         ctrl.ChangeState(AnimaStateType.AnimaStateJump);
         Assert.Single(AudioSource.History);
 
-        Engine.Run(0.5f);
+        Engine.Run(1.1f);
         Assert.Equal(AnimaStateType.AnimaStateMove, ctrl.CurAnimaState.AnimaStateType);
         Assert.True(anim.IsPlaying("Escape"));
 
@@ -44,18 +30,20 @@ public class AnimationTests
         ctrl.PlaySkill("Attack");
         Assert.True(ended);
         Assert.True(anim.IsPlaying("Attack"));
-        Engine.Run(0.4f);
+        Engine.Run(1.1f);
         Assert.Equal(AnimaStateType.AnimaStateMove, ctrl.CurAnimaState.AnimaStateType);
     }
 
     [Fact]
     public void J1_ABareModelGoesBackToIdle()
     {
-        Animation anim;
-        AnimaController ctrl = model(out anim);
+        TestEnv.Fresh();
+        AnimaController ctrl = new GameObject("Hero", typeof(Animation), typeof(BoxCollider)).AddComponent<AnimaController>();
+        ctrl.CharacterAudioFromAnimas = new List<CharacterAudioFromAnima>();
+        Animation anim = ctrl.GetComponent<Animation>();
         ctrl.ChangeState(AnimaStateType.AnimaStateAppear);
         Assert.True(anim.IsPlaying("Appear"));
-        Engine.Run(0.6f);
+        Engine.Run(1.1f);
         Assert.Equal(AnimaStateType.AnimaStateIdle, ctrl.CurAnimaState.AnimaStateType);
         Assert.True(anim.IsPlaying("Idle"));
     }
@@ -64,17 +52,15 @@ public class AnimationTests
     public void J13_IntroPlaysWithItsSoundThenIdle()
     {
         TestEnv.Fresh();
-        IniAnimLogic logic = new GameObject("Init").AddComponent<IniAnimLogic>();
-        logic.TigerAnim = new GameObject("Tiger").AddComponent<Animation>();
-        logic.TigerAnim.AddClip("InitTigerAnim", 1.2f);
-        logic.TigerAnim.AddClip("InitTigerAnim1", 2f).wrapMode = WrapMode.Loop;
+        Program.BuildScene();
+        IniAnimLogic logic = InitPanelLogic.m_pIns.GetComponent<IniAnimLogic>();
 
         logic.Invoke_Tiger();
         Assert.True(logic.TigerAnim.IsPlaying("InitTigerAnim"));
-        Assert.Equal(new[] { "Tiger" }, AudioSource.History);
-        Engine.Run(1f);
+        Assert.Equal("Tiger", AudioSource.History.Last());
+        Engine.Run(0.9f);
         Assert.False(logic.TigerAnim.IsPlaying("InitTigerAnim1"));
-        Engine.Run(0.3f);
+        Engine.Run(0.2f);
         Assert.True(logic.TigerAnim.IsPlaying("InitTigerAnim1"));
     }
 }

@@ -247,6 +247,7 @@ public class PanelTipTests
     public void StartGameOffersTheLockedIronFaceOnceThenStartsOnClose()
     {
         Fresh();
+        Program.BuildScene();
         CharacterPanelLogic character = CharacterPanelLogic.m_pIns;
         character.Invoke_StartGame();
         IronFacePackageTip iron = PopPackageLogic.m_pIns.RegistTip<IronFacePackageTip>("IronFacePackageTip");
@@ -254,6 +255,7 @@ public class PanelTipTests
         Assert.NotEqual(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         iron.Invoke_CloseIconFacePackage();
         Assert.False(iron.gameObject.activeSelf || character.ShowNeedUnlockBeforeStartGame);
+        Engine.Run(3.1f);
         Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.True(UILogic.m_pIns.GetPanel(PANEL_NAME.MAIN_PANEL).activeSelf);
     }

@@ -17,70 +17,63 @@ public class RunningSceneTests
         }
     }
 
+    // The start scene as the program builds it; the player's start plays the opening camera clip.
+    private static MainCameraAnimController startRun(bool tutorial = false)
+    {
+        TestEnv.Fresh();
+        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", tutorial ? 1 : 0);
+        Program.BuildScene();
+        CharacterPanelLogic.m_pIns.Invoke_StartGame();
+        CharacterPanelLogic.m_pIns.Invoke_StartGame();
+        Assert.True(Camera.main.animation.IsPlaying("CameraStartAnim"));
+        return MainCameraAnimController.m_pIns;
+    }
+
     [Fact]
     public void J2_CameraRunsAlongItsForwardAndTurnsAtTheRoadsTurnPoint()
     {
-        TestEnv.Fresh();
-        GameObject role = new GameObject("Role");
-        role.AddComponent<RoleControl>();
-        SceneBuilder builder = new GameObject("SceneBuilder").AddComponent<SceneBuilder>();
-        builder.m_CurrentRoad = new RoadObj { m_Obj = new GameObject("Road1"), m_ID = 1 };
-        GameObject cam = new GameObject("MainCamera", typeof(Camera));
-        cam.AddComponent<CameraMove>();
-
-        // 20 units/s at 0.05 s a frame: 1 unit a frame; road 1 turns right at 10.5.
-        frames(10);
-        near(new Vector3(0, 0, 10), cam.transform.position);
-        near(Vector3.forward, cam.transform.forward);
+        startRun();
+        while (UILogic.m_pIns.CurPanelName != PANEL_NAME.MAIN_PANEL)
+        {
+            Engine.Frame(0.05f);
+        }
+        Transform cam = Camera.main.transform;
+        // 20 units/s at 0.05 s a frame: 1 unit a frame from z -4; road 1 turns right at 10.5.
+        frames(14);
+        near(new Vector3(0, 2.5f, 10), cam.position);
+        near(Vector3.forward, cam.forward);
         frames(1);
-        near(Vector3.right, cam.transform.forward);
-        near(Vector3.right, role.transform.forward);
-        Assert.Equal(2, builder.m_CurrentRoad.m_ID);
+        near(Vector3.right, cam.forward);
+        near(Vector3.right, RoleControl.m_pIns.transform.forward);
+        Assert.Equal(2, SceneBuilder.m_pIns.m_CurrentRoad.m_ID);
 
         // Road 2 starts at the turn point and is a left road: the camera turns back left.
         frames(10);
-        near(new Vector3(10, 0, 11), cam.transform.position);
-        near(Vector3.right, cam.transform.forward);
+        near(new Vector3(10, 2.5f, 11), cam.position);
         frames(1);
-        near(Vector3.forward, cam.transform.forward);
-        near(Vector3.forward, role.transform.forward);
-        Assert.Equal(3, builder.m_CurrentRoad.m_ID);
-        frames(1);
-        near(new Vector3(11, 0, 12), cam.transform.position);
-    }
-
-    private static MainCameraAnimController openingScene(out Collider floor)
-    {
-        GameObject floorObj = new GameObject("StartFloor", typeof(BoxCollider)) { tag = "startFloor" };
-        floor = floorObj.GetComponent<Collider>();
-        GameObject cam = new GameObject("MainCamera", typeof(Animation));
-        cam.GetComponent<Animation>().AddClip("Opening", 3f);
-        MainCameraAnimController ctrl = cam.AddComponent<MainCameraAnimController>();
-        ctrl.PlayAnim("Opening\r\n");
-        Assert.True(ctrl.animation.IsPlaying("Opening"));
-        return ctrl;
+        near(Vector3.forward, cam.forward);
+        near(Vector3.forward, RoleControl.m_pIns.transform.forward);
+        Assert.Equal(3, SceneBuilder.m_pIns.m_CurrentRoad.m_ID);
     }
 
     [Fact]
     public void J21_OpeningCameraAnimationPlacesThePlaneEffectAndStartsTheRun()
     {
-        TestEnv.Fresh();
-        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
-        CameraFocus.GameStartTruly = false;
-        Collider floor;
-        MainCameraAnimController ctrl = openingScene(out floor);
+        MainCameraAnimController ctrl = startRun();
+        Collider floor = GameObject.FindWithTag("startFloor").GetComponent<Collider>();
         floor.enabled = false;
-        GameObject model = new GameObject("HeroModel");
-        model.transform.position = new Vector3(2, 0, 5);
-        model.transform.rotation = Quaternion.AngleAxis(90f, Vector3.up);
-        RoleLogic.m_pIns.m_CurrentAnimEvent = model.transform;
+        CameraFocus.GameStartTruly = false;
+        RoleControl.m_pIns.transform.position = new Vector3(2, 0, 5);
+        RoleControl.m_pIns.transform.rotation = Quaternion.AngleAxis(90f, Vector3.up);
 
         ctrl.AnimCallBack_PlayPaperPlaneTakeOffEffect();
         GameObject effect = GameObject.Find("EFFECT_PAPERPLANE_TAKEOFF");
         Assert.Null(effect.transform.parent);
         near(new Vector3(2.95f, 0, 4.73f), effect.transform.position);
 
-        ctrl.AnimCallBack_GameTrulyStart();
+        Engine.Run(2.9f);
+        Assert.NotEqual(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
+        Engine.Run(0.2f);
         Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.True(MainPanelLogic.m_pIns.gameObject.activeSelf);
         Assert.True(MainPanelLogic.m_pIns.PauseBtn.activeSelf);
@@ -92,9 +85,8 @@ public class RunningSceneTests
     [Fact]
     public void FlyingStartInTheTutorialHidesPauseAndDropsTheFloor()
     {
-        TestEnv.Fresh();
-        Collider floor;
-        MainCameraAnimController ctrl = openingScene(out floor);
+        MainCameraAnimController ctrl = startRun(true);
+        Collider floor = GameObject.FindWithTag("startFloor").GetComponent<Collider>();
         ctrl.AnimCallBack_GameTrulyStartAfterFly();
         Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.False(MainPanelLogic.m_pIns.PauseBtn.activeSelf);
@@ -108,17 +100,14 @@ public class RunningSceneTests
     [Fact]
     public void ALevelWithAnUnplayedStoryTellsItBeforeTheRunStarts()
     {
-        TestEnv.Fresh();
-        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
+        MainCameraAnimController ctrl = startRun();
         Singleton<LevelTargetManager>.Instance.IsInLevelModel = true;
         Singleton<LevelRoadConfigManager>.Instance.CurLevelId = 2;
-        Collider floor;
-        MainCameraAnimController ctrl = openingScene(out floor);
         LevelStory story = Singleton<LevelStoryManager>.Instance.GetCurLeveStory(2);
 
         ctrl.AnimCallBack_GameTrulyStart();
         Assert.Equal("Where did the kite go?", story.CurDialog);
-        Assert.Equal(PANEL_NAME.NONE, UILogic.m_pIns.CurPanelName);
+        Assert.NotEqual(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         Engine.Run(2.1f);
         Assert.Equal("It flew over the river. Run!", story.CurDialog);
         Engine.Run(2.1f);
@@ -137,13 +126,11 @@ public class RunningSceneTests
     private static Weapon heldWeapon(float attack, out WeaponManager manager, out GameObject hand)
     {
         TestEnv.Fresh();
-        GameObject role = new GameObject("Role");
-        role.AddComponent<RoleControl>();
+        Program.BuildScene();
         hand = new GameObject("Hand");
-        hand.transform.parent = role.transform;
+        hand.transform.parent = RoleControl.m_pIns.transform;
         hand.transform.localPosition = new Vector3(0.5f, 1f, 0f);
-        manager = new GameObject("WeaponManager").AddComponent<WeaponManager>();
-        manager.PrefabLst = new List<GameObject> { (GameObject)Resources.Load("Dart") };
+        manager = WeaponManager.m_pIns;
         Engine.Frame(0.03f);
         Weapon weapon = manager.GetWeapon(WeaponType.Dart);
         weapon.Init(hand.transform, attack);

@@ -22,14 +22,12 @@ public class SettlementTests
     {
         TestEnv.Fresh();
         PGIAPManager.ResetForTest();
+        GameServer.ResetForTest();
+        GameServer.Instance.SetReachableForTest(false); // no server time: no activity period runs
         Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(true);
         GameRunningData.m_pIns.InitArchiveLogic();
-        new GameObject("Role").AddComponent<RoleControl>();
-        new GameObject("Collect").AddComponent<CollectInfoManager>();
+        Program.BuildScene();
         GameUIController.m_pIns._invoke_StartGame();
-        FinishPanelLogic fp = FinishPanelLogic.m_pIns;
-        fp.anim_2.AddClip("Buff", 0.5f);
-        fp.CandyEffectAnim.AddClip("Candy", 0.5f);
         return RoleRunLogic.m_pIns.CurStatisticsInfo;
     }
 
@@ -197,6 +195,7 @@ public class SettlementTests
     public void J15_TimeUpFailsTheLevel()
     {
         TestEnv.Fresh();
+        Program.BuildScene();
         GameObject pooled = new GameObject("Spawned");
         PoolManager.Instance.Regist(pooled);
         LevelTimeUpTip tip = PopPackageLogic.m_pIns.RegistTip<LevelTimeUpTip>("LevelTimeUpTip");

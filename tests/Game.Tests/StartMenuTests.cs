@@ -19,8 +19,7 @@ public class StartMenuTests
     // The start scene as Unity loads it, run for a second.
     static InitPanelLogic Start()
     {
-        new GameObject("LoadControl").AddComponent<LoadControl>();
-        new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
+        Program.BuildScene();
         Engine.Run(1f);
         return InitPanelLogic.m_pIns;
     }

@@ -8,8 +8,7 @@ public class SuitPreviewTests
     private static SuitPreviewLogic characterPanel()
     {
         TestEnv.Fresh();
-        new GameObject("SceneBuilder").AddComponent<SceneBuilder>();
-        Assert.NotNull(CharacterPanelLogic.m_pIns);
+        Program.BuildScene();
         UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
         return SuitPreviewLogic.m_pIns;
     }
@@ -119,10 +118,7 @@ public class SuitPreviewTests
     public void J24_AnUnlockedSuitOfAnOwnedHeroIsWornByTheRunningModel()
     {
         SuitPreviewLogic preview = characterPanel();
-        HeroSuitManager running = new GameObject("Runner").AddComponent<HeroSuitManager>();
-        running.RoleType = HeroType.BHSon;
-        running.WeaponInHand = new GameObject("Weapon");
-        RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel = running.gameObject;
+        HeroSuitManager running = RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel.GetComponent<HeroSuitManager>();
         LocalInfoLogic.m_pIns.SetInt("UnlockSuit1", (int)CLOTH_INDEX_TYPE.SECOND);
         SuitTests.field<SuitButtonItem[]>(preview, "suitButtonItem")[0].Invoke_ClickSuitBtn();
         Assert.False(preview.SuitAccessConditionObj.activeSelf);

@@ -11,19 +11,12 @@ public class SuitTests
         return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(obj);
     }
 
+    // The role's hero model, as the start scene's role loads it.
     private static CharacterPanelRolePossAnim heroModel(int role)
     {
-        GameObject go = new GameObject("Hero", typeof(Animation));
-        Animation anim = go.GetComponent<Animation>();
-        anim.AddClip("Idle", 1f).wrapMode = WrapMode.Loop;
-        foreach (string clip in new[] { "Joke1", "Joke2", "Joke3", "Joke4", "Fail" }) anim.AddClip(clip, 2f);
-        go.AddComponent<DynamicAnimControl4Hero>();
-        go.AddComponent<ExpressionLogic>();
-        HeroSuitManager suit = go.AddComponent<HeroSuitManager>();
-        suit.RoleType = role;
-        suit.WeaponInHand = new GameObject("Weapon");
-        go.AddComponent<Hero>().Wing = new GameObject("Wing");
-        return go.AddComponent<CharacterPanelRolePossAnim>();
+        Program.BuildScene();
+        RoleRunLogic.m_pIns.ModelLogicObj.LoadModel(RoleControl.m_pIns.transform, role);
+        return RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel.GetComponent<CharacterPanelRolePossAnim>();
     }
 
     private static bool playing(Animation anim, params string[] clips)
@@ -35,9 +28,8 @@ public class SuitTests
     public void J4_ModelPosesSpeaksAndBlinksOnTheCharacterPanelOnly()
     {
         TestEnv.Fresh();
-        Assert.NotNull(CharacterPanelLogic.m_pIns);
-        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
         CharacterPanelRolePossAnim model = heroModel(HeroType.BHSon);
+        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
         Animation anim = model.GetComponent<Animation>();
         ExpressionLogic face = model.GetComponent<ExpressionLogic>();
         Assert.True(anim.IsPlaying("Idle"));
@@ -73,9 +65,8 @@ public class SuitTests
     public void J4_NpcWingsNeedLevel60PlusTheirSuitsUpgradeAndSpecialSuitsGetTheirOwnPoses()
     {
         TestEnv.Fresh();
-        UILogic.m_pIns.RegistPanel(PANEL_NAME.CHARACTER_PANEL, "CharacterPanel");
-        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
         CharacterPanelRolePossAnim model = heroModel(HeroType.BHMother);
+        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
         PKLogic.m_pIns.NPCType = 3;
         PKLogic.m_pIns.CurNPCMap[3] = new PKCurNPC { NPCLevel = 75 };
         Singleton<GameRunningInfo>.Instance.PKClothIndexType4NPC = CLOTH_INDEX_TYPE.THIRD;
@@ -129,7 +120,8 @@ public class SuitTests
     public void J26_OneHpIsHealedPerNewLengthUnitAndReviveIsRefused()
     {
         TestEnv.Fresh();
-        SuitSkillLogic skill = new GameObject("Suit").AddComponent<SuitSkillLogic>();
+        Program.BuildScene();
+        SuitSkillLogic skill = SuitSkillLogic.m_pIns;
         RoleRunLogic.m_pIns.HP = 1;
         skill.UseSuitHealHPSkill(0);
         Assert.Equal(1, RoleRunLogic.m_pIns.HP);
