@@ -63,7 +63,7 @@ public static class Program
             && m.GetParameters().Count(p => !p.IsOptional) <= values.Length && values.Length <= m.GetParameters().Length)
             ?? throw new ArgumentException("no public method " + arg);
         object target = method.IsStatic ? null : Instance(type);
-        if (target == null) { outcome = type.Name + " is not on screen"; return; }
+        if (target == null) { outcome = type.Name + (typeof(Component).IsAssignableFrom(type) ? " is not on screen" : " has no live instance"); return; }
         object[] parameters = method.GetParameters().Select((p, i) => i < values.Length ? Parse(values[i], p.ParameterType) : p.DefaultValue).ToArray();
         try
         {
@@ -96,7 +96,8 @@ public static class Program
             object value = m is PropertyInfo p ? p.GetValue(null) : m is FieldInfo f ? f.GetValue(null) : null;
             if (value != null) return value;
         }
-        return typeof(Singleton<>).MakeGenericType(type).GetProperty("Instance").GetValue(null);
+        // A class made to be one (no public constructor) is reached as Singleton<X>.Instance.
+        return type.GetConstructors().Length > 0 ? null : typeof(Singleton<>).MakeGenericType(type).GetProperty("Instance").GetValue(null);
     }
 
     sealed class State
