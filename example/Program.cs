@@ -50,7 +50,7 @@ static class Program
     {
         if (typeof(Component).IsAssignableFrom(type))
         {
-            Component live = Engine.AllObjects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null);
+            Component live = Engine.AllObjects.OrderBy(o => !o.activeInHierarchy).Select(o => o.GetComponent(type)).FirstOrDefault(c => c != null);
             if (live != null) return live;
         }
         foreach (string name in new[] { "m_pIns", "Instance", "instance", "m_pInstance", "sharedInstance" })

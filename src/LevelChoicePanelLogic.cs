@@ -24,7 +24,8 @@ public class LevelChoicePanelLogic : MonoBehaviour
     [SerializeField] private GameObject acceptAwardObj;
     [SerializeField] private UISprite acceptAwardIcon;
     [SerializeField] private UILabel acceptAwardNum;
-    [SerializeField] private FullBoxWarningTip fullBoxTip;
+    // A tip of its own, so it shows while the panel is hidden.
+    private FullBoxWarningTip fullBoxTip;
 
     public bool CouldLeaveThisPanel { get; private set; }
 
@@ -32,7 +33,7 @@ public class LevelChoicePanelLogic : MonoBehaviour
     {
         _pIns = this;
         CouldLeaveThisPanel = true;
-        fullBoxTip.gameObject.SetActive(false);
+        fullBoxTip = PopPackageLogic.m_pIns.RegistTip<FullBoxWarningTip>("FullBoxWarningTip");
     }
 
     /// <summary>

@@ -22,6 +22,7 @@ public class MainPanelLogic : MonoBehaviour
         _pIns = this;
         // The pause button comes up only when the run has truly started.
         PauseBtn.SetActive(false);
+        PopPackageLogic.m_pIns.RegistTip<LevelTimeUpTip>("LevelTimeUpTip");
     }
 
     public void ShowPauseBtn()

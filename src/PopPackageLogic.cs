@@ -21,6 +21,12 @@ public class PopPackageLogic
 
     private readonly IDictionary<string, GameObject> tipMap = new Dictionary<string, GameObject>();
 
+    private PopPackageLogic()
+    {
+        RegistTip<MaxLevelTip>("MaxLevelTip");
+        RegistTip<MonthPackageTodayTip>("MonthPackageTodayTip").Init(this);
+    }
+
     /// <summary>
     /// The tip made from Resources/<_prefabName>, made once and hidden until shown.
     /// </summary>
@@ -121,12 +127,10 @@ public class PopPackageLogic
         RegistTip<IronFaceDiscountTip>("IronFaceDiscountTip").gameObject.SetActive(false);
     }
 
-    /// <summary>
-    /// The max-level tip hides itself; this answers the press.
-    /// </summary>
     public void Invoke_CloseMaxLevel()
     {
         SoundController.m_pIns.PlaySoundByName("Button");
+        RegistTip<MaxLevelTip>("MaxLevelTip").gameObject.SetActive(false);
     }
 
     /// <summary>

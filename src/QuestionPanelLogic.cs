@@ -18,6 +18,7 @@ public class QuestionPanelLogic : MonoBehaviour
     void Awake()
     {
         _pIns = this;
+        PopPackageLogic.m_pIns.RegistTip<MoreAnswerChanceTip>("MoreAnswerChanceTip");
     }
 
     /// <summary>

@@ -82,7 +82,9 @@ public class PanelTipTests
         List<string> logs = new List<string>();
         Action<string, string> onLog = (kind, message) => logs.Add(kind + " " + message);
         Debug.OnLog += onLog;
-        new GameObject("IAPPop").AddComponent<IAPPopLogic>();
+        Assert.NotNull(QuestionPanelLogic.m_pIns);
+        Engine.Frame(0.1f);
+        PopPackageLogic.m_pIns.RegistTip<MoreAnswerChanceTip>("MoreAnswerChanceTip").Show(1);
         Engine.Frame(0.1f);
         Engine.Frame(0.1f);
         Debug.OnLog -= onLog;
@@ -145,7 +147,6 @@ public class PanelTipTests
         Assert.False(max.gameObject.activeSelf);
 
         MonthPackageTodayTip month = PopPackageLogic.m_pIns.RegistTip<MonthPackageTodayTip>("MonthPackageTodayTip");
-        month.Init(PopPackageLogic.m_pIns);
         month.ConfigCurMonthPackage(5, 25, 100, 3000);
         Assert.False(month.gameObject.activeSelf);
         month.Show(true);

@@ -199,6 +199,7 @@ public class SettlementTests
         TestEnv.Fresh();
         GameObject pooled = new GameObject("Spawned");
         PoolManager.Instance.Regist(pooled);
+        Assert.NotNull(MainPanelLogic.m_pIns);
         LevelTimeUpTip tip = PopPackageLogic.m_pIns.RegistTip<LevelTimeUpTip>("LevelTimeUpTip");
         tip.Show(30);
         Assert.True(tip.gameObject.activeSelf);

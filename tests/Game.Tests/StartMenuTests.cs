@@ -123,7 +123,7 @@ public class StartMenuTests
         UILogic.m_pIns.BringIn(PANEL_NAME.CHOICELEVEL_PANEL);
         int entered = 0;
         LevelChoicePanelLogic.m_pIns.ShowFullBoxTip(() => entered++);
-        FullBoxWarningTip tip = LevelChoicePanelLogic.m_pIns.GetComponentInChildren<FullBoxWarningTip>();
+        FullBoxWarningTip tip = PopPackageLogic.m_pIns.RegistTip<FullBoxWarningTip>("FullBoxWarningTip");
         Assert.True(tip.gameObject.activeSelf);
         tip.Invoke_Yes();
         Assert.Equal(1, entered);
@@ -181,7 +181,7 @@ public class StartMenuTests
     public void J10_HeroPanelUnlocksAndActivatesHeroes()
     {
         Fresh();
-        HeroPanelLogic panel = new GameObject("HeroPanel").AddComponent<HeroPanelLogic>();
+        HeroPanelLogic panel = CharacterPanelLogic.m_pIns.GetComponent<HeroPanelLogic>();
         GameRunningData.m_pIns.InitArchiveLogic();
         panel.Invoke_ActiveHero(HeroType.IronFaceMan);
         Assert.Equal(HeroType.BHSon, GameRunningData.m_pIns.CurHeroType);
