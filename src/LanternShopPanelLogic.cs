@@ -42,6 +42,9 @@ public class LanternShopPanelLogic : MonoBehaviour
         }
         GiftsExchangeStateInit();
         RefreshLanternNum();
+        // The shop opens on its gift page.
+        Invoke_SpringFestivalGift();
+        soldOutObj.SetActive(false);
     }
 
     /// <summary>

@@ -59,10 +59,11 @@ namespace UnityEngine
         internal static void Reset() { loaded.Clear(); }
     }
 
-    // A prefab file: one component type per line, optionally followed by Field=N sizes of its array/list fields.
+    // A prefab file: one component type per line, optionally followed by Field=N sizes of its array/list fields
+    // and Field=Value values of its value fields; Field[i].Sub=... goes to the placeholder i of a game-script array.
     internal sealed class Prefab
     {
-        sealed class Entry { public Type type; public Dictionary<string, int> sizes = new Dictionary<string, int>(); }
+        sealed class Entry { public Type type; public Dictionary<string, string> values = new Dictionary<string, string>(); }
         readonly List<Entry> entries = new List<Entry>();
         string name;
 
@@ -81,9 +82,9 @@ namespace UnityEngine
                 var e = new Entry { type = type };
                 foreach (var s in parts.Skip(1))
                 {
-                    int eq = s.IndexOf('='), n;
-                    if (eq <= 0 || !int.TryParse(s.Substring(eq + 1), out n) || n < 0) { Debug.LogError("Prefab " + name + " line " + lineNo + ": bad size " + s); continue; }
-                    e.sizes[s.Substring(0, eq)] = n;
+                    int eq = s.IndexOf('=');
+                    if (eq <= 0) { Debug.LogError("Prefab " + name + " line " + lineNo + ": bad entry " + s); continue; }
+                    e.values[s.Substring(0, eq)] = s.Substring(eq + 1);
                 }
                 p.entries.Add(e);
             }
@@ -129,28 +130,31 @@ namespace UnityEngine
             foreach (var e in entries)
             {
                 var c = Add(go, e.type, auto);
-                if (c != null) Fill(c, e.sizes, go);
+                if (c != null) Fill(c, e.values, go);
             }
             return go;
         }
 
-        void Fill(Component c, Dictionary<string, int> sizes, GameObject root, int depth = 0)
+        void Fill(Component c, Dictionary<string, string> values, GameObject root, int depth = 0)
         {
             var used = new HashSet<string>();
             foreach (var f in Engine.SerializedFields(c.GetType()))
             {
                 var ft = f.FieldType;
-                int n;
-                bool sized = sizes.TryGetValue(f.Name, out n);
+                int n = 0;
+                string value;
+                bool sized = values.TryGetValue(f.Name, out value);
+                bool isValue = ft.IsValueType || ft == typeof(string);
+                if (sized && !isValue && (!int.TryParse(value, out n) || n < 0)) { Debug.LogError("Prefab " + name + ": bad size " + f.Name + "=" + value); n = 0; }
                 if (IsReference(ft))
                 {
-                    if (f.GetValue(c) == null) f.SetValue(c, Placeholder(ft, f.Name, root, depth));
+                    if (f.GetValue(c) == null) f.SetValue(c, Placeholder(ft, f.Name, root, depth, values, used));
                 }
                 else if (ft.IsArray && ft.GetArrayRank() == 1 && IsReference(ft.GetElementType()))
                 {
                     if (!sized && f.GetValue(c) != null) continue;
                     var arr = Array.CreateInstance(ft.GetElementType(), n);
-                    for (int i = 0; i < n; i++) arr.SetValue(Placeholder(ft.GetElementType(), f.Name + "[" + i + "]", root, depth), i);
+                    for (int i = 0; i < n; i++) arr.SetValue(Placeholder(ft.GetElementType(), f.Name + "[" + i + "]", root, depth, values, used), i);
                     f.SetValue(c, arr);
                     if (sized) used.Add(f.Name);
                 }
@@ -158,13 +162,18 @@ namespace UnityEngine
                 {
                     if (!sized && f.GetValue(c) != null) continue;
                     var list = (IList)Activator.CreateInstance(ft);
-                    for (int i = 0; i < n; i++) list.Add(Placeholder(ft.GetGenericArguments()[0], f.Name + "[" + i + "]", root, depth));
+                    for (int i = 0; i < n; i++) list.Add(Placeholder(ft.GetGenericArguments()[0], f.Name + "[" + i + "]", root, depth, values, used));
                     f.SetValue(c, list);
                     if (sized) used.Add(f.Name);
                 }
+                else if (sized && isValue)
+                {
+                    f.SetValue(c, ft.IsEnum ? Enum.Parse(ft, value) : Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture));
+                    used.Add(f.Name);
+                }
             }
-            foreach (var k in sizes.Keys.Where(k => !used.Contains(k)))
-                Debug.LogWarning("Prefab " + name + ": " + c.GetType().Name + " has no array or list field " + k);
+            foreach (var k in values.Keys.Where(k => !used.Contains(k)))
+                Debug.LogWarning("Prefab " + name + ": " + c.GetType().Name + " has no such field " + k);
         }
 
         static bool IsReference(Type t)
@@ -173,15 +182,18 @@ namespace UnityEngine
                 && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour));
         }
 
-        // A game script's placeholder gets blank placeholders of its own (one level), as a nested prefab would.
-        Object Placeholder(Type type, string name, GameObject root, int depth)
+        // A game script's placeholder gets blank placeholders of its own (one level), as a nested prefab would,
+        // and the values given to it as name.Field=Value.
+        Object Placeholder(Type type, string name, GameObject root, int depth, Dictionary<string, string> values, HashSet<string> used)
         {
             var child = new GameObject(name, false, false);
             child.transform.Link(root.transform);
             if (type == typeof(GameObject)) return child;
             if (type == typeof(Transform)) return child.transform;
             var c = child.AddComponent(type);
-            if (depth == 0 && type.Assembly != typeof(Object).Assembly) Fill(c, new Dictionary<string, int>(), child, 1);
+            var own = new Dictionary<string, string>();
+            foreach (var k in values.Keys.Where(k => k.StartsWith(name + ".")).ToList()) { own[k.Substring(name.Length + 1)] = values[k]; used.Add(k); }
+            if (depth == 0 && type.Assembly != typeof(Object).Assembly) Fill(c, own, child, 1);
             return c;
         }
     }

@@ -99,30 +99,33 @@ public class SuitTests
     public void J8_LanternsBuyTheGiftOnceAndTooFewOpenTheExchangePage()
     {
         TestEnv.Fresh();
-        GameRunningData.m_pIns.AcceptReward(STUDY_ITEM_TYPE.LANTERN, 10);
+        GameRunningData.m_pIns.AcceptReward(STUDY_ITEM_TYPE.LANTERN, 11);
         CharacterPanelLogic.m_pIns.Invoke_EnterLanternShop();
         Assert.Equal(PANEL_NAME.LANTERNSHOPPANEL, UILogic.m_pIns.CurPanelName);
         LanternShopPanelLogic shop = LanternShopPanelLogic.m_pIns;
-        Assert.Equal("10", field<UILabel>(shop, "lanternNum").text);
+        Assert.Equal("11", field<UILabel>(shop, "lanternNum").text);
+        Assert.False(field<GameObject>(shop, "exPanel").activeSelf || field<GameObject>(shop, "soldOutObj").activeSelf);
 
-        GiftInLanternShop gift = TestEnv.Prefab("GiftInLanternShop").GetComponent<GiftInLanternShop>();
-        gift.InitGiftShow(shop, 0);
+        GiftInLanternShop[] gifts = field<GiftInLanternShop[]>(shop, "giftItems");
+        Assert.Equal(new[] { "新春礼包", "金币袋", "糖果袋" }, gifts.Select(g => field<UILabel>(g, "giftName").text));
+        GiftInLanternShop gift = gifts[0];
         Assert.Equal(new[] { "x8", "新春礼包", "金币*500,糖果*5" }, new[] { "needLantern", "giftName", "giftDesc" }.Select(f => field<UILabel>(gift, f).text));
         Assert.Equal("Gift_Spring", field<UISprite>(gift, "giftIcon").spriteName);
 
         gift.Invoke_GiftExchange();
-        Assert.Equal(2, GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount);
         Assert.Equal(500, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
         Assert.Equal(5, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
         Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("Gifts0", 0));
         Assert.True(field<GameObject[]>(shop, "giftExchangedObj")[0].activeSelf);
         Assert.True(field<GameObject>(shop, "soldOutObj").activeSelf);
-        Assert.Equal("2", field<UILabel>(shop, "lanternNum").text);
+        Assert.Equal("3", field<UILabel>(shop, "lanternNum").text);
 
+        gifts[1].Invoke_GiftExchange();
+        Assert.Equal(700, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
         gift.Invoke_GiftExchange();
         Assert.True(field<GameObject>(shop, "exPanel").activeSelf);
-        Assert.Equal(2, GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount);
-        Assert.Equal(new[] { "Button", "Button", "Button" }, AudioSource.History);
+        Assert.Equal(0, GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount);
+        Assert.Equal(new[] { "Button", "Button", "Button", "Button" }, AudioSource.History);
     }
 
     [Fact]
