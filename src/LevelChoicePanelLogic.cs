@@ -26,6 +26,7 @@ public class LevelChoicePanelLogic : MonoBehaviour
     [SerializeField] private UILabel acceptAwardNum;
     // A tip of its own, so it shows while the panel is hidden.
     private FullBoxWarningTip fullBoxTip;
+    [SerializeField] private ShowcaseAwardItem[] showcaseItems;
 
     public bool CouldLeaveThisPanel { get; private set; }
 
@@ -34,6 +35,11 @@ public class LevelChoicePanelLogic : MonoBehaviour
         _pIns = this;
         CouldLeaveThisPanel = true;
         fullBoxTip = PopPackageLogic.m_pIns.RegistTip<FullBoxWarningTip>("FullBoxWarningTip");
+        // Each showcase slot shows whether its award was taken, as saved.
+        foreach (ShowcaseAwardItem item in showcaseItems)
+        {
+            item.Refurbish(false);
+        }
     }
 
     /// <summary>

@@ -14,9 +14,26 @@ public class LevelRunningInfoManager : Singleton<LevelRunningInfoManager>
     }
 
     /// <summary>
-    /// The last level the player has reached.
+    /// The last level the player has reached, as saved.
     /// </summary>
-    public int LevelProgress;
+    public int LevelProgress
+    {
+        get { return LocalInfoLogic.m_pIns.GetInt("LevelProgress", 0); }
+    }
 
-    public readonly System.Collections.Generic.IDictionary<int, LevelRunningInfo> LevelInfoMap = new System.Collections.Generic.Dictionary<int, LevelRunningInfo>();
+    /// <summary>
+    /// The levels up to the progress and the stars each has earned, as saved under "LevelStar" + level.
+    /// </summary>
+    public System.Collections.Generic.IDictionary<int, LevelRunningInfo> LevelInfoMap
+    {
+        get
+        {
+            System.Collections.Generic.IDictionary<int, LevelRunningInfo> map = new System.Collections.Generic.Dictionary<int, LevelRunningInfo>();
+            for (int level = 0; level <= LevelProgress; level++)
+            {
+                map[level] = new LevelRunningInfo { LevelStar = (LevelLogic.STAR_TYPE)LocalInfoLogic.m_pIns.GetInt("LevelStar" + level, 0) };
+            }
+            return map;
+        }
+    }
 }

@@ -38,13 +38,16 @@ public class RoleGiftManager : Singleton<RoleGiftManager>
     public bool EnableVIPFingerGuid { get { return getStrategy("VIP").FingerGuid != 0; } }
     /// <summary>
     /// The menu's pop-up strategy (Resources/CSV/PopStrategy): whether packages pop on the menu's
-    /// routes and which billing kind they offer, and whether the complain button shows.
+    /// routes and which billing kind they offer, whether the complain button shows, whether the showcase
+    /// shows its finger guide, and whether a level may be entered with every box slot taken.
     /// </summary>
     public class PopStrategy
     {
         public int GiftPop;
         public int Complain;
         public BILLING_TYPE BillingType;
+        public int FingerGuid;
+        public int EnterLevelWhenFull;
     }
 
     private PopStrategy popStrategy;
@@ -56,6 +59,6 @@ public class RoleGiftManager : Singleton<RoleGiftManager>
     public bool EnableGiftPop { get { return curPopStrategy.GiftPop != 0; } }
     public bool EnableComplain { get { return curPopStrategy.Complain != 0; } }
     public BILLING_TYPE CurPopBillingType { get { return curPopStrategy.BillingType; } }
-    public bool EnableFingerGuid;
-    public bool AllowEnterLevelWhenFull;
+    public bool EnableFingerGuid { get { return curPopStrategy.FingerGuid != 0; } }
+    public bool AllowEnterLevelWhenFull { get { return curPopStrategy.EnterLevelWhenFull != 0; } }
 }

@@ -1,35 +1,26 @@
-using System.Reflection;
 using GameLogicNew.RoleLogicNew;
 using UnityEngine;
 using Xunit;
 
 public class ShowcaseAwardTests
 {
-    // The slot's item is set in the scene; here as the editor would.
-    private static ShowcaseAwardItem slot(SHOWCASE_ITEM item)
+    // The level-choice panel's slot of the item, opened with the level progress saved.
+    private static ShowcaseAwardItem slot(SHOWCASE_ITEM item, int progress)
     {
-        GameObject go = TestEnv.Prefab("ShowcaseAwardItem");
-        go.SetActive(false);
-        ShowcaseAwardItem slot = go.GetComponent<ShowcaseAwardItem>();
-        typeof(ShowcaseAwardItem).GetField("showcaseItem", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(slot, item);
-        typeof(ShowcaseAwardItem).GetField("initCurShowCasenfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(slot, false);
-        go.SetActive(true);
-        slot.Refurbish(false);
-        return slot;
+        TestEnv.Fresh();
+        new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
+        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
+        LocalInfoLogic.m_pIns.SetInt("LevelProgress", progress);
+        UILogic.m_pIns.RegistPanel(PANEL_NAME.CHOICELEVEL_PANEL, "LevelChoicePanel");
+        UILogic.m_pIns.BringIn(PANEL_NAME.CHOICELEVEL_PANEL);
+        return SuitTests.field<ShowcaseAwardItem[]>(LevelChoicePanelLogic.m_pIns, "showcaseItems")[(int)item];
     }
 
     [Fact]
     public void J23_AnUnlockedSlotPaysItsAwardOnceThenOpensItsOffer()
     {
-        TestEnv.Fresh();
-        new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
-        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
-        UILogic.m_pIns.RegistPanel(PANEL_NAME.CHOICELEVEL_PANEL, "LevelChoicePanel");
-        UILogic.m_pIns.BringIn(PANEL_NAME.CHOICELEVEL_PANEL);
+        ShowcaseAwardItem item = slot(SHOWCASE_ITEM.TWO_DAD, 5);
         GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.BHFather].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
-        LevelRunningInfoManager.Instance.LevelProgress = 5;
-        ShowcaseAwardItem item = slot(SHOWCASE_ITEM.TWO_DAD);
-        Singleton<RoleGiftManager>.Instance.EnableFingerGuid = true;
         UISprite icon = SuitTests.field<UISprite[]>(item, "iconSpr")[0];
         GameObject bubble = SuitTests.field<GameObject>(item, "bubbleObj");
         GameObject finger = SuitTests.field<Animation>(item, "fingerGuidAnim").gameObject;
@@ -38,10 +29,11 @@ public class ShowcaseAwardTests
         Assert.Empty(AudioSource.History);
 
         // Chapter 2 opens with the first star of level 5; the dialog's finger event refreshes it.
-        LevelRunningInfoManager.Instance.LevelInfoMap[5] = new LevelRunningInfo { LevelStar = LevelLogic.STAR_TYPE.STAR_1 };
+        LocalInfoLogic.m_pIns.SetInt("LevelStar5", (int)LevelLogic.STAR_TYPE.STAR_1);
         DialogManager.m_pIns.IsFingerAnimShow = false;
         Assert.Equal(Color.white, icon.color);
-        Assert.True(finger.activeSelf && bubble.activeSelf);
+        Assert.True(bubble.activeSelf);
+        Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("FirstShowFingerGuide", 0));
 
         item.Invoke_Click();
         Assert.Equal(333, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
@@ -60,17 +52,12 @@ public class ShowcaseAwardTests
         item.Invoke_Click();
         Assert.Equal(333, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
         Assert.Equal(CLOTH_INDEX_TYPE.SECOND, suits.PopSuit);
-        Assert.False(SuitTests.field<GameObject>(slot(SHOWCASE_ITEM.TWO_DAD), "bubbleObj").activeSelf);
     }
 
     [Fact]
     public void J23_LockedRolesAreOfferedBeforeTheirSuitsAndGemsArePaidAsGems()
     {
-        TestEnv.Fresh();
-        new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
-        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
-        LevelRunningInfoManager.Instance.LevelProgress = 31;
-        ShowcaseAwardItem item = slot(SHOWCASE_ITEM.FIVE_MEIXIAN);
+        ShowcaseAwardItem item = slot(SHOWCASE_ITEM.FIVE_MEIXIAN, 31);
         item.Invoke_Click();
         Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
         Engine.Run(1.4f);

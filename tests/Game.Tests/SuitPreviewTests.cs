@@ -30,16 +30,14 @@ public class SuitPreviewTests
         Assert.Equal("Suit1_3_Lock", button.GetComponent<UISprite>().spriteName);
 
         // Level 12 is out of reach from level 10, and from 11 without its first star.
-        LevelRunningInfoManager levels = LevelRunningInfoManager.Instance;
-        levels.LevelProgress = 10;
+        LocalInfoLogic.m_pIns.SetInt("LevelProgress", 10);
         preview.Invoke_GoToGetCloth();
         Assert.True(PopPackageLogic.m_pIns.RegistTip<LevelNotGoTip>("LevelNotGoTip").gameObject.activeSelf);
-        levels.LevelProgress = 11;
-        levels.LevelInfoMap[11] = new LevelRunningInfo();
+        LocalInfoLogic.m_pIns.SetInt("LevelProgress", 11);
         preview.Invoke_GoToGetCloth();
         Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
 
-        levels.LevelInfoMap[11].LevelStar = LevelLogic.STAR_TYPE.STAR_1;
+        LocalInfoLogic.m_pIns.SetInt("LevelStar11", (int)LevelLogic.STAR_TYPE.STAR_1);
         PKRunningLogic.m_pIns.BeInPKModel = true;
         preview.Invoke_GoToGetCloth();
         Assert.Equal(PANEL_NAME.LEVELINFO_PANEL, UILogic.m_pIns.CurPanelName);
@@ -105,8 +103,8 @@ public class SuitPreviewTests
         Assert.Equal(PANEL_NAME.PKENTERANCEPANEL, RegistPanel.m_pIns.NextPanel);
 
         UILogic.m_pIns.BringLastPanelIn();
-        BoxInfoManager.Instance.BoxRunningInfo.BoxCount = BoxRunningInfo.MAX_BOX_COUNT;
-        LevelRunningInfoManager.Instance.LevelProgress = 3;
+        LocalInfoLogic.m_pIns.SetInt("BoxCount", BoxRunningInfo.MAX_BOX_COUNT);
+        LocalInfoLogic.m_pIns.SetInt("LevelProgress", 3);
         preview.DressThisSuit(HeroType.BHMother, CLOTH_INDEX_TYPE.SECOND);
         preview.Invoke_GoToGetCloth();
         LevelChoicePanelLogic choice = LevelChoicePanelLogic.m_pIns;
