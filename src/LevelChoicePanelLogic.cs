@@ -24,7 +24,9 @@ public class LevelChoicePanelLogic : MonoBehaviour
     [SerializeField] private GameObject acceptAwardObj;
     [SerializeField] private UISprite acceptAwardIcon;
     [SerializeField] private UILabel acceptAwardNum;
-    [SerializeField] private FullBoxWarningTip fullBoxTip;
+    // A tip of its own, so it shows while the panel is hidden.
+    private FullBoxWarningTip fullBoxTip;
+    [SerializeField] private ShowcaseAwardItem[] showcaseItems;
 
     public bool CouldLeaveThisPanel { get; private set; }
 
@@ -32,7 +34,12 @@ public class LevelChoicePanelLogic : MonoBehaviour
     {
         _pIns = this;
         CouldLeaveThisPanel = true;
-        fullBoxTip.gameObject.SetActive(false);
+        fullBoxTip = PopPackageLogic.m_pIns.RegistTip<FullBoxWarningTip>("FullBoxWarningTip");
+        // Each showcase slot shows whether its award was taken, as saved.
+        foreach (ShowcaseAwardItem item in showcaseItems)
+        {
+            item.Refurbish(false);
+        }
     }
 
     /// <summary>

@@ -198,6 +198,7 @@ public class SettlementTests
         Program.BuildScene();
         GameObject pooled = new GameObject("Spawned");
         PoolManager.Instance.Regist(pooled);
+        Assert.NotNull(MainPanelLogic.m_pIns);
         LevelTimeUpTip tip = PopPackageLogic.m_pIns.RegistTip<LevelTimeUpTip>("LevelTimeUpTip");
         tip.Show(30);
         Assert.True(tip.gameObject.activeSelf);
