@@ -50,10 +50,17 @@ public class ActivityLogic
 
     public float CoinRate { get { return curRatePair().Key; } }
     public float GemRate { get { return curRatePair().Value; } }
+    public bool IsInActivity { get { return curActivity() != null; } }
 
-    // The rates of the weekly period the server time is in; without server time, or outside every
-    // period, no activity runs and the rates are 1.
+    // The rates of the weekly period the server time is in; outside every period the rates are 1.
     private KeyValuePair<float, float> curRatePair()
+    {
+        ActivityInfo info = curActivity();
+        return info == null ? new KeyValuePair<float, float>(1f, 1f) : GetCoinGemRatePair(info.ActivityContent);
+    }
+
+    // The weekly period the server time is in; without server time no activity runs.
+    private ActivityInfo curActivity()
     {
         ServerTimeManager time = Singleton<ServerTimeManager>.Instance;
         if (time.TickEnable)
@@ -65,10 +72,10 @@ public class ActivityLogic
             {
                 if (info.WeekDayID == weekDay && minute >= info.StartTime && minute < info.FinishTime)
                 {
-                    return GetCoinGemRatePair(info.ActivityContent);
+                    return info;
                 }
             }
         }
-        return new KeyValuePair<float, float>(1f, 1f);
+        return null;
     }
 }

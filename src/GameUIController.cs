@@ -27,10 +27,12 @@ public class GameUIController
     public readonly List<string> ShareRequests = new List<string>();
 
     /// <summary>
-    /// A new run: fresh counters, shown live on the finish panel.
+    /// A new run: fresh counters, shown live on the finish panel; a run started inside an activity
+    /// period is awarded its rates.
     /// </summary>
     public void _invoke_StartGame()
     {
+        GameRunningData.m_pIns.m_bIsActivityAwared = ActivityLogic.m_pIns.IsInActivity;
         RoleRunLogic.m_pIns.CurStatisticsInfo = new CurStatistics();
         FinishPanelLogic.m_pIns.Reset();
         FinishPanelLogic.m_pIns.BindCurStatisticsInfoShow(RoleRunLogic.m_pIns.CurStatisticsInfo);

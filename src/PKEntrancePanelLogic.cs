@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The PK entrance: the four rooms with the player's free entries left today.
+/// The PK entrance: the four rooms with the player's free entries left today. Entering it turns the
+/// PK mode on.
 /// </summary>
 public class PKEntrancePanelLogic : MonoBehaviour
 {
@@ -27,6 +28,7 @@ public class PKEntrancePanelLogic : MonoBehaviour
 
     public void Init()
     {
+        PKRunningLogic.m_pIns.BeInPKModel = true;
         for (int i = 0; i < freeCountTxt.Length; i++)
         {
             freeCountTxt[i].SetText(Singleton<VipRunningData>.Instance.GetcurRoomCount(i + 1));
