@@ -1,3 +1,4 @@
+using LitJson;
 using UnityEngine;
 
 public class RegistPanel : MonoBehaviour
@@ -40,5 +41,33 @@ public class RegistPanel : MonoBehaviour
     public void Invoke_RndUserName()
     {
         userNameLabel.SetText("Player" + Random.Range(1000, 10000));
+    }
+
+    /// <summary>
+    /// Registers the shown name; the server's answer is the account, and the panel registration
+    /// leads to comes in.
+    /// </summary>
+    public void Invoke_Regist()
+    {
+        Singleton<ServerLogic>.Instance.RegistPlayer(userNameLabel.text, registSuccess, registFail);
+    }
+
+    private void registSuccess(string _answer)
+    {
+        UserAccount.Instance.RegistDeviceSuccess(JsonMapper.ToObject(_answer.Split('|')[1]));
+        if (NextPanel == PANEL_NAME.PKENTERANCEPANEL)
+        {
+            PKEntrancePanelLogic.m_pIns.Init();
+        }
+        else
+        {
+            RankPanel.m_pIns.Invoke_ShowCurRankLst();
+        }
+        UILogic.m_pIns.BringIn(NextPanel);
+    }
+
+    private void registFail(string _answer)
+    {
+        PopPackageLogic.m_pIns.ShowRequestFail("网络请求失败，请稍后重试！");
     }
 }

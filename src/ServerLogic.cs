@@ -24,6 +24,11 @@ public class ServerLogic
         request(_success, _fail, "GetRankLst", _uid);
     }
 
+    public void RegistPlayer(string _name, Action<string> _success, Action<string> _fail)
+    {
+        request(_success, _fail, "RegistPlayer", SystemInfo.deviceUniqueIdentifier, _name);
+    }
+
     private void request(Action<string> _success, Action<string> _fail, string _api, params string[] _args)
     {
         string answer;

@@ -30,7 +30,8 @@ public class UserAccount : Singleton<UserAccount>
     }
 
     /// <summary>
-    /// The server's answer gives the device's account; a name in it means the player registered before.
+    /// The server's answer to the device's or the player's registration gives the account; a name in
+    /// it means the player has registered.
     /// </summary>
     public void RegistDeviceSuccess(JsonData _account)
     {

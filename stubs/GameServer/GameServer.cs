@@ -30,7 +30,7 @@ public class GameServer
                 return Answer("0", new Dictionary<string, object> { { "uid", uid }, { "name", names.TryGetValue(uid, out var n) ? n : "" } });
             case "RegistPlayer":
                 names[Uid(args[0])] = args[1];
-                return Answer("0", new Dictionary<string, object>());
+                goto case "RegistDevice";
             case "SubmitScore":
                 if (!ContestOpen || !names.ContainsKey(args[0])) return Answer("2", new Dictionary<string, object>());
                 scores[args[0]] = Math.Max(scores.TryGetValue(args[0], out var s) ? s : 0, int.Parse(args[1]));

@@ -257,6 +257,25 @@ public class StartMenuTests
     }
 
     [Fact]
+    public void RegistrationStoresTheAccountAndLeadsOnOrShowsTheFailedTip()
+    {
+        Fresh();
+        Start();
+        Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(true);
+        InitPanelLogic.m_pIns.Invoke_ShowPK();
+        GameServer.Instance.SetReachableForTest(false);
+        RegistPanel.m_pIns.Invoke_Regist();
+        Engine.Run(0.5f);
+        Assert.Equal(("网络请求失败，请稍后重试！", PANEL_NAME.REGIST_PANEL), (PopPackageLogic.m_pIns.RequestFailText, Panel));
+        GameServer.Instance.SetReachableForTest(true);
+        RegistPanel.m_pIns.Invoke_Regist();
+        Engine.Run(0.5f);
+        Assert.Equal(PANEL_NAME.PKENTERANCEPANEL, Panel);
+        Assert.True(UserAccount.Instance.IsRegisted && PKRunningLogic.m_pIns.BeInPKModel);
+        Assert.Equal(F<UILabel>(RegistPanel.m_pIns, "userNameLabel").text, UserAccount.Instance.UserName);
+    }
+
+    [Fact]
     public void PKEntryPopsTheIronFaceOfferOnceAndShowsFreeEntries()
     {
         Fresh();
