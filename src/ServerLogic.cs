@@ -29,6 +29,11 @@ public class ServerLogic
         request(_success, _fail, "RegistPlayer", SystemInfo.deviceUniqueIdentifier, _name);
     }
 
+    public void GetMail(string _uid, Action<string> _success, Action<string> _fail)
+    {
+        request(_success, _fail, "GetMail", _uid);
+    }
+
     private void request(Action<string> _success, Action<string> _fail, string _api, params string[] _args)
     {
         string answer;

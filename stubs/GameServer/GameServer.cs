@@ -1,5 +1,5 @@
 // Stand-in for the game's server: in process, no network. It keeps what it is told (devices,
-// players, contest scores) and answers each request as "status|json" ("0" = done) from that alone.
+// players, contest scores, mail its side sends) and answers each request as "status|json" ("0" = done) from that alone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +14,7 @@ public class GameServer
     readonly Dictionary<string, string> deviceUids = new Dictionary<string, string>();
     readonly Dictionary<string, string> names = new Dictionary<string, string>();
     readonly Dictionary<string, int> scores = new Dictionary<string, int>();
+    readonly Dictionary<string, List<string>> mail = new Dictionary<string, List<string>>();
     List<object> lastRank = new List<object>();
     bool reachable = true;
     public bool ContestOpen { get; private set; } = true;
@@ -37,6 +38,10 @@ public class GameServer
                 return Answer("0", new Dictionary<string, object>());
             case "GetRankLst":
                 return Answer("0", new Dictionary<string, object> { { "activity", ContestOpen }, { "rank", Rank() }, { "lastRank", lastRank } });
+            case "GetMail":
+                var sent = mail.TryGetValue(args[0], out var m) ? m : new List<string>();
+                mail.Remove(args[0]);
+                return Answer("0", new Dictionary<string, object> { { "mail", sent } });
         }
         return Answer("1", new Dictionary<string, object> { { "error", "unknown request " + api } });
     }
@@ -64,6 +69,12 @@ public class GameServer
     {
         if (ContestOpen && !open) { lastRank = Rank(); scores.Clear(); }
         ContestOpen = open;
+    }
+
+    /// <summary>The server's side sends a mail to the player of that account; it is delivered at the player's next GetMail.</summary>
+    public void SendMail(string uid, string text)
+    {
+        (mail.TryGetValue(uid, out var sent) ? sent : mail[uid] = new List<string>()).Add(text);
     }
 
     /// <summary>Test only: makes the server unreachable (false) or reachable again.</summary>

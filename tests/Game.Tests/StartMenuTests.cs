@@ -276,6 +276,22 @@ public class StartMenuTests
     }
 
     [Fact]
+    public void MailTheServerSendsReachesTheBadgeOnce()
+    {
+        Fresh();
+        InitPanelLogic menu = Start();
+        GameServer.Instance.SendMail("10001", "a");
+        GameServer.Instance.SendMail("10001", "b");
+        for (int i = 0; i < 2; i++)
+        {
+            menu.gameObject.SetActive(false);
+            menu.gameObject.SetActive(true);
+            Engine.Run(0.5f);
+            Assert.Equal("2", F<UILabel>(menu, "mailNewCountTxt").text);
+        }
+    }
+
+    [Fact]
     public void PKEntryPopsTheIronFaceOfferOnceAndShowsFreeEntries()
     {
         Fresh();
