@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 public class GameUIController
 {
     private static GameUIController _pIns;
@@ -20,11 +18,6 @@ public class GameUIController
     /// </summary>
     public bool enableShare = true;
     public bool IsGameRunning { get; private set; }
-    /// <summary>
-    /// The platforms the share service was asked for, in order; its answer comes back through
-    /// FinishPanelLogic.OnSharedCallback.
-    /// </summary>
-    public readonly List<string> ShareRequests = new List<string>();
 
     /// <summary>
     /// A new run: fresh counters, shown live on the finish panel; a run started inside an activity
@@ -74,10 +67,11 @@ public class GameUIController
     public void _invoke_ShareTENCENT_WEIBO() { share("TENCENT_WEIBO"); }
     public void _invoke_ShareSINA() { share("SINA"); }
 
+    // The share SDK answers through FinishPanelLogic.OnSharedCallback.
     private void share(string _platform)
     {
         SoundController.m_pIns.PlaySoundByName("Button");
-        ShareRequests.Add(_platform);
+        SocialShare.DirectShare(_platform, FinishPanelLogic.m_pIns.OnSharedCallback);
     }
 
     /// <summary>

@@ -32,6 +32,8 @@ public class LoadControl : MonoBehaviour
     void Start()
     {
         RoadInfoManager.GetSingleton().Init();
+        // The share code (bits of the share buttons shown) is a shipped setting.
+        FinishPanelLogic.m_pIns.ShareCodeInit(Resources.Load<TextAsset>("ShareCode").text);
                 
         // Registration is requested only once per device; success stores the account data.
         if (!UserAccount.Instance.IsDeviceRegisted)

@@ -167,7 +167,8 @@ public class SettlementTests
         Assert.Equal("800", F<UILabel>(tip, "highScoreTxt").text);
         Assert.True(F<GameObject[]>(tip, "sharePanelRoleIconArr")[0].activeSelf);
         tip.Invoke_ShareQZONE();
-        Assert.Equal(new[] { "QZONE" }, GameUIController.m_pIns.ShareRequests);
+        // The share SDK's answer pays the share reward.
+        Assert.Equal(("QZONE", 2), (SocialShare.Posts.Last(), Saved("Gem")));
         tip.Invoke_CloseSharePanel();
         Assert.False(tip.gameObject.activeSelf);
 

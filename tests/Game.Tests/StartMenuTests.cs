@@ -50,6 +50,7 @@ public class StartMenuTests
         Assert.Contains("UserIdInit", Carrier.Requests);
         Assert.True(Singleton<ServerTimeManager>.Instance.TickEnable);
         Assert.True(Obj("DailyLogTip").activeSelf);
+        Assert.Equal(62, F<int>(FinishPanelLogic.m_pIns, "shareCode"));
 
         // A second start on the same device asks nothing more and keeps the account.
         UnityEngine.Object.Destroy(LoadControl.m_pIns.gameObject);
