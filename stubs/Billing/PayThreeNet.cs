@@ -1,7 +1,9 @@
 // Stand-in for the billing SDK's PayThreeNet: the carrier pay channel's native calls, recorded.
 using System.Collections.Generic;
+using UnityEngine;
 
-/// <summary>The carrier pay channel. Each native call it gets is recorded in <see cref="Requests"/>.</summary>
+/// <summary>The carrier pay channel. Each native call it gets is recorded in <see cref="Requests"/>. It has no
+/// exit screen of its own: Exit sends its default-exit message to the game's menu object, as the SDK does.</summary>
 public class PayThreeNet
 {
     public readonly List<string> Requests = new List<string>();
@@ -9,7 +11,7 @@ public class PayThreeNet
 
     public string GetChannelID() { return channelId; }
     public void YKLoading() { Requests.Add("YKLoading"); }
-    public void Exit() { Requests.Add("Exit"); }
+    public void Exit() { Requests.Add("Exit"); GameObject.Find("InitPanel").SendMessage("DefaultExit"); }
     public void YDExit() { Requests.Add("YDExit"); }
     public void More() { Requests.Add("More"); }
     public void UserIdInit() { Requests.Add("UserIdInit"); }

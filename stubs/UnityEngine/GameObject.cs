@@ -51,6 +51,13 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) { return this.tag == tag; }
 
+        /// <summary>Calls the named method (no arguments) on each behaviour of the object that has it.</summary>
+        public void SendMessage(string methodName)
+        {
+            foreach (var c in components.ToArray())
+                if (c is MonoBehaviour b && Engine.FindMethod(b.GetType(), methodName) is { } m) Engine.Call(b, m);
+        }
+
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type componentType)
         {

@@ -102,7 +102,6 @@ public class StartMenuTests
         // Exit: the carrier SDK is asked first; its default answer is the game's own prompt.
         menu.Invoke_ShowExitGameTip();
         Assert.Equal("Exit", Carrier.Requests.Last());
-        menu.DefaultExit();
         GameExitTip exit = Obj("GameExitTip").GetComponent<GameExitTip>();
         Assert.True(exit.gameObject.activeSelf);
         exit.Invoke_ExitGameTipNo();
