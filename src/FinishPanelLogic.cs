@@ -217,6 +217,15 @@ public class FinishPanelLogic : BaseWin
         // Keeps the upgrade badge count current while the panel exists; OnEnable also refreshes it
         // on every show.
         Singleton<PowerupLogic>.Instance.OnCouldUpgradeNumChangeEvent += onCouldUpgradeNumChangeHandler; //道具升级红点提示
+        ServerTimeManager.OnDateChangeEvent += onDateChangeEventHandler;
+    }
+
+    // A new day: today's best and the day's share award start again.
+    void onDateChangeEventHandler(System.DateTime _newDate)
+    {
+        LocalInfoLogic.m_pIns.SetInt("TodayGameScore", 0);
+        LocalInfoLogic.m_pIns.SetInt("TodayShareAwardGet", 0);
+        ShareAwardTipsInit();
     }
 
     #endregion

@@ -1,8 +1,10 @@
 using System;
+using UnityEngine;
 
 /// <summary>
-/// The server's time as last synchronised. TickEnable tells whether the server time is known;
-/// a sync that lands on a new day raises OnDateChangeEvent.
+/// The server's time: the last answer's, moving on with the frames while TickEnable (the server
+/// time is known). The date of the last answer is saved; an answer on a later date (the first one
+/// after launch included) raises OnDateChangeEvent.
 /// </summary>
 public class ServerTimeManager
 {
@@ -10,14 +12,19 @@ public class ServerTimeManager
 
     public bool TickEnable { get; private set; }
 
-    public DateTime CurServerTime { get; private set; }
+    private DateTime syncTime;
+    private float syncAt;
+    public DateTime CurServerTime { get { return TickEnable ? syncTime.AddSeconds(Time.time - syncAt) : syncTime; } }
 
     public static event Action<DateTime> OnDateChangeEvent;
 
     public void SyncServerTime(DateTime _serverTime)
     {
-        bool newDay = TickEnable && _serverTime.Date != CurServerTime.Date;
-        CurServerTime = _serverTime;
+        string today = _serverTime.ToString("yyyyMMdd");
+        bool newDay = string.CompareOrdinal(today, LocalInfoLogic.m_pIns.GetString("LastServerDate", today)) > 0;
+        LocalInfoLogic.m_pIns.SetString("LastServerDate", today);
+        syncTime = _serverTime;
+        syncAt = Time.time;
         TickEnable = true;
         if (newDay && OnDateChangeEvent != null)
         {

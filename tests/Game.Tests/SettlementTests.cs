@@ -253,6 +253,23 @@ public class SettlementRuleTests
     }
 
     [Fact]
+    public void AnswerOnALaterDateStartsTheDayAgainAndARunInAnActivityPeriodIsAwarded()
+    {
+        SettlementTests.StartRun();
+        Assert.False(GameRunningData.m_pIns.m_bIsActivityAwared);
+        LocalInfoLogic.m_pIns.SetString("LastServerDate", "20260306");
+        LocalInfoLogic.m_pIns.SetInt("TodayGameScore", 900);
+        LocalInfoLogic.m_pIns.SetInt("TodayShareAwardGet", 1);
+        ServerTimeManager time = Singleton<ServerTimeManager>.Instance;
+        time.SyncServerTime(new System.DateTime(2026, 3, 7, 20, 30, 0));
+        Assert.Equal((0, 0), (LocalInfoLogic.m_pIns.GetInt("TodayGameScore", 0), LocalInfoLogic.m_pIns.GetInt("TodayShareAwardGet", 0)));
+        Engine.Frame(60f);
+        Assert.Equal(new System.DateTime(2026, 3, 7, 20, 31, 0), time.CurServerTime);
+        GameUIController.m_pIns._invoke_StartGame();
+        Assert.True(GameRunningData.m_pIns.m_bIsActivityAwared);
+    }
+
+    [Fact]
     public void ParentChildPlaysTwoRoundsForTheGoal()
     {
         SettlementTests.StartRun();
