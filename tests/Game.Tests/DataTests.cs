@@ -47,7 +47,10 @@ public class DataTests
         SuitResourceManager manager = Singleton<SuitResourceManager>.Instance;
         Assert.Equal("Tex/BHFather_Suit1", manager.GetTexName(HeroType.BHFather, 1));
         Assert.Equal("Tex/IronFaceMan_Suit4", manager.GetTexName(HeroType.IronFaceMan, 4));
-        Assert.Null(manager.GetSuitResourceInfo(HeroType.BHSon, 3));
+        Assert.Null(manager.GetSuitResourceInfo(HeroType.MeiXian, 2));
+        // Every suit of a named hero in the suits table has its texture.
+        foreach (Cloth cloth in CSVTools.LoadAndAnalyse<Cloth>("CSV/Cloth"))
+            Assert.True(cloth.Hero > HeroType.XiaoMing || manager.GetSuitResourceInfo(cloth.Hero, ExMethod.GetSuitIndex(cloth.Suit)) != null);
     }
 
     [Fact]
