@@ -18,6 +18,7 @@ public static class Program
     {
         { "Application.platform", v => Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), v) },
         { "GameServer.SetReachableForTest", v => GameServer.Instance.SetReachableForTest(bool.Parse(v)) },
+        { "GameServer.SendMail", v => GameServer.Instance.SendMail(v.Split(',')[0], v.Split(',')[1]) },
     };
 
     static int Main(string[] args)
@@ -55,7 +56,7 @@ public static class Program
     {
         string[] call = arg.Split(new[] { ':' }, 2);
         string[] values = call.Length > 1 ? call[1].Split(',') : new string[0];
-        if (Switches.TryGetValue(call[0], out Action<string> flip)) { flip(values.Single()); return; }
+        if (Switches.TryGetValue(call[0], out Action<string> flip)) { flip(call[1]); return; }
         int dot = call[0].LastIndexOf('.');
         Type type = (dot < 0 ? null : typeof(LoadControl).Assembly.GetType(call[0].Substring(0, dot))) ?? throw new ArgumentException("no game class in " + arg);
         string methodName = call[0].Substring(dot + 1);

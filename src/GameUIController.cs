@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class GameUIController
@@ -21,18 +20,15 @@ public class GameUIController
     /// </summary>
     public bool enableShare = true;
     public bool IsGameRunning { get; private set; }
-    /// <summary>
-    /// The platforms the share service was asked for, in order; its answer comes back through
-    /// FinishPanelLogic.OnSharedCallback.
-    /// </summary>
-    public readonly List<string> ShareRequests = new List<string>();
 
     /// <summary>
-    /// A new run: fresh counters, shown live on the finish panel, on the first road; the opening
-    /// camera animation plays, and its events start the run for real.
+    /// A new run: fresh counters, shown live on the finish panel, on the first road; a run started
+    /// inside an activity period is awarded its rates. The opening camera animation plays, and its
+    /// events start the run for real.
     /// </summary>
     public void _invoke_StartGame()
     {
+        GameRunningData.m_pIns.m_bIsActivityAwared = ActivityLogic.m_pIns.IsInActivity;
         RoleRunLogic.m_pIns.CurStatisticsInfo = new CurStatistics();
         FinishPanelLogic.m_pIns.Reset();
         FinishPanelLogic.m_pIns.BindCurStatisticsInfoShow(RoleRunLogic.m_pIns.CurStatisticsInfo);
@@ -80,10 +76,11 @@ public class GameUIController
     public void _invoke_ShareTENCENT_WEIBO() { share("TENCENT_WEIBO"); }
     public void _invoke_ShareSINA() { share("SINA"); }
 
+    // The share SDK answers through FinishPanelLogic.OnSharedCallback.
     private void share(string _platform)
     {
         SoundController.m_pIns.PlaySoundByName("Button");
-        ShareRequests.Add(_platform);
+        SocialShare.DirectShare(_platform, FinishPanelLogic.m_pIns.OnSharedCallback);
     }
 
     /// <summary>

@@ -165,7 +165,8 @@ public class SettlementTests
         Assert.Equal("800", F<UILabel>(tip, "highScoreTxt").text);
         Assert.True(F<GameObject[]>(tip, "sharePanelRoleIconArr")[0].activeSelf);
         tip.Invoke_ShareQZONE();
-        Assert.Equal(new[] { "QZONE" }, GameUIController.m_pIns.ShareRequests);
+        // The share SDK's answer pays the share reward.
+        Assert.Equal(("QZONE", 2), (SocialShare.Posts.Last(), Saved("Gem")));
         tip.Invoke_CloseSharePanel();
         Assert.False(tip.gameObject.activeSelf);
 
@@ -249,6 +250,24 @@ public class SettlementRuleTests
         SettlementTests.EndRun(100, 4, 10);
         Engine.Run(3f);
         Assert.Equal(100, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
+    }
+
+    [Fact]
+    public void AnswerOnALaterDateStartsTheDayAgainAndARunInAnActivityPeriodIsAwarded()
+    {
+        SettlementTests.StartRun();
+        Assert.False(GameRunningData.m_pIns.m_bIsActivityAwared);
+        Engine.Run(0.3f); // the start's offline requests fail
+        LocalInfoLogic.m_pIns.SetString("LastServerDate", "20260306");
+        LocalInfoLogic.m_pIns.SetInt("TodayGameScore", 900);
+        LocalInfoLogic.m_pIns.SetInt("TodayShareAwardGet", 1);
+        ServerTimeManager time = Singleton<ServerTimeManager>.Instance;
+        time.SyncServerTime(new System.DateTime(2026, 3, 7, 20, 30, 0));
+        Assert.Equal((0, 0), (LocalInfoLogic.m_pIns.GetInt("TodayGameScore", 0), LocalInfoLogic.m_pIns.GetInt("TodayShareAwardGet", 0)));
+        Engine.Frame(60f);
+        Assert.Equal(new System.DateTime(2026, 3, 7, 20, 31, 0), time.CurServerTime);
+        GameUIController.m_pIns._invoke_StartGame();
+        Assert.True(GameRunningData.m_pIns.m_bIsActivityAwared);
     }
 
     [Fact]

@@ -49,6 +49,7 @@ public class StartMenuTests
         Assert.Contains("UserIdInit", Carrier.Requests);
         Assert.True(Singleton<ServerTimeManager>.Instance.TickEnable);
         Assert.True(Obj("DailyLogTip").activeSelf);
+        Assert.Equal(62, F<int>(FinishPanelLogic.m_pIns, "shareCode"));
 
         // A second start on the same device asks nothing more and keeps the account.
         UnityEngine.Object.Destroy(LoadControl.m_pIns.gameObject);
@@ -100,7 +101,6 @@ public class StartMenuTests
         // Exit: the carrier SDK is asked first; its default answer is the game's own prompt.
         menu.Invoke_ShowExitGameTip();
         Assert.Equal("Exit", Carrier.Requests.Last());
-        menu.DefaultExit();
         GameExitTip exit = Obj("GameExitTip").GetComponent<GameExitTip>();
         Assert.True(exit.gameObject.activeSelf);
         exit.Invoke_ExitGameTipNo();
@@ -253,6 +253,41 @@ public class StartMenuTests
         Assert.Equal("网络请求失败，请稍后重试！", PopPackageLogic.m_pIns.RequestFailText);
         Assert.False(Obj("RequestCacheAnim").activeSelf);
         Assert.False(Singleton<ServerTimeManager>.Instance.TickEnable);
+    }
+
+    [Fact]
+    public void RegistrationStoresTheAccountAndLeadsOnOrShowsTheFailedTip()
+    {
+        Fresh();
+        Start();
+        Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(true);
+        InitPanelLogic.m_pIns.Invoke_ShowPK();
+        GameServer.Instance.SetReachableForTest(false);
+        RegistPanel.m_pIns.Invoke_Regist();
+        Engine.Run(0.5f);
+        Assert.Equal(("网络请求失败，请稍后重试！", PANEL_NAME.REGIST_PANEL), (PopPackageLogic.m_pIns.RequestFailText, Panel));
+        GameServer.Instance.SetReachableForTest(true);
+        RegistPanel.m_pIns.Invoke_Regist();
+        Engine.Run(0.5f);
+        Assert.Equal(PANEL_NAME.PKENTERANCEPANEL, Panel);
+        Assert.True(UserAccount.Instance.IsRegisted && PKRunningLogic.m_pIns.BeInPKModel);
+        Assert.Equal(F<UILabel>(RegistPanel.m_pIns, "userNameLabel").text, UserAccount.Instance.UserName);
+    }
+
+    [Fact]
+    public void MailTheServerSendsReachesTheBadgeOnce()
+    {
+        Fresh();
+        InitPanelLogic menu = Start();
+        GameServer.Instance.SendMail("10001", "a");
+        GameServer.Instance.SendMail("10001", "b");
+        for (int i = 0; i < 2; i++)
+        {
+            menu.gameObject.SetActive(false);
+            menu.gameObject.SetActive(true);
+            Engine.Run(0.5f);
+            Assert.Equal("2", F<UILabel>(menu, "mailNewCountTxt").text);
+        }
     }
 
     [Fact]
