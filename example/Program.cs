@@ -107,7 +107,7 @@ public static class Program
         public Dictionary<GameObject, string> Objects = new Dictionary<GameObject, string>();
         public Dictionary<Component, string> Texts = new Dictionary<Component, string>();
         public int Sounds, Clips, Umeng, TalkingData, Billing, Carrier, Server;
-        public string Tips, Camera;
+        public string Tips, Camera, HeroTexture;
     }
 
     static State Snapshot()
@@ -116,6 +116,7 @@ public static class Program
             TalkingData = TalkingDataGA.Calls.Count, Billing = PGIAPManager.sharedInstance.Requests.Count,
             Carrier = ((PayThreeNet)PGIAPManager.sharedInstance.payInfo).Requests.Count, Server = GameServer.Instance.Requests.Count,
             Tips = PopPackageLogic.m_pIns.RequestFailText + "|" + PopPackageLogic.m_pIns.FailTipText,
+            HeroTexture = RoleRunLogic.m_pIns.ModelLogicObj.RenderTexName,
             Camera = Camera.main == null ? null : Camera.main.transform.position + " heading " + Camera.main.transform.forward };
         foreach (GameObject o in Engine.AllObjects)
         {
@@ -149,6 +150,7 @@ public static class Program
             Out.WriteLine("  " + g.Key + ": " + string.Join(", ", g.Select(kv => PathOf(kv.Key))));
         foreach (var kv in b.Texts.Where(kv => !string.IsNullOrEmpty(kv.Value) && (!a.Texts.TryGetValue(kv.Key, out string was) || was != kv.Value)))
             Out.WriteLine("  " + (kv.Key is UILabel ? "label " : kv.Key is UISprite ? "sprite " : "mouth ") + PathOf(kv.Key.gameObject) + " = " + kv.Value);
+        if (a.HeroTexture != b.HeroTexture) Out.WriteLine("  hero texture: " + b.HeroTexture);
         if (a.Camera != b.Camera) Out.WriteLine("  main camera: " + b.Camera);
         Print("sound", AudioSource.History.Skip(a.Sounds));
         Print("clip", Counted(Animation.History.Skip(a.Clips)));
