@@ -5,11 +5,6 @@ public class ChestMonsterLogic
 {
     public int HP;
 
-    public ChestMonsterLogic(int _hp)
-    {
-        HP = _hp;
-    }
-
     public void BeAttack(int _damage)
     {
         HP = System.Math.Max(0, HP - _damage);

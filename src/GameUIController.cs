@@ -19,7 +19,6 @@ public class GameUIController
     /// The build's share switch: off, the finish panel hides sharing.
     /// </summary>
     public bool enableShare = true;
-    public bool IsGameRunning { get; private set; }
 
     /// <summary>
     /// A new run: fresh counters, shown live on the finish panel, on the first road; a run started
@@ -32,7 +31,6 @@ public class GameUIController
         RoleRunLogic.m_pIns.CurStatisticsInfo = new CurStatistics();
         FinishPanelLogic.m_pIns.Reset();
         FinishPanelLogic.m_pIns.BindCurStatisticsInfoShow(RoleRunLogic.m_pIns.CurStatisticsInfo);
-        IsGameRunning = true;
         SceneBuilder.m_pIns.BuildFirstRoad();
         MainCameraAnimController.m_pIns.PlayAnim("CameraStartAnim");
     }
@@ -42,7 +40,6 @@ public class GameUIController
     /// </summary>
     public void RealDeath()
     {
-        IsGameRunning = false;
         Camera.main.GetComponent<CameraMove>().enabled = false;
     }
 

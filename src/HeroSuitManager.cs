@@ -20,7 +20,7 @@ public class HeroSuitManager : MonoBehaviour
     /// </summary>
     public void RestoreWeaponInHand(bool _inHand)
     {
-        WeaponInHand.SetActive(_inHand);
+        SwitchWeaponInHand(_inHand);
     }
 
     /// <summary>

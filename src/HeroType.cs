@@ -14,12 +14,16 @@ namespace GameLogicNew.RoleLogicNew
         public static readonly int XiaoMing = 7;
 
         /// <summary>
+        /// The roles' names by role type (0 names no role).
+        /// </summary>
+        public static readonly string[] Names = { "", "BHSon", "BHFather", "BHMother", "IronFaceMan", "MeiXian", "Sugar", "XiaoMing" };
+
+        /// <summary>
         /// The role named as one of the members above; 0 for any other name.
         /// </summary>
         public static int GetTypeByName(string _name)
         {
-            System.Reflection.FieldInfo field = typeof(HeroType).GetField(_name.Trim());
-            return field == null ? 0 : (int)field.GetValue(null);
+            return System.Math.Max(System.Array.IndexOf(Names, _name.Trim()), 0);
         }
     }
 }

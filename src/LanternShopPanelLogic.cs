@@ -7,19 +7,6 @@ using UnityEngine;
 /// </summary>
 public class LanternShopPanelLogic : MonoBehaviour
 {
-    private static LanternShopPanelLogic _pIns;
-    public static LanternShopPanelLogic m_pIns
-    {
-        get
-        {
-            if (_pIns == null)
-            {
-                UILogic.m_pIns.RegistPanel(PANEL_NAME.LANTERNSHOPPANEL, "LanternShopPanel");
-            }
-            return _pIns;
-        }
-    }
-
     [SerializeField] private UILabel lanternNum;
     [SerializeField] private GameObject springFestivalGiftObj;
     [SerializeField] private GameObject[] giftExchangedObj;
@@ -28,11 +15,6 @@ public class LanternShopPanelLogic : MonoBehaviour
     [SerializeField] private GiftInLanternShop[] giftItems;
 
     private IDictionary<int, LanternShop> giftMap;
-
-    void Awake()
-    {
-        _pIns = this;
-    }
 
     void OnEnable()
     {

@@ -22,8 +22,6 @@ public class LevelFinishPanel : MonoBehaviour
     [SerializeField] GameObject loseObj;
     [SerializeField] UILabel resultTxt;
 
-    public bool IsWin { get; private set; }
-
     void Awake()
     {
         _pIns = this;
@@ -31,7 +29,6 @@ public class LevelFinishPanel : MonoBehaviour
 
     public void Init(bool _isWin)
     {
-        IsWin = _isWin;
         winObj.SetActive(_isWin);
         loseObj.SetActive(!_isWin);
         ExMethod.SetText(resultTxt, _isWin ? "闯关成功" : "闯关失败");

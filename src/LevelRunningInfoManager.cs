@@ -3,13 +3,10 @@ public class LevelRunningInfoManager : Singleton<LevelRunningInfoManager>
     private LevelRunningInfoManager() { }
 
     /// <summary>
-    /// The level failed last, and how many level runs failed (kept through LocalInfoLogic).
+    /// How many level runs failed (kept through LocalInfoLogic).
     /// </summary>
-    public LevelRunningInfo LastFailedLevel { get; private set; }
-
     public void FailLevel(LevelRunningInfo _levelInfo)
     {
-        LastFailedLevel = _levelInfo;
         LocalInfoLogic.m_pIns.SetInt("LevelFailTimes", LocalInfoLogic.m_pIns.GetInt("LevelFailTimes", 0) + 1);
     }
 

@@ -3,6 +3,5 @@
 /// </summary>
 public class LocalRankItem
 {
-    public string Name;
     public int Score;
 }

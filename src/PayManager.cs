@@ -57,22 +57,22 @@ public class PayManager
 
     public void Invoke_BuyGoddesPackage(Action _success, Action _fail)
     {
-        Pay(PayType.Item3, () => unlockHero(HeroType.BHMother), _success, _fail);
+        Pay(PayType.Item3, () => GameRunningData.m_pIns.UnlockHero(HeroType.BHMother), _success, _fail);
     }
 
     public void Invoke_BuyIronMan(Action _success, Action _fail)
     {
-        Pay(PayType.Item1, () => unlockHero(HeroType.IronFaceMan), _success, _fail);
+        Pay(PayType.Item1, () => GameRunningData.m_pIns.UnlockHero(HeroType.IronFaceMan), _success, _fail);
     }
 
     public void Invoke_BuyMrRightPackage(Action _success, Action _fail)
     {
-        Pay(PayType.Item4, () => unlockHero(HeroType.BHFather), _success, _fail);
+        Pay(PayType.Item4, () => GameRunningData.m_pIns.UnlockHero(HeroType.BHFather), _success, _fail);
     }
 
     public void Invoke_BuyDisIronMan()
     {
-        Pay(PayType.Item2, () => unlockHero(HeroType.IronFaceMan), null, null);
+        Pay(PayType.Item2, () => GameRunningData.m_pIns.UnlockHero(HeroType.IronFaceMan), null, null);
     }
 
     /// <summary>
@@ -103,11 +103,5 @@ public class PayManager
         {
             next();
         }
-    }
-
-    private void unlockHero(int _hero)
-    {
-        GameRunningData.m_pIns.LoadedHeroInfoMap[_hero].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
-        LocalInfoLogic.m_pIns.SetInt("HeroState" + _hero, (int)ChipCategory.HeroState.Have);
     }
 }

@@ -156,29 +156,11 @@ public class PopPackageLogic
     public bool IsShowPKIF;
 
     /// <summary>
-    /// A tip whose prefab is a bare window (no script of its own), made once and hidden.
+    /// The loading animation while a request is out (a bare window, no script of its own).
     /// </summary>
-    private GameObject bareTip(string _prefabName)
-    {
-        GameObject tip;
-        if (!tipMap.TryGetValue(_prefabName, out tip) || tip == null)
-        {
-            tip = (GameObject)Object.Instantiate(Resources.Load(_prefabName));
-            tip.name = _prefabName;
-            RegistTip(tip);
-        }
-        return tip;
-    }
-
-    /// <summary>
-    /// The loading animation while a request is out; _blockInput keeps the screen from taps meanwhile.
-    /// </summary>
-    public bool RequestCacheBlocksInput { get; private set; }
-
     public void ShowRequestCacheAnim(bool _show, bool _blockInput)
     {
-        bareTip("RequestCacheAnim").SetActive(_show);
-        RequestCacheBlocksInput = _show && _blockInput;
+        RegistTip<Transform>("RequestCacheAnim").gameObject.SetActive(_show);
     }
 
     /// <summary>
@@ -194,7 +176,7 @@ public class PopPackageLogic
         FailTipText = string.Join(" / ", new[] { _title, _content, _note, _noText, _yesText, _extra }).TrimEnd(' ', '/');
         failTipYes = _yes;
         failTipNo = _no;
-        bareTip("FailTip").SetActive(true);
+        RegistTip<Transform>("FailTip").gameObject.SetActive(true);
     }
 
     public void Invoke_FailTipYes()
@@ -210,7 +192,7 @@ public class PopPackageLogic
     private void closeFailTip(System.Action _callback)
     {
         SoundController.m_pIns.PlaySoundByName("Button");
-        bareTip("FailTip").SetActive(false);
+        RegistTip<Transform>("FailTip").gameObject.SetActive(false);
         if (_callback != null)
         {
             _callback();

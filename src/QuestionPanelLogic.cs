@@ -33,14 +33,11 @@ public class QuestionPanelLogic : MonoBehaviour
     [SerializeField] private GameObject regulationObj;
     [SerializeField] private UILabel remainChanceTxt;
 
-    public QuestionState CurQuestionState { get; private set; }
-
     /// <summary>
     /// The rules page shows only in the REGULATION state.
     /// </summary>
     public void ChangeQuestionStateShow(QuestionState _state)
     {
-        CurQuestionState = _state;
         regulationObj.SetActive(_state == QuestionState.REGULATION);
     }
 

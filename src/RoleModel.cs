@@ -18,14 +18,11 @@ public class RoleModel
         }
     }
 
-    public Transform CurModel { get; private set; }
-
     /// <summary>
-    /// Takes the model as the one shown, upright at its own size.
+    /// Stands the model shown upright at its own size.
     /// </summary>
     public void Reset(Transform _model)
     {
-        CurModel = _model;
         _model.localRotation = Quaternion.identity;
         _model.localScale = Vector3.one;
     }

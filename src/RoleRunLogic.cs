@@ -21,7 +21,6 @@ public class RoleRunLogic
     // The run starts on the paper plane (a flying start).
     public bool IBPaperPlane;
 
-    /// <summary>
     public readonly ModelLogic ModelLogicObj = new ModelLogic();
 
     public int MaxHP = 3;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using GameLogicNew.RoleLogicNew;
 using UnityEngine;
 
@@ -26,12 +25,6 @@ public class SuitCharacterPanel : MonoBehaviour
     [SerializeField] private UISprite buyNewSuitPriceIcon;
     [SerializeField] private GameObject unlockNewRolePop;
 
-    /// <summary>
-    /// The role (and suit) the open offer is for.
-    /// </summary>
-    public int PopHero { get; private set; }
-    public CLOTH_INDEX_TYPE PopSuit { get; private set; }
-
     void Awake()
     {
         _pInstance = this;
@@ -40,17 +33,7 @@ public class SuitCharacterPanel : MonoBehaviour
     /// <summary>
     /// Role type to the role's name, as the HeroType members name them.
     /// </summary>
-    public readonly IDictionary<int, string> RoleNameMap = roleNames();
-
-    private static IDictionary<int, string> roleNames()
-    {
-        IDictionary<int, string> map = new Dictionary<int, string>();
-        foreach (FieldInfo field in typeof(HeroType).GetFields(BindingFlags.Public | BindingFlags.Static))
-        {
-            map[(int)field.GetValue(null)] = field.Name;
-        }
-        return map;
-    }
+    public readonly IList<string> RoleNameMap = HeroType.Names;
 
     /// <summary>
     /// Offers the suit at its price.
@@ -58,8 +41,6 @@ public class SuitCharacterPanel : MonoBehaviour
     public void ShowBuyNewSuitPop(int _hero, CLOTH_INDEX_TYPE _suit)
     {
         Cloth cloth = ClothInfo.Instance.GetClothInfo(_hero, _suit);
-        PopHero = _hero;
-        PopSuit = _suit;
         buyNewSuitPrice.SetText(cloth.PriceValue);
         buyNewSuitPriceIcon.spriteName = cloth.PriceType == CURRENCY_TYPE.GEM ? "Icon_Candy" : "Icon_Gold";
         buyNewSuitPop.SetActive(true);
@@ -67,7 +48,6 @@ public class SuitCharacterPanel : MonoBehaviour
 
     public void ShowUnlockNewRolePop(int _hero)
     {
-        PopHero = _hero;
         unlockNewRolePop.SetActive(true);
     }
 }

@@ -6,7 +6,14 @@ public class TimeLimitActivityColdDown
     private static TimeLimitActivityColdDown _instance;
     public static TimeLimitActivityColdDown instance
     {
-        get { return _instance ?? (_instance = new TimeLimitActivityColdDown()); }
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = new TimeLimitActivityColdDown();
+            }
+            return _instance;
+        }
     }
 
     public bool m_bIsStart;

@@ -8,7 +8,14 @@ public class UnLockCharacterWin : MonoBehaviour
     private static UnLockCharacterWin _pIns;
     public static UnLockCharacterWin m_pInstance
     {
-        get { return _pIns ?? (_pIns = PopPackageLogic.m_pIns.RegistTip<UnLockCharacterWin>("UnLockCharacterWin")); }
+        get
+        {
+            if (_pIns == null)
+            {
+                _pIns = PopPackageLogic.m_pIns.RegistTip<UnLockCharacterWin>("UnLockCharacterWin");
+            }
+            return _pIns;
+        }
     }
 
     public void OnExit()

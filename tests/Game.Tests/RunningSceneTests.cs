@@ -174,7 +174,7 @@ public class RunningSceneTests
         Assert.True(weapon.WeaponSpecialEffect.activeSelf);
         near(new Vector3(0f, 0f, 10f * 10f * 180f), weapon.rigidbody.velocity);
 
-        BossLogicManager.m_pIns.CurBossLogic = new BossLogic(120);
+        BossLogicManager.m_pIns.CurBossLogic = new BossLogic { HP = 120 };
         weapon.OnCollisionEnter(hit("Death"));
         Assert.Equal(70, BossLogicManager.m_pIns.CurBossLogic.HP);
         Assert.False(weapon.gameObject.activeSelf);
@@ -182,7 +182,7 @@ public class RunningSceneTests
         Assert.Same(weapon, manager.GetWeapon(WeaponType.Dart));
 
         rethrow(weapon, hand);
-        ChestMonsterLogicManager.m_pIns.CurChestMonsterLogic = new ChestMonsterLogic(30);
+        ChestMonsterLogicManager.m_pIns.CurChestMonsterLogic = new ChestMonsterLogic { HP = 30 };
         weapon.OnCollisionEnter(hit("Monster"));
         Assert.Equal(0, ChestMonsterLogicManager.m_pIns.CurChestMonsterLogic.HP);
         Assert.False(weapon.gameObject.activeSelf);

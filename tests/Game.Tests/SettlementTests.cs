@@ -92,7 +92,6 @@ public class SettlementTests
         fp.Invoke_RestartGame();
         Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.Equal(1, Sounds("Button"));
-        Assert.True(GameUIController.m_pIns.IsGameRunning);
     }
 
     [Fact]
@@ -208,9 +207,8 @@ public class SettlementTests
         tip.Invoke_OK();
         Engine.Frame(0.03f);
         Assert.Equal(PANEL_NAME.LEVELFINISH_PANEL, UILogic.m_pIns.CurPanelName);
-        Assert.False(LevelFinishPanel.m_pIns.IsWin);
+        Assert.True(F<GameObject>(LevelFinishPanel.m_pIns, "loseObj").activeSelf);
         Assert.Equal("闯关失败", F<UILabel>(LevelFinishPanel.m_pIns, "resultTxt").text);
-        Assert.Same(LevelStatistic.m_pIns.CurLevelRunningInfo, Singleton<LevelRunningInfoManager>.Instance.LastFailedLevel);
         Assert.Equal(1, Saved("LevelFailTimes"));
         Assert.False(tip.gameObject.activeSelf);
         Assert.False(pooled);

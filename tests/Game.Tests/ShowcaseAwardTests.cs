@@ -45,13 +45,14 @@ public class ShowcaseAwardTests
 
         Engine.Run(1.4f);
         SuitCharacterPanel suits = SuitCharacterPanel.m_pInstance;
-        Assert.Equal((HeroType.BHFather, CLOTH_INDEX_TYPE.THIRD), (suits.PopHero, suits.PopSuit));
+        UILabel price = SuitTests.field<UILabel>(suits, "buyNewSuitPrice");
+        Assert.Equal("40", price.text); // the father's third suit
         Assert.False(finger.activeSelf);
 
         LocalInfoLogic.m_pIns.SetInt("UnlockSuit2", (int)CLOTH_INDEX_TYPE.THIRD);
         item.Invoke_Click();
         Assert.Equal(333, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
-        Assert.Equal(CLOTH_INDEX_TYPE.SECOND, suits.PopSuit);
+        Assert.Equal("30", price.text); // his second
     }
 
     [Fact]
@@ -61,11 +62,10 @@ public class ShowcaseAwardTests
         item.Invoke_Click();
         Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
         Engine.Run(1.4f);
-        Assert.Equal(HeroType.MeiXian, SuitCharacterPanel.m_pInstance.PopHero);
         Assert.True(SuitTests.field<GameObject>(SuitCharacterPanel.m_pInstance, "unlockNewRolePop").activeSelf);
 
         GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.MeiXian].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
         item.Invoke_Click();
-        Assert.Equal(CLOTH_INDEX_TYPE.FOURTH, SuitCharacterPanel.m_pInstance.PopSuit);
+        Assert.Equal("55", SuitTests.field<UILabel>(SuitCharacterPanel.m_pInstance, "buyNewSuitPrice").text); // her fourth suit
     }
 }

@@ -84,7 +84,7 @@ public class SuitPreviewTests
         preview.Invoke_GoToGetCloth();
         SuitCharacterPanel suits = SuitCharacterPanel.m_pInstance;
         Assert.True(SuitTests.field<GameObject>(suits, "buyNewSuitPop").activeSelf);
-        Assert.Equal((HeroType.BHFather, CLOTH_INDEX_TYPE.FOURTH, "50"), (suits.PopHero, suits.PopSuit, SuitTests.field<UILabel>(suits, "buyNewSuitPrice").text));
+        Assert.Equal("50", SuitTests.field<UILabel>(suits, "buyNewSuitPrice").text);
     }
 
     [Fact]

@@ -93,7 +93,7 @@ public class SuitTests
         GameRunningData.m_pIns.AcceptReward(STUDY_ITEM_TYPE.LANTERN, 11);
         CharacterPanelLogic.m_pIns.Invoke_EnterLanternShop();
         Assert.Equal(PANEL_NAME.LANTERNSHOPPANEL, UILogic.m_pIns.CurPanelName);
-        LanternShopPanelLogic shop = LanternShopPanelLogic.m_pIns;
+        LanternShopPanelLogic shop = UILogic.m_pIns.GetPanel(PANEL_NAME.LANTERNSHOPPANEL).GetComponent<LanternShopPanelLogic>();
         Assert.Equal("11", field<UILabel>(shop, "lanternNum").text);
         Assert.False(field<GameObject>(shop, "exPanel").activeSelf || field<GameObject>(shop, "soldOutObj").activeSelf);
 
