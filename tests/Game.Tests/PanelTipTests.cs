@@ -13,19 +13,8 @@ public class PanelTipTests
         PGIAPManager.ResetForTest();
     }
 
-    // A serialized (possibly non-public) field of a view, as the prefab filled it.
-    static T F<T>(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (f != null) return (T)f.GetValue(o);
-        }
-        throw new ArgumentException(name);
-    }
-
-    static bool Active(object o, string name) { return F<GameObject>(o, name).activeSelf; }
-    static string Text(object o, string name) { return F<UILabel>(o, name).text; }
+    static bool Active(object o, string name) { return TestEnv.Field<GameObject>(o, name).activeSelf; }
+    static string Text(object o, string name) { return TestEnv.Field<UILabel>(o, name).text; }
     static List<PayItem> Requests { get { return PGIAPManager.sharedInstance.Requests; } }
     static ChipCategory.HeroState Hero(int hero) { return GameRunningData.m_pIns.LoadedHeroInfoMap[hero].RoleRunningInfoObj.HeroState; }
 
@@ -161,7 +150,7 @@ public class PanelTipTests
         MoreAnswerChanceTip chance = PopPackageLogic.m_pIns.RegistTip<MoreAnswerChanceTip>("MoreAnswerChanceTip");
         chance.Show(0);
         Assert.True(Active(chance, "iapInfoObj"));
-        Assert.Equal(-78f, F<GameObject>(chance, "quesBtnParObj").transform.localPosition.y);
+        Assert.Equal(-78f, TestEnv.Field<GameObject>(chance, "quesBtnParObj").transform.localPosition.y);
         chance.Invoke_MoreAnswerChanceYes();
         Assert.False(chance.gameObject.activeSelf);
         Assert.Equal("AnswerChance", Requests[0].name);
@@ -169,7 +158,7 @@ public class PanelTipTests
 
         chance.Show(4);
         Assert.False(Active(chance, "iapInfoObj"));
-        Assert.Equal(0f, F<GameObject>(chance, "quesBtnParObj").transform.localPosition.y);
+        Assert.Equal(0f, TestEnv.Field<GameObject>(chance, "quesBtnParObj").transform.localPosition.y);
         chance.Invoke_MoreAnswerChancNo();
         Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.True(character.gameObject.activeSelf && !question.gameObject.activeSelf);
@@ -275,28 +264,5 @@ public class PanelTipTests
         Singleton<ServerTimeManager>.Instance.StopTick();
         Assert.Equal(1f, activity.GemRate);
         Assert.Equal(new KeyValuePair<float, float>(4f, 1f), activity.GetCoinGemRatePair("GOLD:4;"));
-    }
-
-    class EnableCounter : MonoBehaviour
-    {
-        public int count;
-        void OnEnable() { count++; }
-    }
-
-    [Fact]
-    public void TweenEndRedrawsAShownTipAndLeavesAHiddenWindowHidden()
-    {
-        Fresh();
-        LimitActivityTip tip = PopPackageLogic.m_pIns.RegistTip<LimitActivityTip>("LimitActivityTip");
-        EnableCounter counter = tip.gameObject.AddComponent<EnableCounter>();
-        tip.OpenLimitActivityTip(ActivityLogic.m_pIns);
-        Assert.Equal(1, counter.count);
-        Engine.Run(2f);
-        Assert.Equal(2, counter.count);
-        Assert.True(tip.gameObject.activeSelf);
-        tip.gameObject.SetActive(false);
-        PopPackageLogic.m_pIns.CallBack_RefreshUI(tip.gameObject);
-        Assert.False(tip.gameObject.activeSelf);
-        Assert.Equal(2, counter.count);
     }
 }

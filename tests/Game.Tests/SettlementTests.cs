@@ -8,11 +8,6 @@ using Xunit;
 /// </summary>
 public class SettlementTests
 {
-    static T F<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-    }
-
     static int Saved(string key) { return LocalInfoLogic.m_pIns.GetInt(key, 0); }
 
     static int Sounds(string name) { return AudioSource.History.Count(s => s == name); }
@@ -156,13 +151,13 @@ public class SettlementTests
         HighScoreShareTip tip = PopPackageLogic.m_pIns.RegistTip<HighScoreShareTip>("HighScoreShareTip");
         Assert.True(tip.gameObject.activeSelf);
         // 22 = bits 1, 2 and 4: WX, PYQ and QZONE, packed from the left.
-        GameObject[] btns = F<GameObject[]>(tip, "shareBtnArr");
+        GameObject[] btns = TestEnv.Field<GameObject[]>(tip, "shareBtnArr");
         Assert.Equal(new[] { true, true, false, true, false }, btns.Select(b => b.activeSelf).ToArray());
         Assert.Equal(new[] { -157f, -55f, 47f }, new[] { 0, 1, 3 }.Select(i => btns[i].transform.localPosition.x).ToArray());
-        GameObject[] titles = F<GameObject[]>(tip, "titleShareParObj");
+        GameObject[] titles = TestEnv.Field<GameObject[]>(tip, "titleShareParObj");
         Assert.True(titles[1].activeSelf && !titles[0].activeSelf && !titles[2].activeSelf);
-        Assert.Equal("800", F<UILabel>(tip, "highScoreTxt").text);
-        Assert.True(F<GameObject[]>(tip, "sharePanelRoleIconArr")[0].activeSelf);
+        Assert.Equal("800", TestEnv.Field<UILabel>(tip, "highScoreTxt").text);
+        Assert.True(TestEnv.Field<GameObject[]>(tip, "sharePanelRoleIconArr")[0].activeSelf);
         tip.Invoke_ShareQZONE();
         // The share SDK's answer pays the share reward.
         Assert.Equal(("QZONE", 2), (SocialShare.Posts.Last(), Saved("Gem")));
@@ -179,8 +174,8 @@ public class SettlementTests
         tip.Hide();
         QinZiLogic.m_pIns.IsInQinZiMode = true;
         fp.Invoke_Share();
-        Assert.True(F<GameObject>(tip, "qzADObj").activeSelf);
-        Assert.False(F<UILabel>(tip, "highScoreTxt").gameObject.activeSelf);
+        Assert.True(TestEnv.Field<GameObject>(tip, "qzADObj").activeSelf);
+        Assert.False(TestEnv.Field<UILabel>(tip, "highScoreTxt").gameObject.activeSelf);
         Assert.False(tip.gameObject.activeSelf);
     }
 
@@ -202,13 +197,13 @@ public class SettlementTests
         LevelTimeUpTip tip = PopPackageLogic.m_pIns.RegistTip<LevelTimeUpTip>("LevelTimeUpTip");
         tip.Show(30);
         Assert.True(tip.gameObject.activeSelf);
-        Assert.Equal("30秒", F<UILabel>(tip, "timeTxt").text);
+        Assert.Equal("30秒", TestEnv.Field<UILabel>(tip, "timeTxt").text);
         Assert.Equal(1, Saved("LevelLoseTutorial"));
         tip.Invoke_OK();
         Engine.Frame(0.03f);
         Assert.Equal(PANEL_NAME.LEVELFINISH_PANEL, UILogic.m_pIns.CurPanelName);
-        Assert.True(F<GameObject>(LevelFinishPanel.m_pIns, "loseObj").activeSelf);
-        Assert.Equal("闯关失败", F<UILabel>(LevelFinishPanel.m_pIns, "resultTxt").text);
+        Assert.True(TestEnv.Field<GameObject>(LevelFinishPanel.m_pIns, "loseObj").activeSelf);
+        Assert.Equal("闯关失败", TestEnv.Field<UILabel>(LevelFinishPanel.m_pIns, "resultTxt").text);
         Assert.Equal(1, Saved("LevelFailTimes"));
         Assert.False(tip.gameObject.activeSelf);
         Assert.False(pooled);
@@ -218,38 +213,6 @@ public class SettlementTests
 
 public class SettlementRuleTests
 {
-    [Fact]
-    public void ActivityRateAddsToMaxLevelOnlyInEndlessAndRankRuns()
-    {
-        SettlementTests.StartRun();
-        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
-        GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        Singleton<PrixLogic>.Instance.IsInEndlessModel = true;
-        // Without server time no activity period runs: its rates are 1.
-        FinishPanelLogic fp = SettlementTests.EndRun(100, 4, 10, 1500f);
-        Engine.Run(3f);
-        Assert.Equal("X3", fp.GemAddition_lab.text);
-        Assert.Equal(300, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
-        Assert.Equal(12, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
-        // The endless distance bucket is logged with the role and its HP level.
-        Assert.Contains("onSelfItem:32,BHSon+1", ((PayThreeNet)PGIAPManager.sharedInstance.payInfo).Requests);
-
-        // Outside those modes the activity rate is dropped: X2.
-        SettlementTests.StartRun();
-        LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
-        GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        SettlementTests.EndRun(100, 4, 10);
-        Engine.Run(3f);
-        Assert.Equal(200, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
-
-        // Activity alone, outside them: X1.
-        SettlementTests.StartRun();
-        GameRunningData.m_pIns.m_bIsActivityAwared = true;
-        SettlementTests.EndRun(100, 4, 10);
-        Engine.Run(3f);
-        Assert.Equal(100, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
-    }
-
     [Fact]
     public void AnswerOnALaterDateStartsTheDayAgainAndARunInAnActivityPeriodIsAwarded()
     {

@@ -13,7 +13,7 @@ public class ShowcaseAwardTests
         LocalInfoLogic.m_pIns.SetInt("LevelProgress", progress);
         UILogic.m_pIns.RegistPanel(PANEL_NAME.CHOICELEVEL_PANEL, "LevelChoicePanel");
         UILogic.m_pIns.BringIn(PANEL_NAME.CHOICELEVEL_PANEL);
-        return SuitTests.field<ShowcaseAwardItem[]>(LevelChoicePanelLogic.m_pIns, "showcaseItems")[(int)item];
+        return TestEnv.Field<ShowcaseAwardItem[]>(LevelChoicePanelLogic.m_pIns, "showcaseItems")[(int)item];
     }
 
     [Fact]
@@ -21,9 +21,9 @@ public class ShowcaseAwardTests
     {
         ShowcaseAwardItem item = slot(SHOWCASE_ITEM.TWO_DAD, 5);
         GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.BHFather].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
-        UISprite icon = SuitTests.field<UISprite[]>(item, "iconSpr")[0];
-        GameObject bubble = SuitTests.field<GameObject>(item, "bubbleObj");
-        GameObject finger = SuitTests.field<Animation>(item, "fingerGuidAnim").gameObject;
+        UISprite icon = TestEnv.Field<UISprite[]>(item, "iconSpr")[0];
+        GameObject bubble = TestEnv.Field<GameObject>(item, "bubbleObj");
+        GameObject finger = TestEnv.Field<Animation>(item, "fingerGuidAnim").gameObject;
         Assert.Equal(Color.gray, icon.color);
         item.Invoke_Click();
         Assert.Empty(AudioSource.History);
@@ -45,7 +45,7 @@ public class ShowcaseAwardTests
 
         Engine.Run(1.4f);
         SuitCharacterPanel suits = SuitCharacterPanel.m_pInstance;
-        UILabel price = SuitTests.field<UILabel>(suits, "buyNewSuitPrice");
+        UILabel price = TestEnv.Field<UILabel>(suits, "buyNewSuitPrice");
         Assert.Equal("40", price.text); // the father's third suit
         Assert.False(finger.activeSelf);
 
@@ -62,10 +62,10 @@ public class ShowcaseAwardTests
         item.Invoke_Click();
         Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
         Engine.Run(1.4f);
-        Assert.True(SuitTests.field<GameObject>(SuitCharacterPanel.m_pInstance, "unlockNewRolePop").activeSelf);
+        Assert.True(TestEnv.Field<GameObject>(SuitCharacterPanel.m_pInstance, "unlockNewRolePop").activeSelf);
 
         GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.MeiXian].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
         item.Invoke_Click();
-        Assert.Equal("55", SuitTests.field<UILabel>(SuitCharacterPanel.m_pInstance, "buyNewSuitPrice").text); // her fourth suit
+        Assert.Equal("55", TestEnv.Field<UILabel>(SuitCharacterPanel.m_pInstance, "buyNewSuitPrice").text); // her fourth suit
     }
 }

@@ -24,11 +24,6 @@ public class StartMenuTests
         return InitPanelLogic.m_pIns;
     }
 
-    static T F<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-    }
-
     static GameObject Obj(string name) { return Engine.AllObjects.First(o => o.name == name); }
     static PANEL_NAME Panel { get { return UILogic.m_pIns.CurPanelName; } }
     static PayThreeNet Carrier { get { return (PayThreeNet)PGIAPManager.sharedInstance.payInfo; } }
@@ -49,7 +44,7 @@ public class StartMenuTests
         Assert.Contains("UserIdInit", Carrier.Requests);
         Assert.True(Singleton<ServerTimeManager>.Instance.TickEnable);
         Assert.True(Obj("DailyLogTip").activeSelf);
-        Assert.Equal(62, F<int>(FinishPanelLogic.m_pIns, "shareCode"));
+        Assert.Equal(62, TestEnv.Field<int>(FinishPanelLogic.m_pIns, "shareCode"));
 
         // A second start on the same device asks nothing more and keeps the account.
         UnityEngine.Object.Destroy(LoadControl.m_pIns.gameObject);
@@ -82,8 +77,8 @@ public class StartMenuTests
         Assert.True(Obj("RequestCacheAnim").activeSelf);
         Engine.Run(0.5f);
         Assert.False(Obj("RequestCacheAnim").activeSelf);
-        Assert.Equal("本期排行", F<UILabel>(RankPanel.m_pIns, "titleTxt").text);
-        Assert.Equal("1. Ann 500", F<UILabel[]>(RankPanel.m_pIns, "rankItemTxt")[0].text);
+        Assert.Equal("本期排行", TestEnv.Field<UILabel>(RankPanel.m_pIns, "titleTxt").text);
+        Assert.Equal("1. Ann 500", TestEnv.Field<UILabel[]>(RankPanel.m_pIns, "rankItemTxt")[0].text);
 
         // Coming back to the menu leaves every mode.
         Singleton<PrixLogic>.Instance.IsInEndlessModel = true;
@@ -164,15 +159,15 @@ public class StartMenuTests
         CollectInfoManager.Guide1Finish();
         CollectInfoManager.instance.RunningDistance(2500);
         CollectInfoManager.instance.RunningDistance(20000);
-        PGIAPManager.sharedInstance.Pay(new PayItem("o1", "VIP", 6f));
+        PayManager.m_pIns.Invoke_BuyIronMan(null, null);
         PGIAPManager.sharedInstance.AnswerPaidForTest(true);
-        PGIAPManager.sharedInstance.Pay(new PayItem("o2", "VIP", 6f));
-        PGIAPManager.sharedInstance.Pay(new PayItem("o3", "VIP", 6f));
+        PayManager.m_pIns.Invoke_BuyIronMan(null, null);
+        PayManager.m_pIns.Invoke_BuyIronMan(null, null);
         Assert.Equal(new[] { "Guide1Finish", "Distance_2000-3000", "Distance_20000+", "Click_RMB_IAP", "Click_RMB_IAP", "Finish_RMB_IAP",
             "UniquePayingUser", "Click_RMB_IAP", "Finish_RMB_IAP" }, Umeng.Analytics.Events.Select(e => e.Key));
         Assert.Equal(Device, Umeng.Analytics.Events[0].Value["DeviceID"]);
-        Assert.Equal(2, Umeng.Analytics.Calls.Count(c => c.StartsWith("Pay:6,Source9,VIP")));
-        Assert.Equal(new[] { "onSelfItem:8,VIP", "onSelfItem:8,VIP", "onSelfItem:9,VIP", "onSelfItem:11,VIP", "onSelfItem:8,VIP", "onSelfItem:9,VIP" },
+        Assert.Equal(2, Umeng.Analytics.Calls.Count(c => c.StartsWith("Pay:6,Source9,IronFaceMan")));
+        Assert.Equal(new[] { "onSelfItem:8,IronFaceMan", "onSelfItem:8,IronFaceMan", "onSelfItem:9,IronFaceMan", "onSelfItem:11,IronFaceMan", "onSelfItem:8,IronFaceMan", "onSelfItem:9,IronFaceMan" },
             Carrier.Requests.Where(r => r.StartsWith("onSelfItem:")));
     }
 
@@ -229,7 +224,7 @@ public class StartMenuTests
         menu.Invoke_EnterRankModel();
         Assert.Equal(PANEL_NAME.REGIST_PANEL, Panel);
         Assert.Equal(PANEL_NAME.RANKLST_PANEL, RegistPanel.m_pIns.NextPanel);
-        Assert.Equal("加入大奖赛", F<UILabel>(RegistPanel.m_pIns, "titleLabel").text);
+        Assert.Equal("加入大奖赛", TestEnv.Field<UILabel>(RegistPanel.m_pIns, "titleLabel").text);
 
         // With the contest closed (as the server said at start) the player is told so.
         GameServer.Instance.Request("RegistPlayer", Device, "Ann");
@@ -271,7 +266,7 @@ public class StartMenuTests
         Engine.Run(0.5f);
         Assert.Equal(PANEL_NAME.PKENTERANCEPANEL, Panel);
         Assert.True(UserAccount.Instance.IsRegisted && PKRunningLogic.m_pIns.BeInPKModel);
-        Assert.Equal(F<UILabel>(RegistPanel.m_pIns, "userNameLabel").text, UserAccount.Instance.UserName);
+        Assert.Equal(TestEnv.Field<UILabel>(RegistPanel.m_pIns, "userNameLabel").text, UserAccount.Instance.UserName);
     }
 
     [Fact]
@@ -286,7 +281,7 @@ public class StartMenuTests
             menu.gameObject.SetActive(false);
             menu.gameObject.SetActive(true);
             Engine.Run(0.5f);
-            Assert.Equal("2", F<UILabel>(menu, "mailNewCountTxt").text);
+            Assert.Equal("2", TestEnv.Field<UILabel>(menu, "mailNewCountTxt").text);
         }
     }
 
@@ -303,6 +298,6 @@ public class StartMenuTests
         Assert.Equal(PANEL_NAME.PKENTERANCEPANEL, Panel);
         Assert.True(PopPackageLogic.m_pIns.IsShowPKIF);
         Assert.True(Obj("IronFacePackageTip").activeSelf);
-        Assert.Equal(Singleton<VipRunningData>.Instance.FreeCountPKRoom1.ToString(), F<UILabel[]>(PKEntrancePanelLogic.m_pIns, "freeCountTxt")[0].text);
+        Assert.Equal(Singleton<VipRunningData>.Instance.FreeCountPKRoom1.ToString(), TestEnv.Field<UILabel[]>(PKEntrancePanelLogic.m_pIns, "freeCountTxt")[0].text);
     }
 }

@@ -17,7 +17,7 @@ public class SuitPreviewTests
     public void J24_ALockedSuitShowsHowToGetItAndGoToGetLeadsToItsLevel()
     {
         SuitPreviewLogic preview = characterPanel();
-        SuitButtonItem button = SuitTests.field<SuitButtonItem[]>(preview, "suitButtonItem")[1];
+        SuitButtonItem button = TestEnv.Field<SuitButtonItem[]>(preview, "suitButtonItem")[1];
         button.Suit = CLOTH_INDEX_TYPE.THIRD;
         button.Invoke_ClickSuitBtn();
         Assert.True(preview.SuitAccessConditionObj.activeSelf);
@@ -83,8 +83,8 @@ public class SuitPreviewTests
         Assert.Equal("直接购买", preview.SuitAccessConditionTxt.text);
         preview.Invoke_GoToGetCloth();
         SuitCharacterPanel suits = SuitCharacterPanel.m_pInstance;
-        Assert.True(SuitTests.field<GameObject>(suits, "buyNewSuitPop").activeSelf);
-        Assert.Equal("50", SuitTests.field<UILabel>(suits, "buyNewSuitPrice").text);
+        Assert.True(TestEnv.Field<GameObject>(suits, "buyNewSuitPop").activeSelf);
+        Assert.Equal("50", TestEnv.Field<UILabel>(suits, "buyNewSuitPrice").text);
     }
 
     [Fact]
@@ -108,7 +108,7 @@ public class SuitPreviewTests
         preview.Invoke_GoToGetCloth();
         LevelChoicePanelLogic choice = LevelChoicePanelLogic.m_pIns;
         Assert.False(choice.gameObject.activeSelf);
-        Assert.True(SuitTests.field<FullBoxWarningTip>(choice, "fullBoxTip").gameObject.activeSelf);
+        Assert.True(TestEnv.Field<FullBoxWarningTip>(choice, "fullBoxTip").gameObject.activeSelf);
         Assert.Equal(PANEL_NAME.CHARACTER_PANEL, UILogic.m_pIns.CurPanelName);
     }
 
@@ -118,11 +118,11 @@ public class SuitPreviewTests
         SuitPreviewLogic preview = characterPanel();
         HeroSuitManager running = RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel.GetComponent<HeroSuitManager>();
         LocalInfoLogic.m_pIns.SetInt("UnlockSuit1", (int)CLOTH_INDEX_TYPE.SECOND);
-        SuitTests.field<SuitButtonItem[]>(preview, "suitButtonItem")[0].Invoke_ClickSuitBtn();
+        TestEnv.Field<SuitButtonItem[]>(preview, "suitButtonItem")[0].Invoke_ClickSuitBtn();
         Assert.False(preview.SuitAccessConditionObj.activeSelf);
         Assert.Equal(CLOTH_INDEX_TYPE.SECOND, running.CurSuit);
         Assert.Equal("Tex/BHSon_Suit2", RoleRunLogic.m_pIns.ModelLogicObj.RenderTexName);
         Assert.Equal(CLOTH_INDEX_TYPE.SECOND, CharacterManager.m_pIns.ShowSuitMap[HeroType.BHSon]);
-        Assert.Equal("Suit1_2", SuitTests.field<SuitButtonItem[]>(preview, "suitButtonItem")[0].GetComponent<UISprite>().spriteName);
+        Assert.Equal("Suit1_2", TestEnv.Field<SuitButtonItem[]>(preview, "suitButtonItem")[0].GetComponent<UISprite>().spriteName);
     }
 }

@@ -6,11 +6,6 @@ using Xunit;
 
 public class SuitTests
 {
-    internal static T field<T>(object obj, string name)
-    {
-        return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(obj);
-    }
-
     // The role's hero model, as the start scene's role loads it.
     private static CharacterPanelRolePossAnim heroModel(int role)
     {
@@ -94,27 +89,27 @@ public class SuitTests
         CharacterPanelLogic.m_pIns.Invoke_EnterLanternShop();
         Assert.Equal(PANEL_NAME.LANTERNSHOPPANEL, UILogic.m_pIns.CurPanelName);
         LanternShopPanelLogic shop = UILogic.m_pIns.GetPanel(PANEL_NAME.LANTERNSHOPPANEL).GetComponent<LanternShopPanelLogic>();
-        Assert.Equal("11", field<UILabel>(shop, "lanternNum").text);
-        Assert.False(field<GameObject>(shop, "exPanel").activeSelf || field<GameObject>(shop, "soldOutObj").activeSelf);
+        Assert.Equal("11", TestEnv.Field<UILabel>(shop, "lanternNum").text);
+        Assert.False(TestEnv.Field<GameObject>(shop, "exPanel").activeSelf || TestEnv.Field<GameObject>(shop, "soldOutObj").activeSelf);
 
-        GiftInLanternShop[] gifts = field<GiftInLanternShop[]>(shop, "giftItems");
-        Assert.Equal(new[] { "新春礼包", "金币袋", "糖果袋" }, gifts.Select(g => field<UILabel>(g, "giftName").text));
+        GiftInLanternShop[] gifts = TestEnv.Field<GiftInLanternShop[]>(shop, "giftItems");
+        Assert.Equal(new[] { "新春礼包", "金币袋", "糖果袋" }, gifts.Select(g => TestEnv.Field<UILabel>(g, "giftName").text));
         GiftInLanternShop gift = gifts[0];
-        Assert.Equal(new[] { "x8", "新春礼包", "金币*500,糖果*5" }, new[] { "needLantern", "giftName", "giftDesc" }.Select(f => field<UILabel>(gift, f).text));
-        Assert.Equal("Gift_Spring", field<UISprite>(gift, "giftIcon").spriteName);
+        Assert.Equal(new[] { "x8", "新春礼包", "金币*500,糖果*5" }, new[] { "needLantern", "giftName", "giftDesc" }.Select(f => TestEnv.Field<UILabel>(gift, f).text));
+        Assert.Equal("Gift_Spring", TestEnv.Field<UISprite>(gift, "giftIcon").spriteName);
 
         gift.Invoke_GiftExchange();
         Assert.Equal(500, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
         Assert.Equal(5, LocalInfoLogic.m_pIns.GetInt("Gem", 0));
         Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("Gifts0", 0));
-        Assert.True(field<GameObject[]>(shop, "giftExchangedObj")[0].activeSelf);
-        Assert.True(field<GameObject>(shop, "soldOutObj").activeSelf);
-        Assert.Equal("3", field<UILabel>(shop, "lanternNum").text);
+        Assert.True(TestEnv.Field<GameObject[]>(shop, "giftExchangedObj")[0].activeSelf);
+        Assert.True(TestEnv.Field<GameObject>(shop, "soldOutObj").activeSelf);
+        Assert.Equal("3", TestEnv.Field<UILabel>(shop, "lanternNum").text);
 
         gifts[1].Invoke_GiftExchange();
         Assert.Equal(700, LocalInfoLogic.m_pIns.GetInt("Gold", 0));
         gift.Invoke_GiftExchange();
-        Assert.True(field<GameObject>(shop, "exPanel").activeSelf);
+        Assert.True(TestEnv.Field<GameObject>(shop, "exPanel").activeSelf);
         Assert.Equal(0, GameRunningData.m_pIns.CollectionManager.PersistantCollectionMap[STUDY_ITEM_TYPE.LANTERN].ItemCount);
         Assert.Equal(new[] { "Button", "Button", "Button", "Button" }, AudioSource.History);
     }
