@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-/// <summary>TalkingData analytics. Every call of the SDK is appended to <see cref="Calls"/>; events also to <see cref="Events"/>.</summary>
+/// <summary>TalkingData analytics. Every call of the SDK is appended to <see cref="Calls"/>.</summary>
 public static class TalkingDataGA
 {
     public static readonly List<string> Calls = new List<string>();
-    public static readonly List<KeyValuePair<string, Dictionary<string, string>>> Events = new List<KeyValuePair<string, Dictionary<string, string>>>();
 
     public static void OnStart(string appId, string channelId) { Calls.Add($"OnStart:{appId},{channelId}"); }
     public static string GetDeviceId() { return SystemInfo.deviceUniqueIdentifier; }
@@ -17,34 +16,23 @@ public static class TalkingDataGA
     public static void OnEvent(string actionId, Dictionary<string, string> parameters)
     {
         var copy = parameters == null ? new Dictionary<string, string>() : new Dictionary<string, string>(parameters);
-        Events.Add(new KeyValuePair<string, Dictionary<string, string>>(actionId, copy));
         Calls.Add("OnEvent:" + actionId + "{" + string.Join(",", copy.Select(kv => kv.Key + "=" + kv.Value)) + "}");
-    }
-
-    public static void Reset()
-    {
-        Calls.Clear();
-        Events.Clear();
     }
 }
 
-public enum AccountType { ANONYMOUS, REGISTERED, SINA_WEIBO, QQ, TENCENT_WEIBO }
+public enum AccountType { ANONYMOUS }
 
 /// <summary>The player's TalkingData account.</summary>
 public class TDGAAccount
 {
-    public string AccountId { get; private set; }
-    public AccountType Type { get; private set; }
-
     public static TDGAAccount SetAccount(string accountId)
     {
         TalkingDataGA.Calls.Add("SetAccount:" + accountId);
-        return new TDGAAccount { AccountId = accountId };
+        return new TDGAAccount();
     }
 
     public void SetAccountType(AccountType type)
     {
-        Type = type;
         TalkingDataGA.Calls.Add("SetAccountType:" + type);
     }
 }

@@ -44,7 +44,7 @@ namespace Umeng
     /// <summary>Umeng game analytics: payments, recorded in Analytics.Calls.</summary>
     public static class GA
     {
-        public enum PaySource { Source1 = 1, Source2, Source3, Source4, Source5, Source6, Source7, Source8, Source9 }
+        public enum PaySource { Source9 = 9 }
 
         public static void Pay(double cash, PaySource source, string item, int amount, double price)
         {

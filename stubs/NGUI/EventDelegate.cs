@@ -71,13 +71,4 @@ public class EventDelegate
         list.Add(added);
         return added;
     }
-
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return false;
-        int i = list.FindIndex(d => callback != null && callback.Equals(d.callback));
-        if (i < 0) return false;
-        list.RemoveAt(i);
-        return true;
-    }
 }

@@ -27,7 +27,6 @@ public abstract class UITweener : MonoBehaviour
     }
 
     public void PlayForward() { Play(true); }
-    public void PlayReverse() { Play(false); }
 
     /// <summary>Enables the tweener and plays it toward 1 (forward) or 0.</summary>
     public void Play(bool forward)

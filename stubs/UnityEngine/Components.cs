@@ -33,7 +33,6 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
         public WrapMode wrapMode { get; set; }
         public bool enabled { get; set; }
-        public float normalizedTime { get { return length == 0f ? 0f : time / length; } set { time = value * length; } }
     }
 
     public sealed class Animation : Behaviour
@@ -123,28 +122,16 @@ namespace UnityEngine
     public sealed class AudioClip : Object
     {
         AudioClip() { }
-        public float length { get; private set; }
-        public int samples { get; private set; }
-        public int channels { get; private set; }
-        public int frequency { get; private set; }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
-            return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, length = frequency > 0 ? (float)lengthSamples / frequency : 0f };
+            return new AudioClip { name = name };
         }
     }
 
     public sealed class AudioSource : Behaviour
     {
-        // Every clip played (Play and PlayOneShot), in order: the record tests and the start program read.
+        // Every clip played (PlayOneShot), in order: the record tests and the start program read.
         public static readonly List<string> History = new List<string>();
-        float playedTime;
-        int playFrame;
-
-        public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
-        public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool isPlaying { get; private set; }
 
         bool CanPlay()
         {
@@ -152,33 +139,10 @@ namespace UnityEngine
             Debug.LogWarning("Can not play a disabled audio source");
             return false;
         }
-        public void Play()
-        {
-            if (clip == null || !CanPlay()) return;
-            isPlaying = true;
-            playedTime = 0f;
-            playFrame = Time.frameCount;
-            History.Add(clip.name);
-        }
-        public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip clip)
         {
             if (clip == null || !CanPlay()) return;
             History.Add(clip.name);
-        }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { PlayOneShot(clip); }
-
-        internal override void EngineUpdate()
-        {
-            if (!isPlaying || loop || playFrame == Time.frameCount) return;
-            playedTime += Time.rawDelta;
-            if (clip == null || playedTime >= clip.length - 1e-5f) isPlaying = false;
-        }
-        internal override void CopyFrom(Component src)
-        {
-            base.CopyFrom(src);
-            var a = (AudioSource)src;
-            clip = a.clip; volume = a.volume; loop = a.loop; mute = a.mute;
         }
     }
 
@@ -217,22 +181,11 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody
-        {
-            get
-            {
-                for (var t = transform; t != null; t = t.parent) { var r = t.GetComponent<Rigidbody>(); if (r != null) return r; }
-                return null;
-            }
-        }
         internal override void CopyFrom(Component src) { var c = (Collider)src; enabled = c.enabled; isTrigger = c.isTrigger; }
     }
 
     public sealed class BoxCollider : Collider
     {
-        public Vector3 center { get; set; }
-        public Vector3 size { get; set; } = Vector3.one;
-        internal override void CopyFrom(Component src) { base.CopyFrom(src); var b = (BoxCollider)src; center = b.center; size = b.size; }
     }
 
     public sealed class Rigidbody : Component
@@ -240,7 +193,6 @@ namespace UnityEngine
         float massValue = 1f;
         public bool isKinematic { get; set; }
         public Vector3 velocity { get; set; }
-        public float mass { get { return massValue; } set { massValue = Math.Max(value, 1e-7f); } }
         // Applied as an impulse: a kinematic body is not moved by forces.
         public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / massValue; }
         internal override void CopyFrom(Component src) { var r = (Rigidbody)src; isKinematic = r.isKinematic; velocity = r.velocity; massValue = r.massValue; }
@@ -264,7 +216,6 @@ namespace UnityEngine
         public Collider collider { get; private set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
         public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
-        public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
         public ContactPoint[] contacts { get; private set; }
     }
 

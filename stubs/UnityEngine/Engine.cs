@@ -11,11 +11,9 @@ namespace UnityEngine
     public static class Time
     {
         internal static double now;
-        internal static float rawDelta;
         public static float deltaTime { get; internal set; }
         public static float time { get { return (float)now; } }
         public static int frameCount { get; internal set; }
-        public static float timeScale { get; set; } = 1f;
     }
 
     // Plays Unity's part: runs frames, keeps the live objects, invokes, coroutines and delayed destroys.
@@ -36,8 +34,7 @@ namespace UnityEngine
         public static void Frame(float dt)
         {
             Time.frameCount++;
-            Time.rawDelta = dt;
-            Time.deltaTime = dt * Time.timeScale;
+            Time.deltaTime = dt;
             Time.now += Time.deltaTime;
             inFrame = true;
             try
@@ -73,7 +70,7 @@ namespace UnityEngine
             foreach (var go in objects.ToArray()) if ((object)go.transform.parentValue == null) DestroyNow(go);
             objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear();
             inFrame = false;
-            Time.now = 0; Time.deltaTime = 0f; Time.rawDelta = 0f; Time.frameCount = 0; Time.timeScale = 1f;
+            Time.now = 0; Time.deltaTime = 0f; Time.frameCount = 0;
             PlayerPrefs.DeleteAll();
             RenderSettings.fog = false;
             Application.Reset();
@@ -142,7 +139,6 @@ namespace UnityEngine
             invokes.Add(new Invocation { target = target, method = method, due = Time.now + time });
         }
         internal static void CancelInvokes(MonoBehaviour target) { invokes.RemoveAll(i => ReferenceEquals(i.target, target)); }
-        internal static bool IsInvoking(MonoBehaviour target, string method) { return invokes.Exists(i => ReferenceEquals(i.target, target) && i.method == method); }
 
         static void RunInvokes()
         {
@@ -299,7 +295,7 @@ namespace UnityEngine
         static GameObject CloneTree(GameObject src, Transform parent)
         {
             var g = new GameObject(parent == null ? src.name + "(Clone)" : src.name, false, parent == null);
-            g.tag = src.tag; g.layer = src.layer; g.activeSelfValue = src.activeSelfValue;
+            g.tag = src.tag; g.activeSelfValue = src.activeSelfValue;
             if (parent != null) g.transform.Link(parent);
             g.transform.localPosition = src.transform.localPosition;
             g.transform.localRotation = src.transform.localRotation;

@@ -12,7 +12,6 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         readonly Transform transformValue;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false, false) { notified = activeInHierarchy; }
         public GameObject(string name, params Type[] components) : this(name)
         {
@@ -30,7 +29,6 @@ namespace UnityEngine
 
         public Transform transform { get { return transformValue; } }
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
         public bool activeSelf { get { return activeSelfValue; } }
         public bool activeInHierarchy
         {
@@ -92,18 +90,6 @@ namespace UnityEngine
             foreach (var c in components) if (type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            if (!activeInHierarchy) return null;
-            var own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (var child in transformValue.children)
-            {
-                var found = child.go.GetComponentInChildren<T>();
-                if (found != null) return found;
-            }
-            return null;
-        }
 
         public static GameObject FindWithTag(string tag)
         {
@@ -145,8 +131,6 @@ namespace UnityEngine
             get { return (object)parentValue == null ? ls : Vector3.Scale(parentValue.lossyScale, ls); }
         }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformPoint(Vector3 point)
         {
@@ -160,10 +144,6 @@ namespace UnityEngine
             return new Vector3(Div(v.x, ls.x), Div(v.y, ls.y), Div(v.z, ls.z));
         }
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
-
-        public void Rotate(Vector3 eulerAngles) { lr = lr * Quaternion.Euler(eulerAngles); }
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
-        public void Translate(Vector3 translation) { position = position + rotation * translation; }
 
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
         public void SetParent(Transform parent, bool worldPositionStays)
@@ -187,20 +167,5 @@ namespace UnityEngine
             Engine.Sync(go);
         }
         internal void Link(Transform parent) { parentValue = parent; parent.children.Add(this); }
-
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
-        public Transform Find(string name)
-        {
-            Transform cur = this;
-            foreach (var part in name.Split('/'))
-            {
-                Transform next = null;
-                foreach (var c in cur.children) if (c.go.name == part) { next = c; break; }
-                if ((object)next == null) return null;
-                cur = next;
-            }
-            return cur;
-        }
     }
 }

@@ -19,13 +19,9 @@ namespace UnityEngine
             if (h != null) h(kind, text);
         }
         public static void Log(object message) { Write("Log", message); }
-        public static void Log(object message, Object context) { Write("Log", message); }
         public static void LogWarning(object message) { Write("Warning", message); }
-        public static void LogWarning(object message, Object context) { Write("Warning", message); }
         public static void LogError(object message) { Write("Error", message); }
-        public static void LogError(object message, Object context) { Write("Error", message); }
         public static void LogException(Exception exception) { Write("Exception", exception); }
-        public static void LogException(Exception exception, Object context) { Write("Exception", exception); }
     }
 
     public enum RuntimePlatform
@@ -37,10 +33,7 @@ namespace UnityEngine
     {
         public static int targetFrameRate { get; set; } = -1;
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isEditor { get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor; } }
-        public static bool quitRequested { get; private set; }
-        public static void Quit() { quitRequested = true; }
-        internal static void Reset() { targetFrameRate = -1; platform = RuntimePlatform.LinuxPlayer; quitRequested = false; }
+        internal static void Reset() { targetFrameRate = -1; platform = RuntimePlatform.LinuxPlayer; }
     }
 
     // In memory only; a value read with the getter of another type gives the default, as in Unity.
@@ -49,10 +42,8 @@ namespace UnityEngine
         static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
 
         static T Get<T>(string key, T defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is T ? (T)v : defaultValue; }
-        public static int GetInt(string key) { return Get(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { prefs[key] = value; }
-        public static float GetFloat(string key) { return Get(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
         public static void SetFloat(string key, float value) { prefs[key] = value; }
         public static string GetString(string key) { return Get(key, ""); }
@@ -81,6 +72,5 @@ namespace UnityEngine
                 return id;
             }
         }
-        public static string deviceModel { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
     }
 }
