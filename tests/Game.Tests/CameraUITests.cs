@@ -8,8 +8,8 @@ public class CameraUITests
     {
         TestEnv.Fresh();
         RenderSettings.fog = true;
-        GameObject go = new GameObject("UICamera", typeof(Camera));
-        go.AddComponent<CameraUIControl>();
+        Program.BuildScene();
+        GameObject go = GameObject.Find("UICamera");
         Assert.Equal(2f / 3f, go.GetComponent<Camera>().aspect, 4);
 
         bool fogDuringRender = true;

@@ -232,9 +232,8 @@ public class RunningSceneTests
 
         weapon.Init(hand.transform, 2f);
         weapon.ThrowAway();
-        GameObject hero = new GameObject("Hero", typeof(BoxCollider), typeof(Animation));
-        Character character = new Character();
-        hero.AddComponent<AnimaController>().Init(character);
+        GameObject hero = RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel;
+        Character character = hero.GetComponent<AnimaController>().Character;
         weapon.OnCollisionEnter(new Collision(hero.GetComponent<Collider>(), new ContactPoint(Vector3.zero)));
         Assert.Equal(1, character.HP);
         Assert.False(weapon.gameObject.activeSelf);

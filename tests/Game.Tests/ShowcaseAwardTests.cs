@@ -8,9 +8,9 @@ public class ShowcaseAwardTests
     private static ShowcaseAwardItem slot(SHOWCASE_ITEM item, int progress)
     {
         TestEnv.Fresh();
-        new GameObject("CollectInfoManager").AddComponent<CollectInfoManager>();
         LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
         LocalInfoLogic.m_pIns.SetInt("LevelProgress", progress);
+        Program.BuildScene();
         UILogic.m_pIns.RegistPanel(PANEL_NAME.CHOICELEVEL_PANEL, "LevelChoicePanel");
         UILogic.m_pIns.BringIn(PANEL_NAME.CHOICELEVEL_PANEL);
         return TestEnv.Field<ShowcaseAwardItem[]>(LevelChoicePanelLogic.m_pIns, "showcaseItems")[(int)item];
