@@ -120,7 +120,7 @@ public static class Program
             Camera = Camera.main == null ? null : Camera.main.transform.position + " heading " + Camera.main.transform.forward };
         foreach (GameObject o in Engine.AllObjects)
         {
-            s.Objects[o] = o.activeInHierarchy ? "shown" : "hidden";
+            s.Objects[o] = o.activeSelf ? "shown" : "hidden";
             foreach (var c in new Component[] { o.GetComponent<UILabel>(), o.GetComponent<UISprite>(), o.GetComponent<ExpressionLogic>() }.Where(c => c != null))
                 s.Texts[c] = c is UILabel l ? l.text : c is UISprite p ? p.spriteName : ((ExpressionLogic)c).CurMouth;
         }
@@ -142,10 +142,10 @@ public static class Program
         Out.WriteLine("== " + title);
         if (a.Panel != b.Panel) Out.WriteLine("  panel: " + a.Panel + " -> " + b.Panel);
         Out.WriteLine("  current panel: " + b.Panel);
-        // Objects shown or hidden (or new and shown), listed through the topmost one that changed.
-        Func<State, GameObject, string> st = (s, o) => o != null && s.Objects.TryGetValue(o, out string v) ? v : "new";
-        Func<GameObject, bool> moved = o => st(a, o) != st(b, o) && !(st(a, o) == "new" && st(b, o) == "hidden");
-        var changed = b.Objects.Where(kv => moved(kv.Key) && (kv.Key.transform.parent == null || !moved(kv.Key.transform.parent.gameObject)));
+        // Objects switched on or off, and new objects on screen, listed through the topmost new one.
+        Func<GameObject, bool> isNew = o => o != null && !a.Objects.ContainsKey(o);
+        var changed = b.Objects.Where(kv => isNew(kv.Key) ? kv.Key.activeInHierarchy && !isNew(kv.Key.transform.parent?.gameObject)
+            : a.Objects[kv.Key] != kv.Value);
         foreach (var g in changed.GroupBy(kv => kv.Value))
             Out.WriteLine("  " + g.Key + ": " + string.Join(", ", g.Select(kv => PathOf(kv.Key))));
         foreach (var kv in b.Texts.Where(kv => !string.IsNullOrEmpty(kv.Value) && (!a.Texts.TryGetValue(kv.Key, out string was) || was != kv.Value)))

@@ -67,6 +67,7 @@ public class CharacterPanelLogic : MonoBehaviour
         CameraController.m_pIns.MainPanelRoleSetCamera();
         RoleControl.m_pIns.Reset();
         GameUIController.m_pIns._invoke_StartGame();
+        MainPanelLogic.m_pIns.surplusNumberInit();
     }
 
     /// <summary>
