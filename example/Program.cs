@@ -58,12 +58,13 @@ public static class Program
         string[] values = call.Length > 1 ? call[1].Split(',') : new string[0];
         if (Switches.TryGetValue(call[0], out Action<string> flip)) { flip(call[1]); return; }
         int dot = call[0].LastIndexOf('.');
-        Type type = (dot < 0 ? null : typeof(LoadControl).Assembly.GetType(call[0].Substring(0, dot))) ?? throw new ArgumentException("no game class in " + arg);
+        string[] typeAndObject = (dot < 0 ? "" : call[0].Substring(0, dot)).Split('@'); // Class@object picks the object
+        Type type = typeof(LoadControl).Assembly.GetType(typeAndObject[0]) ?? throw new ArgumentException("no game class in " + arg);
         string methodName = call[0].Substring(dot + 1);
         MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == methodName
             && m.GetParameters().Count(p => !p.IsOptional) <= values.Length && values.Length <= m.GetParameters().Length)
             ?? throw new ArgumentException("no public method " + arg);
-        object target = method.IsStatic ? null : Instance(type);
+        object target = method.IsStatic ? null : Instance(type, typeAndObject.ElementAtOrDefault(1));
         if (target == null) { outcome = type.Name + (typeof(Component).IsAssignableFrom(type) ? " is not on screen" : " has no live instance"); return; }
         object[] parameters = method.GetParameters().Select((p, i) => i < values.Length ? Parse(values[i], p.ParameterType) : p.DefaultValue).ToArray();
         try
@@ -84,11 +85,11 @@ public static class Program
         return type == typeof(GameObject) ? o : o.GetComponent(type) ?? throw new ArgumentException(value + " has no " + type.Name);
     }
 
-    static object Instance(Type type)
+    static object Instance(Type type, string objectName)
     {
         if (typeof(Component).IsAssignableFrom(type))
         {
-            List<Component> live = Engine.AllObjects.Select(o => o.GetComponent(type)).Where(c => c != null).ToList();
+            List<Component> live = Engine.AllObjects.Where(o => objectName == null || o.name == objectName).Select(o => o.GetComponent(type)).Where(c => c != null).ToList();
             return live.FirstOrDefault(c => c.gameObject.activeInHierarchy) ?? live.FirstOrDefault();
         }
         foreach (string name in new[] { "m_pIns", "Instance", "instance", "m_pInstance", "sharedInstance" })
