@@ -14,11 +14,11 @@ public static class Program
     static string outcome; // what the tapped method returned, or why nothing was tapped
 
     // The surroundings' switches that can be tapped beside the game's own classes.
-    static readonly Dictionary<string, Action<string>> Switches = new Dictionary<string, Action<string>>
+    static readonly Dictionary<string, Action<string[]>> Switches = new Dictionary<string, Action<string[]>>
     {
-        { "Application.platform", v => Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), v) },
-        { "GameServer.SetReachableForTest", v => GameServer.Instance.SetReachableForTest(bool.Parse(v)) },
-        { "GameServer.SendMail", v => GameServer.Instance.SendMail(v.Split(',')[0], v.Split(',')[1]) },
+        { "Application.platform", v => Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), v[0]) },
+        { "GameServer.SetReachableForTest", v => GameServer.Instance.SetReachableForTest(bool.Parse(v[0])) },
+        { "GameServer.SendMail", v => GameServer.Instance.SendMail(v[0], v[1]) },
     };
 
     static int Main(string[] args)
@@ -56,7 +56,7 @@ public static class Program
     {
         string[] call = arg.Split(new[] { ':' }, 2);
         string[] values = call.Length > 1 ? call[1].Split(',') : new string[0];
-        if (Switches.TryGetValue(call[0], out Action<string> flip)) { flip(call[1]); return; }
+        if (Switches.TryGetValue(call[0], out Action<string[]> flip)) { flip(values); return; }
         int dot = call[0].LastIndexOf('.');
         string[] typeAndObject = (dot < 0 ? "" : call[0].Substring(0, dot)).Split('@'); // Class@object picks the object
         Type type = typeof(LoadControl).Assembly.GetType(typeAndObject[0]) ?? throw new ArgumentException("no game class in " + arg);

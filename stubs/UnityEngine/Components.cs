@@ -190,12 +190,11 @@ namespace UnityEngine
 
     public sealed class Rigidbody : Component
     {
-        float massValue = 1f;
         public bool isKinematic { get; set; }
         public Vector3 velocity { get; set; }
         // Applied as an impulse: a kinematic body is not moved by forces.
-        public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / massValue; }
-        internal override void CopyFrom(Component src) { var r = (Rigidbody)src; isKinematic = r.isKinematic; velocity = r.velocity; massValue = r.massValue; }
+        public void AddForce(Vector3 force) { if (!isKinematic) velocity += force; } // mass 1
+        internal override void CopyFrom(Component src) { var r = (Rigidbody)src; isKinematic = r.isKinematic; velocity = r.velocity; }
     }
 
     public struct ContactPoint
