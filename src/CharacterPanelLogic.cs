@@ -20,6 +20,11 @@ public class CharacterPanelLogic : MonoBehaviour
         _pIns = this;
     }
 
+    void OnEnable()
+    {
+        Init(false);
+    }
+
     /// <summary>
     /// Whether entering the panel turns the shown role back to the one played.
     /// </summary>
@@ -27,11 +32,13 @@ public class CharacterPanelLogic : MonoBehaviour
     public int CurRoleType { get; private set; }
 
     /// <summary>
-    /// Shows the role played; _bringIn also brings the panel in (the upgrade panel shows it without).
+    /// Shows the role played in its current suit; _bringIn also brings the panel in (the upgrade panel
+    /// shows it without).
     /// </summary>
     public void Init(bool _bringIn)
     {
         CurRoleType = GameRunningData.m_pIns.CurHeroType;
+        GetComponent<SuitPreviewLogic>().UpdateSuitAboutShow(CurRoleType, SuitManager.Instance.PreviewSuit(CurRoleType));
         if (_bringIn)
         {
             UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);

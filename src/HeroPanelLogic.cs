@@ -24,6 +24,7 @@ public class HeroPanelLogic : UnityEngine.MonoBehaviour {
     /// </summary>
     public void Invoke_ActiveHero(int _curRoleType) {
         GameRunningData.m_pIns.ActiveHero(_curRoleType);
+        CharacterPanelLogic.m_pIns.Init(false);
     }
 
     public void Invoke_UnlockHero(int _curRoleType) {

@@ -7,7 +7,10 @@ using UnityEngine;
 [RequireComponent(typeof(UISprite))]
 public class SuitButtonItem : MonoBehaviour
 {
-    public int Hero = GameLogicNew.RoleLogicNew.HeroType.BHSon;
+    /// <summary>
+    /// The hero the character panel shows.
+    /// </summary>
+    public int Hero { get { return CharacterPanelLogic.m_pIns.CurRoleType; } }
     public CLOTH_INDEX_TYPE Suit = CLOTH_INDEX_TYPE.SECOND;
 
     public void Init()

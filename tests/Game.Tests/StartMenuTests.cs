@@ -103,8 +103,8 @@ public class StartMenuTests
         Assert.DoesNotContain("YDExit", Carrier.Requests);
         menu.DefaultExit();
         exit.Invoke_ExitGameTipYes();
-        Assert.False(exit.gameObject.activeSelf);
         Assert.Equal("YDExit", Carrier.Requests.Last());
+        Assert.True(exit == null && LoadControl.m_pIns == null); // the game has quit
     }
 
     [Fact]
@@ -183,6 +183,7 @@ public class StartMenuTests
         panel.Invoke_ActiveHero(HeroType.IronFaceMan);
         GameRunningData.m_pIns.InitArchiveLogic();
         Assert.Equal(HeroType.IronFaceMan, GameRunningData.m_pIns.CurHeroType);
+        Assert.Equal("Suit4_4_Lock", TestEnv.Field<SuitButtonItem[]>(SuitPreviewLogic.m_pIns, "suitButtonItem")[2].GetComponent<UISprite>().spriteName);
         Assert.Equal(ChipCategory.HeroState.Have, GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.IronFaceMan].RoleRunningInfoObj.HeroState);
     }
 

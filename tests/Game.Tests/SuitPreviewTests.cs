@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameLogicNew.RoleLogicNew;
 using UnityEngine;
 using Xunit;
@@ -17,8 +18,11 @@ public class SuitPreviewTests
     public void J24_ALockedSuitShowsHowToGetItAndGoToGetLeadsToItsLevel()
     {
         SuitPreviewLogic preview = characterPanel();
-        SuitButtonItem button = TestEnv.Field<SuitButtonItem[]>(preview, "suitButtonItem")[1];
-        button.Suit = CLOTH_INDEX_TYPE.THIRD;
+        SuitButtonItem[] buttons = TestEnv.Field<SuitButtonItem[]>(preview, "suitButtonItem");
+        Assert.Equal(new[] { "Suit1_2_Lock", "Suit1_3_Lock", "Suit1_4_Lock" }, buttons.Select(b => b.GetComponent<UISprite>().spriteName));
+        Assert.False(preview.UnlockBoxObj.activeSelf || preview.UnlockIconFaceBoxObj.activeSelf || preview.SuitAccessConditionObj.activeSelf
+            || TestEnv.Field<GameObject>(SuitCharacterPanel.m_pInstance, "buyNewSuitPop").activeSelf || TestEnv.Field<GameObject>(SuitCharacterPanel.m_pInstance, "unlockNewRolePop").activeSelf);
+        SuitButtonItem button = buttons[1];
         button.Invoke_ClickSuitBtn();
         Assert.True(preview.SuitAccessConditionObj.activeSelf);
         Assert.False(preview.UnlockBoxObj.activeSelf);
