@@ -25,9 +25,16 @@ public class SuitCharacterPanel : MonoBehaviour
     [SerializeField] private UISprite buyNewSuitPriceIcon;
     [SerializeField] private GameObject unlockNewRolePop;
 
+    /// <summary>
+    /// The pops are tips with their price in them: hidden until shown, over whichever panel is up.
+    /// </summary>
     void Awake()
     {
         _pInstance = this;
+        buyNewSuitPrice.transform.parent = buyNewSuitPriceIcon.transform.parent = buyNewSuitPop.transform;
+        buyNewSuitPop.transform.parent = unlockNewRolePop.transform.parent = null;
+        PopPackageLogic.m_pIns.RegistTip(buyNewSuitPop);
+        PopPackageLogic.m_pIns.RegistTip(unlockNewRolePop);
     }
 
     /// <summary>
@@ -49,5 +56,17 @@ public class SuitCharacterPanel : MonoBehaviour
     public void ShowUnlockNewRolePop(int _hero)
     {
         unlockNewRolePop.SetActive(true);
+    }
+
+    public void Invoke_CloseBuyNewSuitPop()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        buyNewSuitPop.SetActive(false);
+    }
+
+    public void Invoke_CloseUnlockNewRolePop()
+    {
+        SoundController.m_pIns.PlaySoundByName("Button");
+        unlockNewRolePop.SetActive(false);
     }
 }

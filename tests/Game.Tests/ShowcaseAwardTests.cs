@@ -47,6 +47,9 @@ public class ShowcaseAwardTests
         SuitCharacterPanel suits = SuitCharacterPanel.m_pInstance;
         UILabel price = TestEnv.Field<UILabel>(suits, "buyNewSuitPrice");
         Assert.Equal("40", price.text); // the father's third suit
+        Assert.True(price.gameObject.activeInHierarchy); // over the level choice
+        suits.Invoke_CloseBuyNewSuitPop();
+        Assert.False(price.gameObject.activeInHierarchy);
         Assert.False(finger.activeSelf);
 
         LocalInfoLogic.m_pIns.SetInt("UnlockSuit2", (int)CLOTH_INDEX_TYPE.THIRD);
