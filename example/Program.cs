@@ -65,7 +65,7 @@ public static class Program
             && m.GetParameters().Count(p => !p.IsOptional) <= values.Length && values.Length <= m.GetParameters().Length)
             ?? throw new ArgumentException("no public method " + arg);
         object target = method.IsStatic ? null : Instance(type, typeAndObject.ElementAtOrDefault(1));
-        if (target == null) { outcome = type.Name + (typeof(Component).IsAssignableFrom(type) ? " is not on screen" : " has no live instance"); return; }
+        if (!method.IsStatic && target == null) { outcome = type.Name + (typeof(Component).IsAssignableFrom(type) ? " is not on screen" : " has no live instance"); return; }
         object[] parameters = method.GetParameters().Select((p, i) => i < values.Length ? Parse(values[i], p.ParameterType) : p.DefaultValue).ToArray();
         try
         {
@@ -149,6 +149,9 @@ public static class Program
             : a.Objects[kv.Key] != kv.Value);
         foreach (var g in changed.GroupBy(kv => kv.Value))
             Out.WriteLine("  " + g.Key + ": " + string.Join(", ", g.Select(kv => PathOf(kv.Key))));
+        // Objects destroyed, listed through the topmost destroyed one (a destroyed object equals null).
+        var destroyed = a.Objects.Keys.Where(o => o == null && (o.transform.parent == null) == ((object)o.transform.parent == null)).ToList();
+        if (destroyed.Count > 0) Out.WriteLine("  destroyed: " + string.Join(", ", destroyed.Select(PathOf)));
         foreach (var kv in b.Texts.Where(kv => !string.IsNullOrEmpty(kv.Value) && (!a.Texts.TryGetValue(kv.Key, out string was) || was != kv.Value)))
             Out.WriteLine("  " + (kv.Key is UILabel ? "label " : kv.Key is UISprite ? "sprite " : "mouth ") + PathOf(kv.Key.gameObject) + " = " + kv.Value);
         if (a.HeroTexture != b.HeroTexture) Out.WriteLine("  hero texture: " + b.HeroTexture);

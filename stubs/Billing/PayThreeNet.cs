@@ -3,7 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>The carrier pay channel. Each native call it gets is recorded in <see cref="Requests"/>. It has no
-/// exit screen of its own: Exit sends its default-exit message to the game's menu object, as the SDK does.</summary>
+/// exit screen of its own: Exit sends its default-exit message to the game's menu object, as the SDK does, and
+/// YDExit quits the game.</summary>
 public class PayThreeNet
 {
     public readonly List<string> Requests = new List<string>();
@@ -12,7 +13,7 @@ public class PayThreeNet
     public string GetChannelID() { return channelId; }
     public void YKLoading() { Requests.Add("YKLoading"); }
     public void Exit() { Requests.Add("Exit"); GameObject.Find("InitPanel").SendMessage("DefaultExit"); }
-    public void YDExit() { Requests.Add("YDExit"); }
+    public void YDExit() { Requests.Add("YDExit"); Application.Quit(); }
     public void More() { Requests.Add("More"); }
     public void UserIdInit() { Requests.Add("UserIdInit"); }
     public void onUseItem(string useItem, string useNum, string getItem, string getNum) { Requests.Add($"onUseItem:{useItem},{useNum},{getItem},{getNum}"); }

@@ -34,6 +34,8 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         internal static void Reset() { targetFrameRate = -1; platform = RuntimePlatform.LinuxPlayer; }
+        // Quitting destroys the scene's objects, so their OnDestroy runs.
+        public static void Quit() { foreach (var go in Engine.AllObjects) if ((object)go.transform.parent == null) Engine.DestroyNow(go); }
     }
 
     // In memory only; a value read with the getter of another type gives the default, as in Unity.
