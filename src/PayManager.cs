@@ -88,11 +88,7 @@ public class PayManager
 
     private void onBillingFinished(PayItem _item, bool _paid)
     {
-        Order order;
-        if (!orderMap.TryGetValue(_item.orderId, out order))
-        {
-            return;
-        }
+        Order order = orderMap[_item.orderId];
         orderMap.Remove(_item.orderId);
         Action next = _paid ? order.success : order.fail;
         if (_paid)

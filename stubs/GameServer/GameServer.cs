@@ -1,5 +1,6 @@
 // Stand-in for the game's server: in process, no network. It keeps what it is told (devices,
-// players, contest scores, mail its side sends) and answers each request as "status|json" ("0" = done) from that alone.
+// players, mail its side sends) and answers each request as "status|json" ("0" = done) from that alone;
+// its contest is open, and no score is sent to it, so the contest's lists are empty.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,11 +14,8 @@ public class GameServer
 
     readonly Dictionary<string, string> deviceUids = new Dictionary<string, string>();
     readonly Dictionary<string, string> names = new Dictionary<string, string>();
-    readonly Dictionary<string, int> scores = new Dictionary<string, int>();
     readonly Dictionary<string, List<string>> mail = new Dictionary<string, List<string>>();
-    List<object> lastRank = new List<object>();
     bool reachable = true;
-    public bool ContestOpen { get; private set; } = true;
     public readonly List<string> Requests = new List<string>();
 
     public string Request(string api, params string[] args)
@@ -32,12 +30,8 @@ public class GameServer
             case "RegistPlayer":
                 names[Uid(args[0])] = args[1];
                 goto case "RegistDevice";
-            case "SubmitScore":
-                if (!ContestOpen || !names.ContainsKey(args[0])) return Answer("2", new Dictionary<string, object>());
-                scores[args[0]] = Math.Max(scores.TryGetValue(args[0], out var s) ? s : 0, int.Parse(args[1]));
-                return Answer("0", new Dictionary<string, object>());
             case "GetRankLst":
-                return Answer("0", new Dictionary<string, object> { { "activity", ContestOpen }, { "rank", Rank() }, { "lastRank", lastRank } });
+                return Answer("0", new Dictionary<string, object> { { "activity", true }, { "rank", new List<object>() }, { "lastRank", new List<object>() } });
             case "GetMail":
                 var sent = mail.TryGetValue(args[0], out var m) ? m : new List<string>();
                 mail.Remove(args[0]);
@@ -53,22 +47,10 @@ public class GameServer
         return uid;
     }
 
-    List<object> Rank()
-    {
-        return scores.OrderByDescending(kv => kv.Value).Select(kv => (object)new Dictionary<string, object> { { "name", names[kv.Key] }, { "score", kv.Value } }).ToList();
-    }
-
     static string Answer(string status, Dictionary<string, object> data)
     {
         data["time"] = DateTime.Now.ToString("s");
         return status + "|" + JsonSerializer.Serialize(data);
-    }
-
-    /// <summary>Closing the contest keeps its list as the last contest's and starts a new one empty.</summary>
-    public void SetContestOpen(bool open)
-    {
-        if (ContestOpen && !open) { lastRank = Rank(); scores.Clear(); }
-        ContestOpen = open;
     }
 
     /// <summary>The server's side sends a mail to the player of that account; it is delivered at the player's next GetMail.</summary>

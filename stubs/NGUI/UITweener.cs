@@ -2,26 +2,20 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>Moves <see cref="tweenFactor"/> from 0 to 1 (or back) over <see cref="duration"/> seconds
-/// after <see cref="delay"/>, one step per Update; at the end applies the end value, disables itself
+/// <summary>Moves <see cref="tweenFactor"/> from 0 to 1 (or back) over <see cref="duration"/> seconds,
+/// one step per Update; at the end applies the end value, disables itself
 /// and runs <see cref="onFinished"/>.</summary>
 public abstract class UITweener : MonoBehaviour
 {
-    /// <summary>The tweener whose onFinished is running.</summary>
-    public static UITweener current;
-
     public List<EventDelegate> onFinished = new List<EventDelegate>();
     public float duration = 1f;
-    public float delay;
     public float tweenFactor;
 
     float direction = 1f;
-    float waited;
 
     /// <summary>Back to the start of the current direction, applying the start value.</summary>
     public void ResetToBeginning()
     {
-        waited = 0f;
         tweenFactor = direction > 0f ? 0f : 1f;
         OnUpdate(tweenFactor);
     }
@@ -32,23 +26,18 @@ public abstract class UITweener : MonoBehaviour
     public void Play(bool forward)
     {
         direction = forward ? 1f : -1f;
-        waited = 0f;
         enabled = true;
     }
 
     public void Update()
     {
-        if (waited < delay) { waited += Time.deltaTime; return; }
         float step = duration > 0f ? Time.deltaTime / duration : 1f;
         tweenFactor = System.Math.Clamp(tweenFactor + direction * step, 0f, 1f);
         bool done = direction > 0f ? tweenFactor >= 1f : tweenFactor <= 0f;
         OnUpdate(tweenFactor);
         if (!done) return;
         enabled = false;
-        UITweener before = current;
-        current = this;
         EventDelegate.Execute(onFinished);
-        current = before;
     }
 
     /// <summary>Applies the value at <paramref name="factor"/> (0 = from, 1 = to).</summary>

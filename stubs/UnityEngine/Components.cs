@@ -4,13 +4,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-
     public sealed class AnimationClip : Object
     {
         public AnimationClip() { }
         public float length { get; set; }
-        public WrapMode wrapMode { get; set; }
         internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
         public void AddEvent(AnimationEvent evt) { events.Add(evt); }
     }
@@ -25,13 +22,11 @@ namespace UnityEngine
     public sealed class AnimationState
     {
         internal int playFrame;
-        internal AnimationState(AnimationClip clip, string name) { this.clip = clip; this.name = name; wrapMode = clip.wrapMode; }
+        internal AnimationState(AnimationClip clip, string name) { this.clip = clip; this.name = name; }
         public string name { get; set; }
         public AnimationClip clip { get; private set; }
         public float length { get { return clip.length; } }
         public float time { get; set; }
-        public float speed { get; set; } = 1f;
-        public WrapMode wrapMode { get; set; }
         public bool enabled { get; set; }
     }
 
@@ -42,7 +37,6 @@ namespace UnityEngine
         readonly List<AnimationState> states = new List<AnimationState>();
         AnimationClip defaultClip;
 
-        public WrapMode wrapMode { get; set; }
         public AnimationClip clip
         {
             get { return defaultClip ?? (states.Count > 0 ? states[0].clip : (defaultClip = AddClip(name, 1f))); }
@@ -101,21 +95,12 @@ namespace UnityEngine
             {
                 if (!s.enabled || s.playFrame == Time.frameCount) continue;
                 float from = s.time;
-                s.time += Time.deltaTime * s.speed;
-                var mode = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-                bool ends = (mode == WrapMode.Default || mode == WrapMode.Once) && s.time >= s.length - 1e-5f;
+                s.time += Time.deltaTime;
+                bool ends = s.time >= s.length - 1e-5f;
                 foreach (var e in s.clip.events.ToArray())
                     if (e.time >= from && (e.time < s.time || ends)) go.SendMessage(e.functionName);
                 if (ends) { s.enabled = false; s.time = 0f; }
             }
-        }
-        internal override void CopyFrom(Component src)
-        {
-            base.CopyFrom(src);
-            var a = (Animation)src;
-            wrapMode = a.wrapMode;
-            defaultClip = a.defaultClip;
-            foreach (var s in a.states) states.Add(new AnimationState(s.clip, s.name) { speed = s.speed, wrapMode = s.wrapMode });
         }
     }
 
@@ -164,12 +149,6 @@ namespace UnityEngine
                 return null;
             }
         }
-        internal override void CopyFrom(Component src)
-        {
-            base.CopyFrom(src);
-            var c = (Camera)src;
-            aspectValue = c.aspectValue; fieldOfView = c.fieldOfView;
-        }
     }
 
     public static class RenderSettings
@@ -181,7 +160,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        internal override void CopyFrom(Component src) { var c = (Collider)src; enabled = c.enabled; isTrigger = c.isTrigger; }
     }
 
     public sealed class BoxCollider : Collider
@@ -194,7 +172,6 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         // Applied as an impulse: a kinematic body is not moved by forces.
         public void AddForce(Vector3 force) { if (!isKinematic) velocity += force; } // mass 1
-        internal override void CopyFrom(Component src) { var r = (Rigidbody)src; isKinematic = r.isKinematic; velocity = r.velocity; }
     }
 
     public struct ContactPoint
@@ -224,7 +201,6 @@ namespace UnityEngine
         static (int, int) Key(Collider a, Collider b) { int i = a.GetInstanceID(), j = b.GetInstanceID(); return i < j ? (i, j) : (j, i); }
         public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
         {
-            if (collider1 == null || collider2 == null) { Debug.LogError("IgnoreCollision: a collider is null"); return; }
             if (ignore) ignored.Add(Key(collider1, collider2)); else ignored.Remove(Key(collider1, collider2));
         }
         public static bool GetIgnoreCollision(Collider collider1, Collider collider2)

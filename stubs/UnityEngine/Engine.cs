@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), written for this project: the frame driver (Engine) and Time.
 using System;
 using System.Collections;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -24,7 +23,6 @@ namespace UnityEngine
         static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
-        static readonly ConcurrentDictionary<(Type, string), MethodInfo> methods = new ConcurrentDictionary<(Type, string), MethodInfo>();
         static bool inFrame;
 
         sealed class Invocation { public MonoBehaviour target; public string method; public double due; }
@@ -50,11 +48,10 @@ namespace UnityEngine
                 var snap = Behaviours();
                 foreach (var b in snap) { var m = b as MonoBehaviour; if (m != null && m.started && m.live && !m.destroyed) m.Send("Update"); }
                 foreach (var b in snap) if (!(b is MonoBehaviour) && b.live && !b.destroyed) b.EngineUpdate();
-                foreach (var b in snap) { var m = b as MonoBehaviour; if (m != null && m.started && m.live && !m.destroyed) m.Send("LateUpdate"); }
                 RunInvokes();
                 RunCoroutines();
                 Render();
-                RunDestroys(false);
+                RunDestroys();
             }
             finally { inFrame = false; }
         }
@@ -112,15 +109,12 @@ namespace UnityEngine
         // ---- messages ----
         internal static MethodInfo FindMethod(Type type, string name)
         {
-            return methods.GetOrAdd((type, name), key =>
+            for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                for (var t = key.Item1; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    var m = t.GetMethod(key.Item2, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-                    if (m != null) return m;
-                }
-                return null;
-            });
+                var m = t.GetMethod(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                if (m != null) return m;
+            }
+            return null;
         }
         internal static object Call(MonoBehaviour target, MethodInfo m)
         {
@@ -168,29 +162,21 @@ namespace UnityEngine
         {
             foreach (var co in coroutines.Where(c => which(c)).ToList()) { co.done = true; coroutines.Remove(co); }
         }
-        // Runs the routine to its next yield; a finished coroutine resumes those waiting on it at once.
+        // Runs the routine to its next yield: WaitForSeconds, or null for the next frame.
         static void Step(Coroutine co)
         {
-            while (true)
+            bool more;
+            try { more = co.routine.MoveNext(); }
+            catch (Exception e) { Debug.LogException(e); more = false; }
+            if (!more || co.done)
             {
-                bool more;
-                try { more = co.routine.MoveNext(); }
-                catch (Exception e) { Debug.LogException(e); more = false; }
-                if (!more || co.done)
-                {
-                    co.done = true;
-                    coroutines.Remove(co);
-                    foreach (var w in coroutines.Where(w => ReferenceEquals(w.waitFor, co)).ToList()) if (!w.done) Step(w);
-                    return;
-                }
-                co.waitFor = null; co.waitUntil = double.NegativeInfinity; co.waitFrame = Time.frameCount + 1;
-                var y = co.routine.Current;
-                var wait = y as WaitForSeconds;
-                if (wait != null) co.waitUntil = Time.now + wait.seconds;
-                else if (y is Coroutine) co.waitFor = (Coroutine)y;
-                else if (y is IEnumerator) co.waitFor = StartCoroutine(co.owner, (IEnumerator)y);
-                if (co.waitFor == null || !co.waitFor.done) return;
+                co.done = true;
+                coroutines.Remove(co);
+                return;
             }
+            co.waitUntil = double.NegativeInfinity; co.waitFrame = Time.frameCount + 1;
+            var wait = co.routine.Current as WaitForSeconds;
+            if (wait != null) co.waitUntil = Time.now + wait.seconds;
         }
         static void RunCoroutines()
         {
@@ -198,8 +184,7 @@ namespace UnityEngine
             {
                 if (co.done) continue;
                 if (co.owner.destroyed) { co.done = true; coroutines.Remove(co); continue; }
-                bool ready = co.waitFor != null ? co.waitFor.done
-                    : !double.IsNegativeInfinity(co.waitUntil) ? Time.now + Eps >= co.waitUntil
+                bool ready = !double.IsNegativeInfinity(co.waitUntil) ? Time.now + Eps >= co.waitUntil
                     : Time.frameCount >= co.waitFrame;
                 if (ready) Step(co);
             }
@@ -224,14 +209,9 @@ namespace UnityEngine
             if (t <= 0f && !inFrame) DestroyNow(obj);
             else destroys.Add(new KeyValuePair<Object, double>(obj, Time.now + Math.Max(t, 0f)));
         }
-        static void RunDestroys(bool all)
+        static void RunDestroys()
         {
-            for (int guard = 0; guard < 100; guard++)
-            {
-                var due = destroys.Where(d => all || d.Value <= Time.now + Eps).ToList();
-                if (due.Count == 0) return;
-                foreach (var d in due) { destroys.Remove(d); DestroyNow(d.Key); }
-            }
+            foreach (var d in destroys.Where(d => d.Value <= Time.now + Eps).ToList()) { destroys.Remove(d); DestroyNow(d.Key); }
         }
         internal static void DestroyNow(Object obj)
         {
@@ -273,42 +253,14 @@ namespace UnityEngine
         internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (ReferenceEquals(original, null) || original.destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
-            var srcGo = original as GameObject;
-            var comp = original as Component;
-            if (srcGo == null && comp == null)
-            {
-                var copy = original.CloneMembers();
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
-            if (srcGo == null) srcGo = comp.go;
-            GameObject result = srcGo.prefab != null ? srcGo.prefab.Build(srcGo.name + "(Clone)") : CloneTree(srcGo, null);
+            // Every Instantiate takes a loaded prefab.
+            var srcGo = (GameObject)original;
+            GameObject result = srcGo.prefab.Build(srcGo.name + "(Clone)");
             result.transform.localPosition = position ?? srcGo.transform.position;
             result.transform.localRotation = rotation ?? srcGo.transform.rotation;
             result.suspended = false;
             Sync(result);
-            if (comp == null) return result;
-            var type = comp.GetType();
-            int k = srcGo.components.Where(c => c.GetType() == type).ToList().IndexOf(comp);
-            return result.components.Where(c => c.GetType() == type).ElementAtOrDefault(k);
-        }
-        static GameObject CloneTree(GameObject src, Transform parent)
-        {
-            var g = new GameObject(parent == null ? src.name + "(Clone)" : src.name, false, parent == null);
-            g.tag = src.tag; g.activeSelfValue = src.activeSelfValue;
-            if (parent != null) g.transform.Link(parent);
-            g.transform.localPosition = src.transform.localPosition;
-            g.transform.localRotation = src.transform.localRotation;
-            g.transform.localScale = src.transform.localScale;
-            foreach (var c in src.components)
-            {
-                if (c is Transform) continue;
-                var n = g.Attach(c.GetType());
-                n.CopyFrom(c);
-                foreach (var f in SerializedFields(c.GetType())) f.SetValue(n, f.GetValue(c));
-            }
-            foreach (var child in src.transform.children.ToArray()) CloneTree(child.go, g.transform);
-            return g;
+            return result;
         }
 
         // Fields Unity would serialize: public or [SerializeField], not static/readonly/[NonSerialized],

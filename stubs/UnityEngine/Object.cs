@@ -43,7 +43,6 @@ namespace UnityEngine
         public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
 
-        internal Object CloneMembers() { var o = (Object)MemberwiseClone(); o.id = ++nextId; o.destroyed = false; return o; }
     }
 
     public class Component : Object
@@ -58,8 +57,6 @@ namespace UnityEngine
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-        // Engine state copied by Instantiate (user fields are copied by reflection).
-        internal virtual void CopyFrom(Component src) { }
     }
 
     public class Behaviour : Component
@@ -95,7 +92,6 @@ namespace UnityEngine
         internal void Sleep() { if (live) { live = false; OnLive(false); } }
         internal virtual void OnLive(bool on) { }
         internal virtual void EngineUpdate() { }
-        internal override void CopyFrom(Component src) { isEnabled = ((Behaviour)src).isEnabled; }
     }
 
     public class MonoBehaviour : Behaviour
@@ -139,7 +135,6 @@ namespace UnityEngine
         internal bool done;
         internal int waitFrame;
         internal double waitUntil = double.NegativeInfinity;
-        internal Coroutine waitFor;
         internal Coroutine() { }
     }
 

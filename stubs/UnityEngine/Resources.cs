@@ -99,14 +99,9 @@ namespace UnityEngine
                 var t = a.GetType(name);
                 if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
             }
-            var found = asms.SelectMany(Types).Where(t => t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsGenericTypeDefinition).ToList();
+            var found = asms.SelectMany(a => a.GetTypes()).Where(t => t.Name == name && typeof(Component).IsAssignableFrom(t) && !t.IsGenericTypeDefinition).ToList();
             return found.FirstOrDefault(t => t.Namespace == null) ?? found.FirstOrDefault(t => t.Namespace == "UnityEngine")
                 ?? (found.Count == 1 ? found[0] : null);
-        }
-        static IEnumerable<Type> Types(Assembly a)
-        {
-            try { return a.GetTypes(); }
-            catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); }
         }
 
         // Adds a line's component; one that [RequireComponent] already added is taken instead of a second one.

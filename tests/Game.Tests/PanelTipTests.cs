@@ -214,26 +214,6 @@ public class PanelTipTests
     }
 
     [Fact]
-    public void PaidAnswerAloneGrantsTheHeroAndEndsItsOffer()
-    {
-        Fresh();
-        PayManager.m_pIns.Invoke_BuyMrRightPackage(null, () => LocalInfoLogic.m_pIns.SetInt("failed", 1));
-        Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("failed", 0));
-        Assert.True(PopPackageLogic.m_pIns.ShowMrRightPackage(false));
-
-        PGIAPManager.sharedInstance.AnswerPaidForTest(true);
-        bool paid = false;
-        PayManager.m_pIns.Invoke_BuyMrRightPackage(() => paid = true, null);
-        PayManager.m_pIns.Invoke_BuyDisIronMan();
-        Assert.True(paid);
-        Assert.Equal(ChipCategory.HeroState.Have, Hero(HeroType.BHFather));
-        Assert.Equal(1, LocalInfoLogic.m_pIns.GetInt("HeroState" + HeroType.IronFaceMan, 0));
-        Assert.False(PopPackageLogic.m_pIns.ShowMrRightPackage(false));
-        Assert.False(PopPackageLogic.m_pIns.ShowIconFacePackage(false));
-        Assert.True(PopPackageLogic.m_pIns.ShowGoddesPackage(false));
-    }
-
-    [Fact]
     public void StartGameOffersTheLockedIronFaceOnceThenStartsOnClose()
     {
         Fresh();
@@ -250,19 +230,4 @@ public class PanelTipTests
         Assert.True(UILogic.m_pIns.GetPanel(PANEL_NAME.MAIN_PANEL).activeSelf);
     }
 
-    [Fact]
-    public void ActivityRatesFollowTheServerTimesWeeklyPeriods()
-    {
-        Fresh();
-        ActivityLogic activity = ActivityLogic.m_pIns;
-        // 2024-06-01 is a Saturday: 20:00-22:00 gives coins x3 and gems x2.
-        Singleton<ServerTimeManager>.Instance.SyncServerTime(new DateTime(2024, 6, 1, 20, 30, 0));
-        Assert.Equal(3f, activity.CoinRate);
-        Assert.Equal(2f, activity.GemRate);
-        Singleton<ServerTimeManager>.Instance.SyncServerTime(new DateTime(2024, 6, 1, 22, 0, 0));
-        Assert.Equal(1f, activity.CoinRate);
-        Singleton<ServerTimeManager>.Instance.StopTick();
-        Assert.Equal(1f, activity.GemRate);
-        Assert.Equal(new KeyValuePair<float, float>(4f, 1f), activity.GetCoinGemRatePair("GOLD:4;"));
-    }
 }

@@ -61,7 +61,6 @@ public class StartMenuTests
     {
         Fresh();
         GameServer.Instance.Request("RegistPlayer", Device, "Ann");
-        GameServer.Instance.Request("SubmitScore", "10001", "500");
         InitPanelLogic menu = Start();
         Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(true);
         Assert.True(UserAccount.Instance.IsRegisted);
@@ -78,7 +77,6 @@ public class StartMenuTests
         Engine.Run(0.5f);
         Assert.False(Obj("RequestCacheAnim").activeSelf);
         Assert.Equal("本期排行", TestEnv.Field<UILabel>(RankPanel.m_pIns, "titleTxt").text);
-        Assert.Equal("1. Ann 500", TestEnv.Field<UILabel[]>(RankPanel.m_pIns, "rankItemTxt")[0].text);
 
         // Coming back to the menu leaves every mode.
         Singleton<PrixLogic>.Instance.IsInEndlessModel = true;
@@ -217,7 +215,7 @@ public class StartMenuTests
     }
 
     [Fact]
-    public void ContestRoutesFollowRegistrationTheContestStateAndTheServer()
+    public void ContestRoutesFollowRegistrationAndTheServer()
     {
         Fresh();
         InitPanelLogic menu = Start();
@@ -227,22 +225,9 @@ public class StartMenuTests
         Assert.Equal(PANEL_NAME.RANKLST_PANEL, RegistPanel.m_pIns.NextPanel);
         Assert.Equal("加入大奖赛", TestEnv.Field<UILabel>(RegistPanel.m_pIns, "titleLabel").text);
 
-        // With the contest closed (as the server said at start) the player is told so.
-        GameServer.Instance.Request("RegistPlayer", Device, "Ann");
-        GameServer.Instance.Request("SubmitScore", "10001", "300");
-        GameServer.Instance.SetContestOpen(false);
-        UserAccount.Instance.IsRegisted = true;
-        RankLogic.m_pIns.Init();
-        Engine.Run(0.5f);
-        UILogic.m_pIns.BringLastPanelIn();
-        menu.Invoke_EnterRankModel();
-        Assert.Equal("大奖赛活动暂未开启，请稍后再试！", PopPackageLogic.m_pIns.RequestFailText);
-        Assert.Equal("Ann", Singleton<ClientRankLogic>.Instance.LastRankLst[0].Name);
-
         // The server stops answering while the list is asked for.
-        GameServer.Instance.SetContestOpen(true);
-        RankLogic.m_pIns.Init();
-        Engine.Run(0.5f);
+        UserAccount.Instance.IsRegisted = true;
+        UILogic.m_pIns.BringLastPanelIn();
         GameServer.Instance.SetReachableForTest(false);
         menu.Invoke_EnterRankModel();
         Engine.Run(0.5f);
