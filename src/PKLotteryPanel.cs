@@ -25,6 +25,9 @@ public class PKLotteryPanel : MonoBehaviour
     /// </summary>
     [SerializeField] private GameObject[] lotteryBoxObj;
 
+    [SerializeField] private UILabel lotteryItemNameTxt;
+    [SerializeField] private UILabel lotteryItemDescTxt;
+
     public int CurLotteryBox { get; private set; }
 
     void Awake()
@@ -50,6 +53,19 @@ public class PKLotteryPanel : MonoBehaviour
     public void Invoke_SwitchAuLottery()
     {
         switchLottery(AU);
+    }
+
+    /// <summary>
+    /// Draws from the shown box: the copper, silver and gold boxes are the lottery levels 1, 2 and 3.
+    /// A roll past the level's odds draws nothing and clears the text.
+    /// </summary>
+    public void Invoke_DoLottery()
+    {
+        LotteryConfig tmpConfig = GameRunningData.m_pIns.PKLotteryConfig;
+        int tmpLevel = CurLotteryBox + 1;
+        LotteryItem tmpItem = tmpConfig.LIConfigMap.GetValueByKey(tmpConfig.DoLottery(tmpLevel, Random.Range(0f, 1f)));
+        lotteryItemNameTxt.text = tmpItem == null ? string.Empty : tmpItem.Name;
+        lotteryItemDescTxt.text = tmpItem == null ? string.Empty : tmpItem.GetDetailDesc(tmpLevel);
     }
 
     private void switchLottery(int _box)

@@ -38,6 +38,20 @@ public class DataTests
         Assert.Equal(LotteryItemType.None, config.DoLottery(3, 0.9f));
         Assert.Equal("Gives 5 gems", config.LIConfigMap[LotteryItemType.Gem].GetDetailDesc(3));
         Assert.Equal("Gives 1 gems", config.LIConfigMap[LotteryItemType.Gem].GetDetailDesc(2));
+
+        // The panel draws from its shown box: copper is level 1, gold level 3 (which may draw nothing).
+        GameRunningData.m_pIns.RegistPKLottery();
+        PKLotteryPanel panel = PKLotteryPanel.m_pIns;
+        Func<string> shown = () => TestEnv.Field<UILabel>(panel, "lotteryItemNameTxt").text + ": " + TestEnv.Field<UILabel>(panel, "lotteryItemDescTxt").text;
+        for (int i = 0; i < 20; i++)
+        {
+            panel.Invoke_SwitchCuLottery();
+            panel.Invoke_DoLottery();
+            Assert.Contains(shown(), new[] { "Coins: Gives 100 coins", "Gems: Gives 1 gems", "Magnet: Pulls coins for 5 seconds" });
+            panel.Invoke_SwitchAuLottery();
+            panel.Invoke_DoLottery();
+            Assert.Contains(shown(), new[] { "Coins: Gives 500 coins", "Gems: Gives 5 gems", ": " });
+        }
     }
 
     [Fact]
