@@ -28,6 +28,15 @@ public class MailViewManager : MonoBehaviour
         _pIns = this;
     }
 
+    /// <summary>
+    /// Reads the mail at _index; the list and the menu's badge follow.
+    /// </summary>
+    public void Invoke_CheckMail(int _index)
+    {
+        Singleton<MailManager>.Instance.CheckMail(_index);
+        Singleton<MailRefreshLogic>.Instance.RefreshMail();
+    }
+
     public void RefreshShow()
     {
         int count = Singleton<MailManager>.Instance.MailCount;

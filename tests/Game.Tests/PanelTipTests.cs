@@ -103,12 +103,16 @@ public class PanelTipTests
     public void J20_MailPopsDeleteReadMailsAndClose()
     {
         Fresh();
+        Program.BuildScene();
+        Engine.Run(1f);
         MailViewManager view = MailViewManager.m_pIns;
         MailPopTip pop = UILogic.m_pIns.GetPanel(PANEL_NAME.MAIL_PANEL).GetComponent<MailPopTip>();
         MailManager mails = Singleton<MailManager>.Instance;
         for (int i = 0; i < 3; i++) mails.ReceiveMail();
-        mails.CheckMail(0);
-        mails.CheckMail(2);
+        // Reading on the mail panel brings the menu's badge down.
+        view.Invoke_CheckMail(0);
+        view.Invoke_CheckMail(2);
+        Assert.Equal("1", Text(InitPanelLogic.m_pIns, "mailNewCountTxt"));
         Assert.False(Active(pop, "deleteAllReadPop"));
         pop.SetDeleteTipShow(true);
         pop.Invoke_ConfirmDeleteAllCheckedMail();
