@@ -17,14 +17,15 @@ public class LevelStory
     }
 
     /// <summary>
-    /// Shows dialog _index for DialogSeconds, then the next; after the last the story counts as
-    /// played and the run really starts.
+    /// Shows dialog _index on the level's panel for DialogSeconds, then the next; after the last the
+    /// story counts as played and the run really starts.
     /// </summary>
     public void StoryDialogLogic(int _index)
     {
         if (_index < Dialogs.Count)
         {
             CurDialog = Dialogs[_index];
+            LevelInfoPanelLogic.m_pIns.StoryTxt.SetText(CurDialog);
             Singleton<InvokeManager>.Instance.Invoke(DialogSeconds, () => StoryDialogLogic(_index + 1));
             return;
         }

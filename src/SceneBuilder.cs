@@ -19,7 +19,8 @@ public class SceneBuilder : MonoBehaviour
     }
 
     /// <summary>
-    /// A run starts on the first road of the table, where the role starts; the last run's road goes.
+    /// A run starts on the table's first road of FirstRoadType, where the role starts; the last run's
+    /// road goes.
     /// </summary>
     public void BuildFirstRoad()
     {
@@ -27,7 +28,12 @@ public class SceneBuilder : MonoBehaviour
         {
             Destroy(m_CurrentRoad.m_Obj);
         }
-        m_CurrentRoad = new RoadObj { m_Obj = new GameObject("Road1"), m_ID = 1 };
+        int id = 1;
+        while (RoadInfoManager.GetSingleton().GetRoadInfo(id).m_type != FirstRoadType)
+        {
+            id++;
+        }
+        m_CurrentRoad = new RoadObj { m_Obj = new GameObject("Road" + id), m_ID = id };
     }
 
     /// <summary>

@@ -100,26 +100,33 @@ public class RunningSceneTests
     [Fact]
     public void ALevelWithAnUnplayedStoryTellsItBeforeTheRunStarts()
     {
-        MainCameraAnimController ctrl = startRun();
-        Singleton<LevelTargetManager>.Instance.IsInLevelModel = true;
-        Singleton<LevelRoadConfigManager>.Instance.CurLevelId = 2;
-        LevelStory story = Singleton<LevelStoryManager>.Instance.GetCurLeveStory(2);
+        TestEnv.Fresh();
+        LocalInfoLogic.m_pIns.SetInt("TutorialEnable", 0);
+        LocalInfoLogic.m_pIns.SetInt("LevelProgress", 3);
+        Program.BuildScene();
+        UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
+        SuitPreviewLogic.m_pIns.DressThisSuit(3, CLOTH_INDEX_TYPE.SECOND);
+        SuitPreviewLogic.m_pIns.Invoke_GoToGetCloth();
+        LevelInfoPanelLogic.m_pIns.Invoke_StartGame();
+        Assert.True(Camera.main.animation.IsPlaying("CameraStartAnim"));
+        // Level 3 starts on a left road: the table's first is road 2.
+        Assert.Equal(2, SceneBuilder.m_pIns.m_CurrentRoad.m_ID);
+        UILabel story = LevelInfoPanelLogic.m_pIns.StoryTxt;
 
-        ctrl.AnimCallBack_GameTrulyStart();
-        Assert.Equal("Where did the kite go?", story.CurDialog);
+        Engine.Run(3.05f);
+        Assert.Equal("Where did the kite go?", story.text);
         Assert.NotEqual(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         Engine.Run(2.1f);
-        Assert.Equal("It flew over the river. Run!", story.CurDialog);
+        Assert.Equal("It flew over the river. Run!", story.text);
         Engine.Run(2.1f);
-        Assert.Null(story.CurDialog);
         Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.True(MainPanelLogic.m_pIns.PauseBtn.activeSelf);
-        Assert.True(Singleton<LevelStoryManager>.Instance.IsLevelPlayed(2));
+        Assert.True(Singleton<LevelStoryManager>.Instance.IsLevelPlayed(3));
 
-        // Level 3 has no story: the run starts at once.
+        // Level 2 has no story: the run starts at once.
         UILogic.m_pIns.BringIn(PANEL_NAME.NONE);
-        Singleton<LevelRoadConfigManager>.Instance.CurLevelId = 3;
-        ctrl.AnimCallBack_GameTrulyStart();
+        Singleton<LevelRoadConfigManager>.Instance.CurLevelId = 2;
+        MainCameraAnimController.m_pIns.AnimCallBack_GameTrulyStart();
         Assert.Equal(PANEL_NAME.MAIN_PANEL, UILogic.m_pIns.CurPanelName);
     }
 
