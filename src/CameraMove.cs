@@ -18,6 +18,7 @@ public class CameraMove : MonoBehaviour
         Vector3 Direction2 = this.speed * Time.deltaTime * transform.forward;
         Mypos += Direction2;
         gameObject.transform.position = Mypos;
+        RoleRunLogic.m_pIns.CurStatisticsInfo.Length += Direction2.magnitude;
         
 
         if (null != SceneBuilder.m_pIns)

@@ -41,6 +41,7 @@ public class RunningSceneTests
         // 20 units/s at 0.05 s a frame: 1 unit a frame from z -4; road 1 turns right at 10.5.
         frames(14);
         near(new Vector3(0, 2.5f, 10), cam.position);
+        Assert.Equal(14f, RoleRunLogic.m_pIns.CurStatisticsInfo.Length, 3);
         near(Vector3.forward, cam.forward);
         frames(1);
         near(Vector3.right, cam.forward);
