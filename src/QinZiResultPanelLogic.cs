@@ -23,8 +23,44 @@ public class QinZiResultPanelLogic : MonoBehaviour
     /// </summary>
     public bool InQinZiShowModel;
 
+    private CharacterPanelRolePossAnim heroModel;
+
     void Awake()
     {
         _pIns = this;
+    }
+
+    /// <summary>
+    /// The panel's first frame on screen, after QinZiLogic.GetFinallyResult: the hero model takes
+    /// the winner's pose when round two won, the loser's otherwise.
+    /// </summary>
+    void Update()
+    {
+        if (InQinZiShowModel)
+        {
+            return;
+        }
+        InQinZiShowModel = true;
+        heroModel = RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel.GetComponent<CharacterPanelRolePossAnim>();
+        if (QinZiLogic.m_pIns.FinallyWinner == 2)
+        {
+            heroModel.SetQinZi(GameRunningData.m_pIns.CurHeroType, false);
+        }
+        else
+        {
+            heroModel.SetQinZiFail(GameRunningData.m_pIns.CurHeroType, false);
+        }
+    }
+
+    /// <summary>
+    /// Leaving the panel ends the show and resets the model.
+    /// </summary>
+    void OnDisable()
+    {
+        if (InQinZiShowModel)
+        {
+            InQinZiShowModel = false;
+            heroModel.ResetQinZi();
+        }
     }
 }

@@ -249,6 +249,7 @@ public class SettlementRuleTests
         Assert.Equal(PANEL_NAME.QINZI_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.Equal(2, QinZiLogic.m_pIns.CurrentGameNum);
         GameUIController.m_pIns._invoke_StartGame();
+        Engine.Run(3f); // the opening clip brings in the run's panel
         RoleRunLogic.m_pIns.CurStatisticsInfo.Gold = 30;
         Assert.False(QinZiLogic.m_pIns.IsExceedSilver);
         RoleRunLogic.m_pIns.CurStatisticsInfo.Gold = 41;
@@ -257,6 +258,11 @@ public class SettlementRuleTests
         fp.Invoke_QinZiContinue();
         Assert.Equal(PANEL_NAME.QINZIRESULT_PANEL, UILogic.m_pIns.CurPanelName);
         Assert.Equal(2, QinZiLogic.m_pIns.FinallyWinner);
+        // Round two won: the hero model poses and speaks as the winner; leaving ends the show.
+        Engine.Run(8.1f);
+        Assert.Matches("^Stand[12]_", AudioSource.History.Last());
+        UILogic.m_pIns.BringIn(PANEL_NAME.INIT_PANEL);
+        Assert.False(QinZiResultPanelLogic.m_pIns.InQinZiShowModel);
     }
 
     [Fact]
