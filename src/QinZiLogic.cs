@@ -64,5 +64,6 @@ public class QinZiLogic
     public void GetFinallyResult()
     {
         FinallyWinner = gradeLst[1] >= gradeLst[0] ? 2 : 1;
+        QinZiResultPanelLogic.m_pIns.ShowModel(FinallyWinner);
     }
 }

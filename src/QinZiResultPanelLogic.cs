@@ -31,18 +31,14 @@ public class QinZiResultPanelLogic : MonoBehaviour
     }
 
     /// <summary>
-    /// The panel's first frame on screen, after QinZiLogic.GetFinallyResult: the hero model takes
-    /// the winner's pose when round two won, the loser's otherwise.
+    /// The final result on the panel: the hero model takes the winner's pose when round two won, the
+    /// loser's otherwise.
     /// </summary>
-    void Update()
+    public void ShowModel(int _winner)
     {
-        if (InQinZiShowModel)
-        {
-            return;
-        }
         InQinZiShowModel = true;
         heroModel = RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel.GetComponent<CharacterPanelRolePossAnim>();
-        if (QinZiLogic.m_pIns.FinallyWinner == 2)
+        if (_winner == 2)
         {
             heroModel.SetQinZi(GameRunningData.m_pIns.CurHeroType, false);
         }
