@@ -3,7 +3,6 @@
 // its contest is open, and no score is sent to it, so the contest's lists are empty.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.Json;
 
 /// <summary>The game server. Every answer carries the server's time; while unreachable (a test's
