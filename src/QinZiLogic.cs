@@ -54,6 +54,17 @@ public class QinZiLogic
         return gradeLst.Count >= 2;
     }
 
+    /// <summary>
+    /// A new contest starts at round one with no grades.
+    /// </summary>
+    public void StartFirstGame()
+    {
+        gradeLst.Clear();
+        CurrentGameNum = 1;
+        CurrentGameResult = 0;
+        IsExceedSilver = false;
+    }
+
     public void StartSecondGame()
     {
         CurrentGameNum = 2;

@@ -67,6 +67,7 @@ public class QinZiPanelLogic : MonoBehaviour
     public void Invoke_StartQinZi()
     {
         QinZiLogic.m_pIns.IsInQinZiMode = true;
+        QinZiLogic.m_pIns.StartFirstGame();
         PANEL_NAME from = UILogic.m_pIns.CurPanelName;
         UILogic.m_pIns.BringIn(PANEL_NAME.QINZI_PANEL);
         UILogic.m_pIns.PushPanel(from);

@@ -263,6 +263,9 @@ public class SettlementRuleTests
         Assert.Matches("^Stand[12]_", AudioSource.History.Last());
         UILogic.m_pIns.BringIn(PANEL_NAME.INIT_PANEL);
         Assert.False(QinZiResultPanelLogic.m_pIns.InQinZiShowModel);
+        // The next contest starts again at round one.
+        QinZiPanelLogic.m_pIns.Invoke_StartQinZi();
+        Assert.False(QinZiLogic.m_pIns.QinZiHaveFinishTwoGame() || QinZiLogic.m_pIns.CurrentGameNum == 2);
     }
 
     [Fact]
