@@ -155,7 +155,7 @@ public static class Program
         foreach (var kv in b.Texts.Where(kv => !string.IsNullOrEmpty(kv.Value) && (!a.Texts.TryGetValue(kv.Key, out string was) || was != kv.Value)))
             Out.WriteLine("  " + (kv.Key is UILabel ? "label " : kv.Key is UISprite ? "sprite " : "mouth ") + PathOf(kv.Key.gameObject) + " = " + kv.Value);
         if (a.HeroTexture != b.HeroTexture) Out.WriteLine("  hero texture: " + b.HeroTexture);
-        if (a.Camera != b.Camera) Out.WriteLine("  main camera: " + b.Camera);
+        if (a.Camera != b.Camera) Out.WriteLine("  main camera: " + (b.Camera ?? "none"));
         Print("sound", AudioSource.History.Skip(a.Sounds));
         Print("clip", Counted(Animation.History.Skip(a.Clips)));
         Print("log", Counted(Logs.ToString().Split('\n').Select(l => l.TrimEnd()).Where(l => l.Length > 0)));
