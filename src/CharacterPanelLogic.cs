@@ -71,6 +71,14 @@ public class CharacterPanelLogic : MonoBehaviour
             UILogic.m_pIns.PushPanel(PANEL_NAME.CHARACTER_PANEL);
             return;
         }
+        StartRun();
+    }
+
+    /// <summary>
+    /// The run starts: the camera and the role are placed, and the run's panel shows the revives left.
+    /// </summary>
+    public void StartRun()
+    {
         CameraController.m_pIns.MainPanelRoleSetCamera();
         RoleControl.m_pIns.Reset();
         GameUIController.m_pIns._invoke_StartGame();

@@ -32,9 +32,6 @@ public class LevelInfoPanelLogic : MonoBehaviour
     public void Invoke_StartGame()
     {
         SoundController.m_pIns.PlaySoundByName("Button");
-        CameraController.m_pIns.MainPanelRoleSetCamera();
-        RoleControl.m_pIns.Reset();
-        GameUIController.m_pIns._invoke_StartGame();
-        MainPanelLogic.m_pIns.surplusNumberInit();
+        CharacterPanelLogic.m_pIns.StartRun();
     }
 }
