@@ -749,9 +749,6 @@ public class FinishPanelLogic : BaseWin
             CouldExitFinishPanel = true;
             return;
         }
-        //新的结算界面数据统计
-        UpdateData();
-
         // 恢复是否显示破记录
         newHisRecord = false;
         NewRecord.SetActive(false);
@@ -778,6 +775,10 @@ public class FinishPanelLogic : BaseWin
         }
 
         #endregion
+
+        // The settlement runs after the reset above, so a new record it finds stays shown.
+        //新的结算界面数据统计
+        UpdateData();
 
         // 根据不同模式来进行埋点统计(Length)
         if (Singleton<PrixLogic>.Instance.IsInRankModel)
@@ -808,7 +809,7 @@ public class FinishPanelLogic : BaseWin
             else if (len >= 4000 && len < 6000)
             {
                 CollectInfoManager.instance.OnSelfItem("43", hero);
-                CollectInfoManager.ChampionshipRunDistance("Championship4001-5000", hero);
+                CollectInfoManager.ChampionshipRunDistance("Championship4001-6000", hero);
             }
             else if (len >= 6000 && len < 10000)
             {

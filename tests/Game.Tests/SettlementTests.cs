@@ -57,15 +57,14 @@ public class SettlementTests
         // No multiplier: the run's currency is saved at once.
         Assert.Equal(120, Saved("Gold"));
         Assert.Equal(3, Saved("Gem"));
-        // A first run is the all-time best, stored, and today's best, flagged; the record panel then
-        // shows the stored best as the results.
+        // A first run is the all-time best, stored and shown as the new record, and today's best.
         Assert.True(fp.toDayBestScore);
-        Assert.False(fp.newHisRecord);
+        Assert.True(fp.newHisRecord);
         Assert.Equal(500, Saved("SingleScore"));
         Assert.Equal(500, Saved("TodayGameScore"));
         Assert.Equal("历史最高分500", fp.text_highRecord.text);
-        Assert.Equal("Text_Results", fp.pic_theResults.spriteName);
-        Assert.Equal("OTHER_ATLAS", fp.pic_theResults.atlas.name);
+        Assert.Equal("Text_The highest", fp.pic_theResults.spriteName);
+        Assert.Equal("TUTORIAL_ATLAS", fp.pic_theResults.atlas.name);
 
         // Locked until the exit unlocks.
         fp.Invoke_RestartGame();
@@ -155,7 +154,7 @@ public class SettlementTests
         Assert.Equal(new[] { true, true, false, true, false }, btns.Select(b => b.activeSelf).ToArray());
         Assert.Equal(new[] { -157f, -55f, 47f }, new[] { 0, 1, 3 }.Select(i => btns[i].transform.localPosition.x).ToArray());
         GameObject[] titles = TestEnv.Field<GameObject[]>(tip, "titleShareParObj");
-        Assert.True(titles[1].activeSelf && !titles[0].activeSelf && !titles[2].activeSelf);
+        Assert.True(titles[2].activeSelf && !titles[0].activeSelf && !titles[1].activeSelf); // a new record
         Assert.Equal("800", TestEnv.Field<UILabel>(tip, "highScoreTxt").text);
         Assert.True(TestEnv.Field<GameObject[]>(tip, "sharePanelRoleIconArr")[0].activeSelf);
         tip.Invoke_ShareQZONE();
