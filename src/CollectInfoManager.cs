@@ -942,9 +942,9 @@ public class CollectInfoManager : MonoBehaviour
     //使用道具接口
     public void OnUseItem(string _useItemName, string _userItemNum, string _getItemName, string _getItemNum)
     {
-        // Skipped in the Unity version; otherwise the pay info is cast to PayThreeNet, which holds
-        // only on that pay channel.
-        if (GameRunningData.m_pIns.m_bIsUnityVer) return;
+        // Skipped in the Unity version and off the three-net channel, the only one whose pay info is
+        // a PayThreeNet.
+        if (GameRunningData.m_pIns.m_bIsUnityVer || PGIAPManager.sharedInstance.payChannel != PAY_CHANNEL.PC_THREENET) return;
         PayThreeNet threeNet = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
         threeNet.onUseItem(_useItemName, _userItemNum, _getItemName, _getItemNum);
     }
@@ -952,14 +952,14 @@ public class CollectInfoManager : MonoBehaviour
     //应用内付费
     public void OnSelfItem(string _id, string _label = "")
     {
-        if (GameRunningData.m_pIns.m_bIsUnityVer) return;
+        if (GameRunningData.m_pIns.m_bIsUnityVer || PGIAPManager.sharedInstance.payChannel != PAY_CHANNEL.PC_THREENET) return;
         PayThreeNet threeNet = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
         threeNet.onSelfItem(_id, _label);
     }
 
     public void OnSelfItemOnce(string _id, string _label = "")
     {
-        if (GameRunningData.m_pIns.m_bIsUnityVer) return;
+        if (GameRunningData.m_pIns.m_bIsUnityVer || PGIAPManager.sharedInstance.payChannel != PAY_CHANNEL.PC_THREENET) return;
         PayThreeNet threeNet = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
         threeNet.onSelfItemOnce(_id, _label);
     }

@@ -136,8 +136,13 @@ public class InitPanelLogic : BaseWin {
     public void Invoke_ShowExitGameTip() {
         // Exit is blocked while the tutorial runs.
         if(Singleton<TutorialControl>.Instance.IsTutorialEnable){return;}
-        PayThreeNet _payIfos = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
-        _payIfos.Exit();
+        // Only the three-net channel's pay info is a PayThreeNet; other channels show the game's prompt.
+        if(PGIAPManager.sharedInstance.payChannel == PAY_CHANNEL.PC_THREENET) {
+            PayThreeNet _payIfos = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
+            _payIfos.Exit();
+        }else {
+            DefaultExit();
+        }
     }
 
     public void DefaultExit() {
@@ -146,8 +151,12 @@ public class InitPanelLogic : BaseWin {
 
     public void Invoke_ExitGameTipYes() {
         SoundController.m_pIns.PlaySoundByName("Button");
-        PayThreeNet _payIfos = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
-        _payIfos.YDExit();
+        if(PGIAPManager.sharedInstance.payChannel == PAY_CHANNEL.PC_THREENET) {
+            PayThreeNet _payIfos = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
+            _payIfos.YDExit();
+        }else {
+            Application.Quit();
+        }
         gameExitTipObj.Show(false);
     }
 

@@ -41,9 +41,12 @@ public class LoadControl : MonoBehaviour
             Singleton<ServerLogic>.Instance.RegistDevice(registSuccess, registFail);
         }
 
-        // The cast throws if payInfo is not a PayThreeNet.
-        PayThreeNet tmpPayThreeNet = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
-        tmpPayThreeNet.UserIdInit();
+        // Only the three-net channel's pay info is a PayThreeNet.
+        if (PGIAPManager.sharedInstance.payChannel == PAY_CHANNEL.PC_THREENET)
+        {
+            PayThreeNet tmpPayThreeNet = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
+            tmpPayThreeNet.UserIdInit();
+        }
     }
 
     #region regist device

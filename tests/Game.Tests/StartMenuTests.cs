@@ -99,6 +99,15 @@ public class StartMenuTests
         exit.Invoke_ExitGameTipNo();
         Assert.False(exit.gameObject.activeSelf);
         Assert.DoesNotContain("YDExit", Carrier.Requests);
+        // Another channel has no carrier SDK: the game's own prompt shows at once.
+        object carrier = PGIAPManager.sharedInstance.payInfo;
+        PGIAPManager.sharedInstance.payChannel = PAY_CHANNEL.PC_APPLE;
+        PGIAPManager.sharedInstance.payInfo = new object();
+        menu.Invoke_ShowExitGameTip();
+        Assert.True(exit.gameObject.activeSelf);
+        exit.Invoke_ExitGameTipNo();
+        PGIAPManager.sharedInstance.payChannel = PAY_CHANNEL.PC_THREENET;
+        PGIAPManager.sharedInstance.payInfo = carrier;
         menu.DefaultExit();
         exit.Invoke_ExitGameTipYes();
         Assert.Equal("YDExit", Carrier.Requests.Last());
