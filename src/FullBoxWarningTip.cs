@@ -114,10 +114,6 @@ public class FullBoxWarningTip : MonoBehaviour
     //进入大奖赛
     public void Invoke_Rank()
     {
-        // Endless mode is cleared before the network check; the offline path enters endless mode
-        // again itself.
-        Singleton<PrixLogic>.Instance.IsInEndlessModel = false;
-
         // The contest needs the server clock to be ticking, so without it the player is offered
         // endless mode instead.
         if (!Singleton<ServerTimeManager>.Instance.TickEnable)
@@ -153,6 +149,9 @@ public class FullBoxWarningTip : MonoBehaviour
             // mode is not switched on this path.
             if (!UserAccount.Instance.IsRegisted)
             {
+                // Endless mode is left only here and on the mode switch below, so a closed contest or
+                // the offline dialog's exit keeps it.
+                Singleton<PrixLogic>.Instance.IsInEndlessModel = false;
                 UILogic.m_pIns.RegistPanel(PANEL_NAME.REGIST_PANEL, "RegistPanel");
                 UILogic.m_pIns.BringIn(PANEL_NAME.REGIST_PANEL);
                 UILogic.m_pIns.PushPanel(PANEL_NAME.CHOICELEVEL_PANEL);

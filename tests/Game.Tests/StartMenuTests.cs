@@ -217,6 +217,11 @@ public class StartMenuTests
         menu.Invoke_EnterRankModel();
         Assert.Equal(PANEL_NAME.CHARACTER_PANEL, Panel);
         Assert.False(Obj("FailTip").activeSelf);
+        // The server's time is back but no contest list came: the contest is closed, and endless mode stays.
+        Singleton<ServerTimeManager>.Instance.SyncServerTime(DateTime.Now);
+        PopPackageLogic.m_pIns.RegistTip<FullBoxWarningTip>("FullBoxWarningTip").Invoke_Rank();
+        Assert.Equal("大奖赛活动暂未开启，请稍后再试！", PopPackageLogic.m_pIns.RequestFailText);
+        Assert.True(Singleton<PrixLogic>.Instance.IsInEndlessModel);
         GameServer.Instance.SetReachableForTest(true);
         new GameObject("LoadControl").AddComponent<LoadControl>();
         Engine.Run(1f);
