@@ -35,8 +35,9 @@ public class Weapon : MonoBehaviour
 		if (Singleton<RoadFollowPointManager>.Instance.CurFollowPoint4Role != null) {
 			RoleMoveFollowPoint rmfp = RoleControl.m_pIns.RoleMove as RoleMoveFollowPoint;
 			Vector3 direction = rmfp.RotatePos - RoleControl.m_pIns.transform.transform.position;
-			float cos = Vector3.Dot (RoleControl.m_pIns.transform.eulerAngles, direction) / RoleControl.m_pIns.transform.eulerAngles.magnitude / direction.magnitude;
-			playerRot = (RoleControl.m_pIns.transform.eulerAngles.y + Mathf.Sign (cos) * Mathf.Acos (cos)) * Mathf.Deg2Rad;
+			float cos = Vector3.Dot (RoleControl.m_pIns.transform.forward, direction) / direction.magnitude;
+			// The turn's side is the sign of the cross product's y (positive to the right); Acos is in radians.
+			playerRot = (RoleControl.m_pIns.transform.eulerAngles.y + Mathf.Sign (Vector3.Cross (RoleControl.m_pIns.transform.forward, direction).y) * Mathf.Acos (cos) * Mathf.Rad2Deg) * Mathf.Deg2Rad;
 		}
 
 		// The force direction is a length-10 vector on the XZ plane. For example, playerRot 0

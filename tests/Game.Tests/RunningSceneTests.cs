@@ -213,6 +213,12 @@ public class RunningSceneTests
         weapon.OnCollisionEnter(trick);
         Assert.True(Physics.GetIgnoreCollision(trick.collider, weapon.collider));
         Assert.True(weapon.gameObject.activeSelf);
+
+        // On a road point the throw heads for the point the role turns to: here 45 degrees to the left.
+        Singleton<RoadFollowPointManager>.Instance.CurFollowPoint4Role = hand.transform;
+        RoleControl.m_pIns.RoleMove = new RoleMoveFollowPoint(RoleControl.m_pIns.transform.position + new Vector3(-10f, 0f, 10f));
+        rethrow(weapon, hand);
+        near(new Vector3(-7.0711f, 0f, 7.0711f), weapon.rigidbody.velocity / (10f * 180f));
     }
 
     [Fact]
