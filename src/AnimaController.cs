@@ -85,9 +85,9 @@ public class AnimaController : MonoBehaviour
 
     public void ChangeState(AnimaStateType stateType)
     {
-        // Lazily initialises when the character is null, so ChangeState works on models that never
-        // had Init called; those then count as having no character.
-        if (_character == null)
+        // Lazily initialises once when Init never ran, so ChangeState works on bare models; those
+        // then count as having no character.
+        if (_allAnimaStates == null)
         {
             Init(null);
         }
