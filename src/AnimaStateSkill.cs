@@ -11,13 +11,17 @@ public class AnimaStateSkill : AnimaStateBase
             // Play is used here instead of CrossFade, so the skill clip cuts in at once.
             _animaCtrl.Animation.Play(_animaCtrl.TempSkillAnimName);
         }
+        else
+        {
+            // A missing skill clip stops the clip still playing, so the state exits on the next frame.
+            _animaCtrl.Animation.Stop();
+        }
     }
 
     public override void Update()
     {
         base.Update();
 
-        // A missing skill clip leaves nothing playing, so the state exits on the next frame.
         if (!_animaCtrl.IsPlaying())
         {
             if(_animaCtrl.Character != null)
