@@ -37,7 +37,7 @@ public class Weapon : MonoBehaviour
 			Vector3 direction = rmfp.RotatePos - RoleControl.m_pIns.transform.transform.position;
 			float cos = Vector3.Dot (RoleControl.m_pIns.transform.forward, direction) / direction.magnitude;
 			// The turn's side is the sign of the cross product's y (positive to the right); Acos is in radians.
-			playerRot = (RoleControl.m_pIns.transform.eulerAngles.y + Mathf.Sign (Vector3.Cross (RoleControl.m_pIns.transform.forward, direction).y) * Mathf.Acos (cos) * Mathf.Rad2Deg) * Mathf.Deg2Rad;
+			playerRot += Mathf.Sign (Vector3.Cross (RoleControl.m_pIns.transform.forward, direction).y) * Mathf.Acos (cos);
 		}
 
 		// The force direction is a length-10 vector on the XZ plane. For example, playerRot 0

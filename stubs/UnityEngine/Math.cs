@@ -126,7 +126,6 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI * 2f / 360f;
-        public const float Rad2Deg = 360f / (PI * 2f);
 
         public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
         public static float Acos(float f) { return (float)Math.Acos(f); }
