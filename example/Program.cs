@@ -1,4 +1,4 @@
-// Plays Unity's part for the start scene (DESIGN.md "Start"): builds the scene's objects, runs frames,
+// Plays Unity's part for the start scene: builds the scene's objects, runs frames,
 // then taps each handler named on the command line and prints what changed for the player.
 using System;
 using System.Collections.Generic;

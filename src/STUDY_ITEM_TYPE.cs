@@ -1,5 +1,5 @@
 /// <summary>
-/// Kinds of items a player collects or is rewarded with (one enum; C8).
+/// Kinds of items a player collects or is rewarded with (one enum).
 /// </summary>
 public enum STUDY_ITEM_TYPE
 {

@@ -6,7 +6,7 @@ using Xunit;
 public class AnimationTests
 {
     [Fact]
-    public void J1_StatesCrossfadeTheirClipsAndGoOnWhenTheClipEnds()
+    public void StatesCrossfadeTheirClipsAndGoOnWhenTheClipEnds()
     {
         TestEnv.Fresh();
         Program.BuildScene();
@@ -35,7 +35,7 @@ public class AnimationTests
     }
 
     [Fact]
-    public void J1_ABareModelGoesBackToIdle()
+    public void ABareModelGoesBackToIdle()
     {
         TestEnv.Fresh();
         AnimaController ctrl = new GameObject("Hero", typeof(Animation), typeof(BoxCollider)).AddComponent<AnimaController>();
@@ -49,7 +49,7 @@ public class AnimationTests
     }
 
     [Fact]
-    public void J13_IntroPlaysWithItsSoundThenIdle()
+    public void IntroPlaysWithItsSoundThenIdle()
     {
         TestEnv.Fresh();
         Program.BuildScene();

@@ -4,7 +4,7 @@ using Xunit;
 public class CameraUITests
 {
     [Fact]
-    public void J3_UICameraIsTwoByThreeAndRendersWithoutFog()
+    public void UICameraIsTwoByThreeAndRendersWithoutFog()
     {
         TestEnv.Fresh();
         RenderSettings.fog = true;

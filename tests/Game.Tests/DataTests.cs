@@ -5,7 +5,7 @@ using Xunit;
 public class DataTests
 {
     [Fact]
-    public void J18_LocalValuesAreReadBack()
+    public void LocalValuesAreReadBack()
     {
         TestEnv.Fresh();
         LocalInfoLogic.m_pIns.SetInt("Gold", 120);
@@ -20,7 +20,7 @@ public class DataTests
     }
 
     [Fact]
-    public void J19_LotteryConfigIsParsedAndARollPicksItsItem()
+    public void LotteryConfigIsParsedAndARollPicksItsItem()
     {
         TestEnv.Fresh();
         LotteryConfig config = new LotteryConfig();
@@ -55,7 +55,7 @@ public class DataTests
     }
 
     [Fact]
-    public void J25_SuitTextureIsFoundByRoleAndSuit()
+    public void SuitTextureIsFoundByRoleAndSuit()
     {
         TestEnv.Fresh();
         SuitResourceManager manager = Singleton<SuitResourceManager>.Instance;
@@ -68,7 +68,7 @@ public class DataTests
     }
 
     [Fact]
-    public void J27_VipCountsComeFromTheLevelAndRefillOnANewDay()
+    public void VipCountsComeFromTheLevelAndRefillOnANewDay()
     {
         TestEnv.Fresh();
         LocalInfoLogic.m_pIns.SetInt("CurVipLevel", 2);

@@ -19,7 +19,7 @@ public class PanelTipTests
     static ChipCategory.HeroState Hero(int hero) { return GameRunningData.m_pIns.LoadedHeroInfoMap[hero].RoleRunningInfoObj.HeroState; }
 
     [Fact]
-    public void J9_OffersShowTheirStateAndAnUnpaidBuyGrantsNothing()
+    public void OffersShowTheirStateAndAnUnpaidBuyGrantsNothing()
     {
         Fresh();
         Assert.True(PopPackageLogic.m_pIns.ShowIconFacePackage(false));
@@ -65,7 +65,7 @@ public class PanelTipTests
     }
 
     [Fact]
-    public void J12_ShopEntryOfItem9IsLogged()
+    public void ShopEntryOfItem9IsLogged()
     {
         Fresh();
         List<string> logs = new List<string>();
@@ -81,7 +81,7 @@ public class PanelTipTests
     }
 
     [Fact]
-    public void J16_LimitActivityTipFillsRatesAndTwoWeeklyGroups()
+    public void LimitActivityTipFillsRatesAndTwoWeeklyGroups()
     {
         Fresh();
         LimitActivityTip tip = PopPackageLogic.m_pIns.RegistTip<LimitActivityTip>("LimitActivityTip");
@@ -100,7 +100,7 @@ public class PanelTipTests
     }
 
     [Fact]
-    public void J20_MailPopsDeleteReadMailsAndClose()
+    public void MailPopsDeleteReadMailsAndClose()
     {
         Fresh();
         Program.BuildScene();
@@ -128,7 +128,7 @@ public class PanelTipTests
     }
 
     [Fact]
-    public void J22_SmallTipsShowTheirDataAndReachTheQuestionPanel()
+    public void SmallTipsShowTheirDataAndReachTheQuestionPanel()
     {
         Fresh();
         MaxLevelTip max = PopPackageLogic.m_pIns.RegistTip<MaxLevelTip>("MaxLevelTip");
@@ -169,7 +169,7 @@ public class PanelTipTests
     }
 
     [Fact]
-    public void J27_VipPanelShowsTheLevelBuysThroughBillingAndClosesBack()
+    public void VipPanelShowsTheLevelBuysThroughBillingAndClosesBack()
     {
         Fresh();
         UILogic.m_pIns.RegistPanel(PANEL_NAME.CHARACTER_PANEL, "CharacterPanel");

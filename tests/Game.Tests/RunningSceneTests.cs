@@ -30,7 +30,7 @@ public class RunningSceneTests
     }
 
     [Fact]
-    public void J2_CameraRunsAlongItsForwardAndTurnsAtTheRoadsTurnPoint()
+    public void CameraRunsAlongItsForwardAndTurnsAtTheRoadsTurnPoint()
     {
         startRun();
         while (UILogic.m_pIns.CurPanelName != PANEL_NAME.MAIN_PANEL)
@@ -58,7 +58,7 @@ public class RunningSceneTests
     }
 
     [Fact]
-    public void J21_OpeningCameraAnimationPlacesThePlaneEffectAndStartsTheRun()
+    public void OpeningCameraAnimationPlacesThePlaneEffectAndStartsTheRun()
     {
         MainCameraAnimController ctrl = startRun();
         Collider floor = GameObject.FindWithTag("startFloor").GetComponent<Collider>();
@@ -162,7 +162,7 @@ public class RunningSceneTests
     }
 
     [Fact]
-    public void J28_WeaponsArePooledHeldThrownAndDamageWhatTheyHit()
+    public void WeaponsArePooledHeldThrownAndDamageWhatTheyHit()
     {
         WeaponManager manager;
         GameObject hand;

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The end of a run on the finish panel (J6), score sharing (J11) and the level time-up tip (J15).
+/// The end of a run on the finish panel, score sharing and the level time-up tip.
 /// </summary>
 public class SettlementTests
 {
@@ -38,7 +38,7 @@ public class SettlementTests
     }
 
     [Fact]
-    public void J6_RunIsSettledOnTheFinishPanel()
+    public void RunIsSettledOnTheFinishPanel()
     {
         CurStatistics run = StartRun();
         FinishPanelLogic fp = FinishPanelLogic.m_pIns;
@@ -89,7 +89,7 @@ public class SettlementTests
     }
 
     [Fact]
-    public void J6_MaxLevelDoublesTheSavedCurrencyOnce()
+    public void MaxLevelDoublesTheSavedCurrencyOnce()
     {
         StartRun();
         LocalInfoLogic.m_pIns.SetInt("RoleLevel1", GameRunningData.MAX_ROLE_LEVEL);
@@ -105,7 +105,7 @@ public class SettlementTests
     }
 
     [Fact]
-    public void J6_TutorialAndPKRunsSkipTheSettlement()
+    public void TutorialAndPKRunsSkipTheSettlement()
     {
         StartRun();
         Singleton<UpgradeTutorial>.Instance.FinishForceTutorial(false);
@@ -125,7 +125,7 @@ public class SettlementTests
     }
 
     [Fact]
-    public void J6_ShareSuccessGivesTwoGemsOnceADay()
+    public void ShareSuccessGivesTwoGemsOnceADay()
     {
         StartRun();
         FinishPanelLogic fp = EndRun(0, 0, 10);
@@ -141,7 +141,7 @@ public class SettlementTests
     }
 
     [Fact]
-    public void J11_ShareTipPlacesButtonsFromTheShareCode()
+    public void ShareTipPlacesButtonsFromTheShareCode()
     {
         StartRun();
         FinishPanelLogic fp = EndRun(0, 0, 800);
@@ -186,7 +186,7 @@ public class SettlementTests
     }
 
     [Fact]
-    public void J15_TimeUpFailsTheLevel()
+    public void TimeUpFailsTheLevel()
     {
         TestEnv.Fresh();
         Program.BuildScene();

@@ -17,7 +17,7 @@ public class ShowcaseAwardTests
     }
 
     [Fact]
-    public void J23_AnUnlockedSlotPaysItsAwardOnceThenOpensItsOffer()
+    public void AnUnlockedSlotPaysItsAwardOnceThenOpensItsOffer()
     {
         ShowcaseAwardItem item = slot(SHOWCASE_ITEM.TWO_DAD, 5);
         GameRunningData.m_pIns.LoadedHeroInfoMap[HeroType.BHFather].RoleRunningInfoObj.HeroState = ChipCategory.HeroState.Have;
@@ -59,7 +59,7 @@ public class ShowcaseAwardTests
     }
 
     [Fact]
-    public void J23_LockedRolesAreOfferedBeforeTheirSuitsAndGemsArePaidAsGems()
+    public void LockedRolesAreOfferedBeforeTheirSuitsAndGemsArePaidAsGems()
     {
         ShowcaseAwardItem item = slot(SHOWCASE_ITEM.FIVE_MEIXIAN, 31);
         item.Invoke_Click();

@@ -31,7 +31,7 @@ public class StartMenuTests
     static int Asked(string api) { return GameServer.Instance.Requests.Count(r => r.StartsWith(api + ":")); }
 
     [Fact]
-    public void J17_StartRegistersTheDeviceOnceAndShowsTheMenu()
+    public void StartRegistersTheDeviceOnceAndShowsTheMenu()
     {
         Fresh();
         InitPanelLogic menu = Start();
@@ -57,7 +57,7 @@ public class StartMenuTests
     }
 
     [Fact]
-    public void J14_MenuRoutesToVipContestAndExitAndClearsModesWhenShown()
+    public void MenuRoutesToVipContestAndExitAndClearsModesWhenShown()
     {
         Fresh();
         GameServer.Instance.Request("RegistPlayer", Device, "Ann");
@@ -115,7 +115,7 @@ public class StartMenuTests
     }
 
     [Fact]
-    public void J7_EachModeButtonLeavesTheOldModeAndYesRunsTheStoredCallback()
+    public void EachModeButtonLeavesTheOldModeAndYesRunsTheStoredCallback()
     {
         Fresh();
         GameServer.Instance.Request("RegistPlayer", Device, "Ann");
@@ -153,7 +153,7 @@ public class StartMenuTests
     }
 
     [Fact]
-    public void J5_AnalyticsAreSentOnlyOnAndroidOneShotsOnceWithPurchasesAndDistances()
+    public void AnalyticsAreSentOnlyOnAndroidOneShotsOnceWithPurchasesAndDistances()
     {
         Fresh();
         Start();
@@ -179,7 +179,7 @@ public class StartMenuTests
     }
 
     [Fact]
-    public void J10_HeroPanelUnlocksAndActivatesHeroes()
+    public void HeroPanelUnlocksAndActivatesHeroes()
     {
         Fresh();
         HeroPanelLogic panel = CharacterPanelLogic.m_pIns.GetComponent<HeroPanelLogic>();

@@ -15,7 +15,7 @@ public class SuitPreviewTests
     }
 
     [Fact]
-    public void J24_ALockedSuitShowsHowToGetItAndGoToGetLeadsToItsLevel()
+    public void ALockedSuitShowsHowToGetItAndGoToGetLeadsToItsLevel()
     {
         SuitPreviewLogic preview = characterPanel();
         SuitButtonItem[] buttons = TestEnv.Field<SuitButtonItem[]>(preview, "suitButtonItem");
@@ -52,7 +52,7 @@ public class SuitPreviewTests
     }
 
     [Fact]
-    public void J24_GoToGetRoutesToPkLotteryLanternShopVipOrTheSuitOffer()
+    public void GoToGetRoutesToPkLotteryLanternShopVipOrTheSuitOffer()
     {
         SuitPreviewLogic preview = characterPanel();
         Singleton<ServerTimeManager>.Instance.SyncServerTime(DateTime.Now);
@@ -92,7 +92,7 @@ public class SuitPreviewTests
     }
 
     [Fact]
-    public void J24_PkNeedsTheContestOpenAndAnAccountAndAFullBoxAsksFirst()
+    public void PkNeedsTheContestOpenAndAnAccountAndAFullBoxAsksFirst()
     {
         SuitPreviewLogic preview = characterPanel();
         preview.DressThisSuit(HeroType.BHMother, CLOTH_INDEX_TYPE.THIRD);
@@ -117,7 +117,7 @@ public class SuitPreviewTests
     }
 
     [Fact]
-    public void J24_AnUnlockedSuitOfAnOwnedHeroIsWornByTheRunningModel()
+    public void AnUnlockedSuitOfAnOwnedHeroIsWornByTheRunningModel()
     {
         SuitPreviewLogic preview = characterPanel();
         HeroSuitManager running = RoleRunLogic.m_pIns.ModelLogicObj.CurrentModel.GetComponent<HeroSuitManager>();

@@ -20,7 +20,7 @@ public class SuitTests
     }
 
     [Fact]
-    public void J4_ModelPosesSpeaksAndBlinksOnTheCharacterPanelOnly()
+    public void ModelPosesSpeaksAndBlinksOnTheCharacterPanelOnly()
     {
         TestEnv.Fresh();
         CharacterPanelRolePossAnim model = heroModel(HeroType.BHSon);
@@ -57,7 +57,7 @@ public class SuitTests
     }
 
     [Fact]
-    public void J4_NpcWingsNeedLevel60PlusTheirSuitsUpgradeAndSpecialSuitsGetTheirOwnPoses()
+    public void NpcWingsNeedLevel60PlusTheirSuitsUpgradeAndSpecialSuitsGetTheirOwnPoses()
     {
         TestEnv.Fresh();
         CharacterPanelRolePossAnim model = heroModel(HeroType.BHMother);
@@ -82,7 +82,7 @@ public class SuitTests
     }
 
     [Fact]
-    public void J8_LanternsBuyTheGiftOnceAndTooFewOpenTheExchangePage()
+    public void LanternsBuyTheGiftOnceAndTooFewOpenTheExchangePage()
     {
         TestEnv.Fresh();
         GameRunningData.m_pIns.AcceptReward(STUDY_ITEM_TYPE.LANTERN, 11);
@@ -115,7 +115,7 @@ public class SuitTests
     }
 
     [Fact]
-    public void J26_OneHpIsHealedPerNewLengthUnitAndReviveIsRefused()
+    public void OneHpIsHealedPerNewLengthUnitAndReviveIsRefused()
     {
         TestEnv.Fresh();
         Program.BuildScene();
