@@ -161,9 +161,9 @@ public class FinishPanelLogic : BaseWin
 
     [SerializeField] UILabel enterRankLstTxt;
     [SerializeField] UILabel restartGameTxt;
-    [SerializeField] NGUIButton invokeBtn;
-    [SerializeField] NGUIButton returnBtn;
-    [SerializeField] NGUIButton rankBtn;
+    [SerializeField] UIButton invokeBtn;
+    [SerializeField] UIButton returnBtn;
+    [SerializeField] UIButton rankBtn;
     [SerializeField] UILabel couldUpgradeNumTxt;
     #endregion
     #region 单件
@@ -1317,7 +1317,7 @@ public class FinishPanelLogic : BaseWin
     /// <summary>
     /// 获取返回按钮
     /// </summary>
-    public NGUIButton GetReturnBtn()
+    public UIButton GetReturnBtn()
     {
         return returnBtn;
     }

@@ -434,7 +434,7 @@ public class ShowcaseAwardItem : MonoBehaviour
     [SerializeField]
     UISprite[] iconSpr;
     [SerializeField]
-    NGUIButton iconButton;
+    UIButton iconButton;
     [SerializeField]
     Animation fingerGuidAnim;
 }
