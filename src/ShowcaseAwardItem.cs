@@ -113,8 +113,8 @@ public class ShowcaseAwardItem : MonoBehaviour
             // Persisted right after payout, so the award cannot be taken twice across restarts.
             LocalInfoLogic.m_pIns.SetInt(awardIndex + "_" + showcaseItem + "HaveAccept", 1);
 
-            CollectInfoManager.instance.OnSelfItem("21", ((int)showcaseItem).ToString() + "");
-            CollectInfoManager.DollClick(((int)showcaseItem).ToString() + "");
+            CollectInfoManager.instance.OnSelfItem("21", ((int)showcaseItem).ToString());
+            CollectInfoManager.DollClick(((int)showcaseItem).ToString());
         }
         else
         {
@@ -144,7 +144,7 @@ public class ShowcaseAwardItem : MonoBehaviour
 
     void refreshFingerGuide(bool _isFingerAnimShow)
     {
-        RefurbishUnlockShow((int)Singleton<LevelRunningInfoManager>.Instance.LevelProgress, _isFingerAnimShow);
+        RefurbishUnlockShow(Singleton<LevelRunningInfoManager>.Instance.LevelProgress, _isFingerAnimShow);
     }
 
     /// <summary>

@@ -262,7 +262,7 @@ public class SuitPreviewLogic : MonoBehaviour
                     Debug.LogError("error ! go to level but level = -1");
                     return;
                 }
-                int lln = (int)LevelRunningInfoManager.Instance.LevelProgress;
+                int lln = LevelRunningInfoManager.Instance.LevelProgress;
                 // A level is blocked when it lies more than one past progress, or when it is the
                 // next level and the current one has no first star.
                 if (llv > lln + 1 || (llv == lln + 1 && (ExMethod.GetValueByKey(LevelRunningInfoManager.Instance.LevelInfoMap, lln).LevelStar & LevelLogic.STAR_TYPE.STAR_1) != LevelLogic.STAR_TYPE.STAR_1))

@@ -34,7 +34,7 @@ public class Weapon : MonoBehaviour
 		// RotatePos, so the throw follows the curve rather than the raw facing.
 		if (Singleton<RoadFollowPointManager>.Instance.CurFollowPoint4Role != null) {
 			RoleMoveFollowPoint rmfp = RoleControl.m_pIns.RoleMove as RoleMoveFollowPoint;
-			Vector3 direction = rmfp.RotatePos - RoleControl.m_pIns.transform.transform.position;
+			Vector3 direction = rmfp.RotatePos - RoleControl.m_pIns.transform.position;
 			float cos = Vector3.Dot (RoleControl.m_pIns.transform.forward, direction) / direction.magnitude;
 			// The turn's side is the sign of the cross product's y (positive to the right); Acos is in radians.
 			playerRot += Mathf.Sign (Vector3.Cross (RoleControl.m_pIns.transform.forward, direction).y) * Mathf.Acos (cos);
