@@ -237,7 +237,7 @@ public class CharacterPanelRolePossAnim : MonoBehaviour {
         }
 
         // For these indices the model is rotated 90° on X and lifted 0.38 before the Fail clip.
-        if (_index == 1 || _index == 4 || _index == 8)
+        if (_index == HeroType.BHSon || _index == HeroType.IronFaceMan || _index == 8)
         {
             gameObject.transform.localEulerAngles = new Vector3(90, 0, 0);
             gameObject.transform.localPosition += new Vector3(0, 0.38f, 0);

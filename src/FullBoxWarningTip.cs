@@ -200,7 +200,7 @@ public class FullBoxWarningTip : MonoBehaviour
         {
             // The iron-face pack is offered only when that hero's state is 0 and its gift is
             // enabled.
-            if (GameRunningData.m_pIns.LoadedHeroInfoMap[GameLogicNew.RoleLogicNew.HeroType.IronFaceMan].RoleRunningInfoObj.HeroState == 0 &&
+            if (GameRunningData.m_pIns.LoadedHeroInfoMap[GameLogicNew.RoleLogicNew.HeroType.IronFaceMan].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot &&
             Singleton<RoleGiftManager>.Instance.EnableIronFaceGift != GIFT_STATE_TYPE.NONE)
             {
                 PopPackageLogic.m_pIns.IsShowPKIF = true;

@@ -31,7 +31,7 @@ public class IronFacePackageTip : MonoBehaviour
     /// </summary>
     public bool ShowIconFacePackage(bool _autoPop = false)
     {
-        if (GameRunningData.m_pIns.LoadedHeroInfoMap[GameLogicNew.RoleLogicNew.HeroType.IronFaceMan].RoleRunningInfoObj.HeroState == 0)
+        if (GameRunningData.m_pIns.LoadedHeroInfoMap[GameLogicNew.RoleLogicNew.HeroType.IronFaceMan].RoleRunningInfoObj.HeroState == ChipCategory.HeroState.HaveNot)
         {
             SoundController.m_pIns.PlaySoundByName("GetProp");
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GameLogicNew.RoleLogicNew;
 using UnityEngine;
 using Xunit;
 
@@ -106,7 +107,7 @@ public class RunningSceneTests
         LocalInfoLogic.m_pIns.SetInt("LevelProgress", 3);
         Program.BuildScene();
         UILogic.m_pIns.BringIn(PANEL_NAME.CHARACTER_PANEL);
-        SuitPreviewLogic.m_pIns.DressThisSuit(3, CLOTH_INDEX_TYPE.SECOND);
+        SuitPreviewLogic.m_pIns.DressThisSuit(HeroType.BHMother, CLOTH_INDEX_TYPE.SECOND);
         SuitPreviewLogic.m_pIns.Invoke_GoToGetCloth();
         LevelInfoPanelLogic.m_pIns.Invoke_StartGame();
         Assert.True(Camera.main.animation.IsPlaying("CameraStartAnim"));
