@@ -212,7 +212,7 @@ public class CollectInfoManager : MonoBehaviour
         }
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         
     }
