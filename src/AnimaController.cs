@@ -92,20 +92,20 @@ public class AnimaController : MonoBehaviour
             Init(null);
         }
 
-        AnimaStateBase partState = _curAnimaState;
+        AnimaStateBase prevState = _curAnimaState;
         // Asking for the current state again does nothing, so its animation and sound do not
         // restart.
-        if (partState != null && partState.AnimaStateType == stateType)
+        if (prevState != null && prevState.AnimaStateType == stateType)
         {
             return;
         }
 
-        if (partState != null)
+        if (prevState != null)
         {
             // The current state is cleared before End so that an end callback sees no active
             // state.
             _curAnimaState = null;
-            partState.End();
+            prevState.End();
         }
 
         // Throws KeyNotFoundException for a type that was not registered in Init.

@@ -15,10 +15,10 @@ public class CameraMove : MonoBehaviour
         Vector3 Mypos = gameObject.transform.position;
         // Step is speed times frame time along the camera's own forward, so at 20 units/s and 0.05
         // s a frame it moves 1 unit.
-        Vector3 Direction2 = this.speed * Time.deltaTime * transform.forward;
-        Mypos += Direction2;
+        Vector3 step = this.speed * Time.deltaTime * transform.forward;
+        Mypos += step;
         gameObject.transform.position = Mypos;
-        RoleRunLogic.m_pIns.CurStatisticsInfo.Length += Direction2.magnitude;
+        RoleRunLogic.m_pIns.CurStatisticsInfo.Length += step.magnitude;
         
 
         if (null != SceneBuilder.m_pIns)
@@ -31,24 +31,24 @@ public class CameraMove : MonoBehaviour
             RoadInfo info = RoadInfoManager.GetSingleton().GetRoadInfo(SceneBuilder.m_pIns.m_CurrentRoad.m_ID);
             // The step length is passed so a turn point crossed within this frame's step is still
             // caught.
-            if (info != null && info.BReachTurnPoint(localPos, Direction2.magnitude))
+            if (info != null && info.BReachTurnPoint(localPos, step.magnitude))
             {
                 Debug.LogWarning("BBBBBBBBBBBBBB   转弯点");
 
-                float fRoate = 0f;
+                float fRotate = 0f;
                 // Any road type other than ROAD_LEFT is turned to the right.
                 if (info.m_type == RoadType.ROAD_LEFT)
                 {
                     SceneBuilder.m_pIns.MoveToDirection(ROLE_ACTION.ACTION_TURN_LEFT);
-                    fRoate = -90f;
+                    fRotate = -90f;
                 }
                 else
                 {
                     SceneBuilder.m_pIns.MoveToDirection(ROLE_ACTION.ACTION_TURN_RIGHT);
-                    fRoate = 90f;
+                    fRotate = 90f;
                 }
 
-                Quaternion rotate = Quaternion.AngleAxis(fRoate, Vector3.up);
+                Quaternion rotate = Quaternion.AngleAxis(fRotate, Vector3.up);
                // Multiplying on the right turns about the camera's own up axis, so turns add up:
                // two right turns give 180 degrees.
                gameObject.transform.localRotation = gameObject.transform.localRotation * rotate;

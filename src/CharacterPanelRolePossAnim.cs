@@ -37,7 +37,7 @@ public class CharacterPanelRolePossAnim : MonoBehaviour {
     private bool qinZiWinSound;
 
     private GameObject wing;
-    private int winIndex = -1;
+    private int winRoleType = -1;
 	
 	private int curRoleType = HeroType.BHSon;
 	
@@ -117,41 +117,41 @@ public class CharacterPanelRolePossAnim : MonoBehaviour {
     /// <summary>
     /// 设置去骑子结果胜利语音播放
     /// </summary>
-    public void SetQinZi(int _index, bool _isNpc)
+    public void SetQinZi(int _roleType, bool _isNpc)
     {
         // This flag lets Update run during the result show and routes RandomChangePoss to the win
         // branch.
         qinZiWinSound = true;
-        winIndex = _index;
+        winRoleType = _roleType;
         if (_isNpc)
         {
             SetNpcWing();
         }
         else
         {
-            SetWing(_index);
+            SetWing(_roleType);
         }
         // 去骑子结果界面播放动作放到update中了
     }
 
 
-    public void SetQinZiFail(int _index, bool _isNpc)
+    public void SetQinZiFail(int _roleType, bool _isNpc)
     {
-        QinZiLoseAnim(m_Animation, _index);
+        QinZiLoseAnim(m_Animation, _roleType);
         if (_isNpc)
         {
             SetNpcWing();
         }
         else
         {
-            SetWing(_index);
+            SetWing(_roleType);
         }
     }
 
-    private void SetWing(int _index)
+    private void SetWing(int _roleType)
     {
         // Player wings show only at max role level.
-        if (GameRunningData.m_pIns.RoleLevelMax(_index))
+        if (GameRunningData.m_pIns.RoleLevelMax(_roleType))
         {
             ShowWing();
         }
@@ -229,21 +229,21 @@ public class CharacterPanelRolePossAnim : MonoBehaviour {
     }
 
 	// 去骰子输的动作(不播放语音)
-    private void QinZiLoseAnim(DynamicAnimControl4Hero _animation, int _index)
+    private void QinZiLoseAnim(DynamicAnimControl4Hero _animation, int _roleType)
     {
         if (_animation == null)
         {
             return;
         }
 
-        // For these indices the model is rotated 90° on X and lifted 0.38 before the Fail clip.
-        if (_index == HeroType.BHSon || _index == HeroType.IronFaceMan || _index == 8)
+        // For these role types the model is rotated 90° on X and lifted 0.38 before the Fail clip.
+        if (_roleType == HeroType.BHSon || _roleType == HeroType.IronFaceMan || _roleType == 8)
         {
             gameObject.transform.localEulerAngles = new Vector3(90, 0, 0);
             gameObject.transform.localPosition += new Vector3(0, 0.38f, 0);
         }
 
-        if (_index == HeroType.BHMother)
+        if (_roleType == HeroType.BHMother)
         {
             HeroSuitManagerObj.SwitchWeaponInHand(Singleton<SuitManager>.Instance.PreviewSuitIndex(HeroType.BHMother) == 4);
         }
@@ -274,7 +274,7 @@ public class CharacterPanelRolePossAnim : MonoBehaviour {
 			_animation.CrossFade(animName);
 		}
 
-        RoleRunLogic.m_pIns.PlaySpecifyHeroSound(winIndex, "Stand" + value);
+        RoleRunLogic.m_pIns.PlaySpecifyHeroSound(winRoleType, "Stand" + value);
     }
 	
 	public void AppearPoss()

@@ -143,17 +143,17 @@ public class FinishPanelLogic : BaseWin
     public bool IsForceIntoUpgrade = false;                     //强制进入Upgrade
 
     bool couldEnterRank = false;                                //是否需要提示是否进入排名
-    RankAskTip _rankAskTypObj;                                  //排名提示界面
-    RankAskTip rankAskTypObj                                    //排名提示界面
+    RankAskTip _rankAskTipObj;                                  //排名提示界面
+    RankAskTip rankAskTipObj                                    //排名提示界面
     {
         get // 如果为空先注册
         {
-            if (null == _rankAskTypObj)
+            if (null == _rankAskTipObj)
             {
-                _rankAskTypObj = PopPackageLogic.m_pIns.RegistTip<RankAskTip>("RankAskTip");
-                _rankAskTypObj.Init(this);
+                _rankAskTipObj = PopPackageLogic.m_pIns.RegistTip<RankAskTip>("RankAskTip");
+                _rankAskTipObj.Init(this);
             }
-            return _rankAskTypObj;
+            return _rankAskTipObj;
         }
     }
 
@@ -1240,7 +1240,7 @@ public class FinishPanelLogic : BaseWin
     /// </summary>
     public void Inovke_EnterRankYes()
     {
-        rankAskTypObj.Show(false); // 提示窗显示分支
+        rankAskTipObj.Show(false); // 提示窗显示分支
 
         PGPlayerPrefs.SetInt("FirstEnterRankAsk1", 1);
         StopSpecialEffect();
@@ -1255,7 +1255,7 @@ public class FinishPanelLogic : BaseWin
     /// </summary>
     public void Invoke_EnterRankNo()
     {
-        rankAskTypObj.Show(false); // 提示界面隐藏分支
+        rankAskTipObj.Show(false); // 提示界面隐藏分支
         if (RankLogic.m_pIns.ForceSeeRank) // 这是啥判断？
         {
             UILogic.m_pIns.BringLastPanelIn();

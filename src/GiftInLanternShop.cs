@@ -24,13 +24,13 @@ public class GiftInLanternShop : MonoBehaviour {
         lanternItem = Singleton<LanternShopInfo>.Instance.GetLanternShopInfo(itemIndex);
         needLantern.SetText("x" + lanternItem.LanternNum);
         giftName.SetText(lanternItem.GiftName);
-        string _contentDesc = string.Empty;
+        string contentDesc = string.Empty;
         // Only non-NONE contents are listed, joined as "name*count"; the leading comma assumes
         // slot 1 is filled whenever slot 2 or 3 is.
-        if(lanternItem.GiftContent1 != STUDY_ITEM_TYPE.NONE) {_contentDesc += lanternItem.GiftContent1.GetDesc() + "*" + lanternItem.ContentNum1;}
-        if(lanternItem.GiftContent2 != STUDY_ITEM_TYPE.NONE) {_contentDesc += "," + lanternItem.GiftContent2.GetDesc() + "*" + lanternItem.ContentNum2;}
-        if(lanternItem.GiftContent3 != STUDY_ITEM_TYPE.NONE) {_contentDesc += "," + lanternItem.GiftContent3.GetDesc() + "*" + lanternItem.ContentNum3;}
-        giftDesc.SetText(_contentDesc);
+        if(lanternItem.GiftContent1 != STUDY_ITEM_TYPE.NONE) {contentDesc += lanternItem.GiftContent1.GetDesc() + "*" + lanternItem.ContentNum1;}
+        if(lanternItem.GiftContent2 != STUDY_ITEM_TYPE.NONE) {contentDesc += "," + lanternItem.GiftContent2.GetDesc() + "*" + lanternItem.ContentNum2;}
+        if(lanternItem.GiftContent3 != STUDY_ITEM_TYPE.NONE) {contentDesc += "," + lanternItem.GiftContent3.GetDesc() + "*" + lanternItem.ContentNum3;}
+        giftDesc.SetText(contentDesc);
         // Trim guards against stray whitespace in the icon name from data.
         giftIcon.spriteName = lanternItem.IconName.Trim();
         giftIcon.MakePixelPerfect();

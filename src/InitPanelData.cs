@@ -7,29 +7,29 @@ using UnityEngine;
 /// toggle together.
 /// </summary>
 public class InitPanelData {
-    private IList<UIPlayTween> forceColseTweenLst;
+    private IList<UIPlayTween> forceCloseTweenLst;
     public bool EnterLevel;
 
     private InitPanelData() {
         // The field is always null when the constructor runs, so the list is always created here.
-        if(forceColseTweenLst == null) {
-            forceColseTweenLst = new List<UIPlayTween>();
+        if(forceCloseTweenLst == null) {
+            forceCloseTweenLst = new List<UIPlayTween>();
         }
     }
 
     public void RegistTween(UIPlayTween _playTween) {
-        forceColseTweenLst.Add(_playTween);
+        forceCloseTweenLst.Add(_playTween);
     }
 
     public void OpenTween() {
-        for(int i = 0; i < forceColseTweenLst.Count; i++) {
-            forceColseTweenLst[i].enabled = true;
+        for(int i = 0; i < forceCloseTweenLst.Count; i++) {
+            forceCloseTweenLst[i].enabled = true;
         }
     }
 
     public void DisableTween() {
-        for(int i = 0; i < forceColseTweenLst.Count; i++) {
-            forceColseTweenLst[i].enabled = false;
+        for(int i = 0; i < forceCloseTweenLst.Count; i++) {
+            forceCloseTweenLst[i].enabled = false;
         }
     }
 }

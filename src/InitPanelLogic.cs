@@ -46,13 +46,13 @@ public class InitPanelLogic : BaseWin {
         UIBackgroundFit.AdaptiveLastBG(LastBG);
     }
     
-    private bool set;
+    private bool tutorHidQinZiShown;
     /// <summary>
     /// The flag is kept so InitActivityCenter can later show the activity button with the same
     /// visibility.
     /// </summary>
     public void ShowTutorHidQinZi(bool _set) {
-        set = _set;
+        tutorHidQinZiShown = _set;
         for(int i = 0; i < TutorHidQinZi.Length; i++) {
             TutorHidQinZi[i].SetActive(_set);
         }
@@ -66,7 +66,7 @@ public class InitPanelLogic : BaseWin {
     }
 
     public void InitActivityCenter() {
-        ActivityBtn.SetActive(set);
+        ActivityBtn.SetActive(tutorHidQinZiShown);
     }
 
     /// <summary>
@@ -138,8 +138,8 @@ public class InitPanelLogic : BaseWin {
         if(Singleton<TutorialControl>.Instance.IsTutorialEnable){return;}
         // Only the three-net channel's pay info is a PayThreeNet; other channels show the game's prompt.
         if(PGIAPManager.sharedInstance.payChannel == PAY_CHANNEL.PC_THREENET) {
-            PayThreeNet _payIfos = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
-            _payIfos.Exit();
+            PayThreeNet _payInfo = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
+            _payInfo.Exit();
         }else {
             DefaultExit();
         }
@@ -152,8 +152,8 @@ public class InitPanelLogic : BaseWin {
     public void Invoke_ExitGameTipYes() {
         SoundController.m_pIns.PlaySoundByName("Button");
         if(PGIAPManager.sharedInstance.payChannel == PAY_CHANNEL.PC_THREENET) {
-            PayThreeNet _payIfos = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
-            _payIfos.YDExit();
+            PayThreeNet _payInfo = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
+            _payInfo.YDExit();
         }else {
             Application.Quit();
         }
@@ -168,8 +168,8 @@ public class InitPanelLogic : BaseWin {
     public void Invoke_MoreGame() {
         // The cast is done only after checking the three-net channel.
         if(PGIAPManager.sharedInstance.payChannel == PAY_CHANNEL.PC_THREENET) {
-            PayThreeNet _payIfos = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
-            _payIfos.More();
+            PayThreeNet _payInfo = (PayThreeNet)PGIAPManager.sharedInstance.payInfo;
+            _payInfo.More();
         }
         SoundController.m_pIns.PlaySoundByName("Button");
     }

@@ -32,7 +32,7 @@ public class LevelStoryManager
         return LocalInfoLogic.m_pIns.GetInt(PlayedKey(_levelId), 0) == 1;
     }
 
-    public LevelStory GetCurLeveStory(int _levelId)
+    public LevelStory GetCurLevelStory(int _levelId)
     {
         return storyMap.GetValueByKey(_levelId);
     }

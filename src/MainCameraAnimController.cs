@@ -32,7 +32,7 @@ public class MainCameraAnimController : MonoBehaviour
         m_pIns = this;
     }
 
-    void restoreCommmon()
+    void restoreCommon()
     {
         StartFloor.enabled = true;
     }
@@ -51,7 +51,7 @@ public class MainCameraAnimController : MonoBehaviour
     public void AnimCallBack_GameTrulyStart()
     {
         commonLogic();
-        restoreCommmon();
+        restoreCommon();
     }
 
     public void AnimCallBack_GameTrulyStartAfterFly()
@@ -96,7 +96,7 @@ public class MainCameraAnimController : MonoBehaviour
            && Singleton<LevelStoryManager>.Instance.ContainStory(Singleton<LevelRoadConfigManager>.Instance.CurLevelId - 1)
             && !Singleton<LevelStoryManager>.Instance.IsLevelPlayed(Singleton<LevelRoadConfigManager>.Instance.CurLevelId))
             {
-                Singleton<LevelStoryManager>.Instance.GetCurLeveStory(Singleton<LevelRoadConfigManager>.Instance.CurLevelId).StoryDialogLogic(0);
+                Singleton<LevelStoryManager>.Instance.GetCurLevelStory(Singleton<LevelRoadConfigManager>.Instance.CurLevelId).StoryDialogLogic(0);
                 // Returning skips RealyStartGame; the story dialog path must then start the game
                 // itself.
                 return;

@@ -18,7 +18,7 @@ public class ShowcaseAwardItem : MonoBehaviour
     /// Caches the table lookup. The indexer throws for an unknown SHOWCASE_ITEM, so a misconfigured
     /// slot fails on first access, not at load.
     /// </summary>
-    bool initCurShowCasenfo = false;
+    bool initCurShowCaseInfo = false;
     ShowcaseAwardItemInfo _curShowcaseAwardItemInfo;
     bool couldAcceptAward = true;
 
@@ -42,9 +42,9 @@ public class ShowcaseAwardItem : MonoBehaviour
     {
         get
         {
-            if (!initCurShowCasenfo)
+            if (!initCurShowCaseInfo)
             {
-                initCurShowCasenfo = true;
+                initCurShowCaseInfo = true;
                 _curShowcaseAwardItemInfo = Singleton<ShowcaseAwardItemInfoData>.Instance[showcaseItem];
             }
             return _curShowcaseAwardItemInfo;

@@ -256,16 +256,16 @@ public class SuitPreviewLogic : MonoBehaviour
     {        
         if (curClothInfo.IntoPanel == PANEL_NAME.LEVELINFO_PANEL)
         {
-                int llv = curClothInfo.LevelID;
-                if (llv < 0)
+                int levelID = curClothInfo.LevelID;
+                if (levelID < 0)
                 {
                     Debug.LogError("error ! go to level but level = -1");
                     return;
                 }
-                int lln = LevelRunningInfoManager.Instance.LevelProgress;
+                int levelProgress = LevelRunningInfoManager.Instance.LevelProgress;
                 // A level is blocked when it lies more than one past progress, or when it is the
                 // next level and the current one has no first star.
-                if (llv > lln + 1 || (llv == lln + 1 && (ExMethod.GetValueByKey(LevelRunningInfoManager.Instance.LevelInfoMap, lln).LevelStar & LevelLogic.STAR_TYPE.STAR_1) != LevelLogic.STAR_TYPE.STAR_1))
+                if (levelID > levelProgress + 1 || (levelID == levelProgress + 1 && (ExMethod.GetValueByKey(LevelRunningInfoManager.Instance.LevelInfoMap, levelProgress).LevelStar & LevelLogic.STAR_TYPE.STAR_1) != LevelLogic.STAR_TYPE.STAR_1))
                 {
                     levelNotGoTipObj.Show();
                     return ;

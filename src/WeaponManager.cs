@@ -40,8 +40,8 @@ class WeaponManager : MonoBehaviour {
 		}
 
 		if (weapon == null) {
-			GameObject gameObject = (GameObject)Instantiate(prefab, Vector3.zero, prefab.transform.localRotation);
-			weapon = gameObject.GetComponent<Weapon>();
+			GameObject weaponObj = (GameObject)Instantiate(prefab, Vector3.zero, prefab.transform.localRotation);
+			weapon = weaponObj.GetComponent<Weapon>();
 		}
 		return weapon;
 	}
